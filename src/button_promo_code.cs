@@ -1,0 +1,17 @@
+/*
+ * The click handler is empty, and the code label field is never read.
+ */
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+[Serializable()]
+public class button_promo_code : MonoBehaviour
+{
+    public UILabel code_label;
+    public virtual void OnClick()
+    {
+    }
+    public virtual void Main()
+    {
+    }
+}

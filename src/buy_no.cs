@@ -1,0 +1,18 @@
+/*
+ * A click deactivates the buy screen and all of its children.
+ */
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+[Serializable()]
+public class buy_no : MonoBehaviour
+{
+    public GameObject buy_screen;
+    public virtual void OnClick()
+    {
+        buy_screen.SetActiveRecursively(false);
+    }
+    public virtual void Main()
+    {
+    }
+}

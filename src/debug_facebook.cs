@@ -1,0 +1,16 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[System.Serializable]
+public class debug_facebook : MonoBehaviour
+{
+	public virtual void Update ()
+	{
+		// Adding to an empty string makes the runtime convert Stuff.debug to text, every frame.
+		guiText.text = RuntimeServices.op_Addition(string.Empty, Stuff.debug);
+	}
+
+	public virtual void Main ()
+	{
+	}
+}

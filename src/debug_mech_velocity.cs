@@ -1,0 +1,24 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[System.Serializable]
+public class debug_mech_velocity : MonoBehaviour
+{
+	public MechDamageReceiver hitpoints;
+	public mech_fire_grenade distance;
+
+	public virtual void Start ()
+	{
+	}
+
+	public virtual void Update ()
+	{
+		// Both references are set in the Inspector. Shows hit points and the grenade script's
+		// distance every frame.
+		guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("mech hitpoints: ", hitpoints.hitPoints), "\ndistance: "), distance.distance);
+	}
+
+	public virtual void Main ()
+	{
+	}
+}

@@ -1,0 +1,32 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class debug_showdebugs : MonoBehaviour
+{
+    public GameObject debugs_node = default(GameObject);
+    public bool debugs_on = false;
+    public debug_showdebugs()
+    {
+    }
+
+    public virtual void OnClick()
+    {
+        if (!(debugs_on))
+        {
+            debugs_on = true;
+            debugs_node.SetActive(true);
+        }
+        else
+        {
+            debugs_on = false;
+            debugs_node.SetActive(false);
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class debug_showdebugs_button : MonoBehaviour
+{
+    public GameObject debugs_text = default(GameObject);
+    public GameObject debugs_text_2 = default(GameObject);
+    public GameObject this_button = default(GameObject);
+    public GameObject button_panel = default(GameObject);
+    public bool icon_on = default(bool);
+    public debug_showdebugs_button()
+    {
+        icon_on = true;
+    }
+
+    public virtual void Awake()
+    {
+        this_button = this.gameObject;
+        button_panel = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_buttons");
+    }
+
+    public virtual void Start()
+    {
+        InvokeRepeating("FreqInvoke", 0.1f, 0.1f);
+    }
+
+    public virtual void FreqInvoke()
+    {
+        if (!(button_panel.transform.localPosition.x == - 650) && icon_on)
+        {
+            icon_on = false;
+            this_button.SetActive(false);
+        }
+        if (button_panel.transform.localPosition.x == - 650 && !(icon_on))
+        {
+            icon_on = true;
+            this_button.SetActive(true);
+        }
+    }
+
+    public virtual void OnClick()
+    {
+        Stuff.equip[11] = Stuff.equip[11] - 1;
+        if (Stuff.equip[11] < 0) Stuff.equip[11] = 0;
+        Stuff.equip[31] = Stuff.equip[11] * 31;
+        Stuff.just_played_mission = true;
+        int x = 0;
+        x = Stuff.equip[1] / 3 - 1287;
+        if (x < 0) x = 0;
+        Stuff.mg_player_array[0] = Stuff.mg_player_array[0] + 2000;
+        x += 2000;
+        Stuff.equip[1] = (x + 1287) * 3;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class debug_variables : MonoBehaviour
+{
+    public UILabel thistext = default(UILabel);
+
+    public debug_variables()
+    {
+    }
+
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,24 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[System.Serializable]
+public class debugs_filesytem : MonoBehaviour
+{
+	public UILabel label;
+
+	public virtual void Start ()
+	{
+		label = ((GetComponent(typeof(UILabel))) as UILabel);
+	}
+
+	public virtual void Update ()
+	{
+		// Every frame, shows whether the "data_ES" and "backupData" PlayerPrefs keys exist, plus
+		// the store category and Stuff.debug.
+		label.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Local Data Available: ", PlayerPrefs.HasKey("data_ES")), "      Backup Data Available: "), PlayerPrefs.HasKey("backupData")), "\nStuff.store_category:  "), Stuff.store_category), "\n\nStuff.debug: "), Stuff.debug);
+	}
+
+	public virtual void Main ()
+	{
+	}
+}

@@ -1,0 +1,94 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class equipmenu_alpha_fix : MonoBehaviour
+{
+    public float world_position_y = default(float);
+    public GameObject thisobject = default(GameObject);
+    public UISlicedSprite slicedsprite = default(UISlicedSprite);
+    public UILabel label = default(UILabel);
+    public bool is_label = false;
+    public equipmenu_alpha_fix()
+    {
+    }
+
+    public virtual void Awake()
+    {
+        thisobject = this.gameObject;
+        if (is_label) label = (UILabel)GetComponent(typeof(UILabel)); else slicedsprite = (UISlicedSprite)GetComponent(typeof(UISlicedSprite));
+    }
+
+    public virtual void Update()
+    {
+        world_position_y = transform.position.y;
+        if (is_label)
+        {
+            if (!(world_position_y <= 0.4f) && !(world_position_y >= 0.8f))
+            {
+                float x = -10 * (world_position_y / 4) + 1.75f;
+                Color temp_color = label.color;
+                temp_color.a = x;
+                label.color = temp_color;
+            }
+            if (!(world_position_y <= - 0.85f) && !(world_position_y >= - 0.7f))
+            {
+                float x = 10 * (world_position_y / 1.5f) + 5.66f;
+                Color temp_color = label.color;
+                temp_color.a = x;
+                label.color = temp_color;
+            }
+            if (!(world_position_y > 0.4f) && !(world_position_y < - 0.7f))
+            {
+                int x = 1;
+                Color temp_color = label.color;
+                temp_color.a = x;
+                label.color = temp_color;
+            }
+            if (world_position_y >= 0.8f || !(world_position_y > - 0.85f))
+            {
+                int x = 0;
+                Color temp_color = label.color;
+                temp_color.a = x;
+                label.color = temp_color;
+            }
+        }
+        else
+        {
+            if (!(world_position_y <= 0.4f) && !(world_position_y >= 0.8f))
+            {
+                float x = -10 * (world_position_y / 4) + 1.75f;
+                Color temp_color = slicedsprite.color;
+                temp_color.a = x;
+                slicedsprite.color = temp_color;
+            }
+            if (!(world_position_y <= - 0.85f) && !(world_position_y >= - 0.7f))
+            {
+                float x = 10 * (world_position_y / 1.5f) + 5.66f;
+                Color temp_color = slicedsprite.color;
+                temp_color.a = x;
+                slicedsprite.color = temp_color;
+            }
+            if (!(world_position_y > 0.4f) && !(world_position_y < - 0.7f))
+            {
+                int x = 1;
+                Color temp_color = slicedsprite.color;
+                temp_color.a = x;
+                slicedsprite.color = temp_color;
+            }
+            if (world_position_y >= 0.8f || !(world_position_y > - 0.85f))
+            {
+                int x = 0;
+                Color temp_color = slicedsprite.color;
+                temp_color.a = x;
+                slicedsprite.color = temp_color;
+            }
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
