@@ -9,7 +9,7 @@
 using UnityEngine;
 using System.Collections;
 
-public partial class The_Mission_Generator : MonoBehaviour {
+public partial class The_Mission_Generator : _Mission_Generator {
 	
 	// Use this for initialization
 	public IEnumerator Start () {

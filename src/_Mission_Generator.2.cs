@@ -215,40 +215,5 @@ public partial class _Mission_Generator : MonoBehaviour {
 		}
 	}
 	
-	/// <summary>
-	/// The order matters: difficulty and types must exist before missions and descriptions are
-	/// built, and descriptions must exist before the map shows them.
-	/// </summary>
-	public virtual IEnumerator Start () {
-		GenerateDifficulty();
-		
-		for (var i = 0; i < total_location_amount; i = i + 1) {
-		
-			SelectMissionType(i);
-		
-		}
-		
-		for (tank_int = 0; tank_int < total_location_amount; tank_int = tank_int + 1) 
-		{
-			// Each location gets template 0 or 1.
-			tank_template[tank_int] = Random.Range(0,2);
-		}
-		
-		yield return new WaitForSeconds(0.25f);
-		
-		for (var i2 = 0; i2 < total_location_amount; i2 = i2 + 1) {
-		
-			RegularMission(i2);
-		
-		}
-		
-		CreateDescription();
-		
-		DisplayMissions();
-		
-		BossMission();
-		
-	}
-	
 	public virtual void Main () {}
 }

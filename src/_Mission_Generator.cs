@@ -110,6 +110,9 @@ public partial class _Mission_Generator : MonoBehaviour
         // Every entry is overwritten in GenerateDifficulty, since every difficulty there is 0, 1
         // or 2.
         mission_level = new int[] { 0, 1, 2, 3, 4, 5, 6, 7}; //level assignments for set difficulties
+        // DisplayMissions here replaces this; The_Mission_Generator reads it as set, so by default
+        // every location is shown.
+        mission_shown = new int[] { 1, 1, 1, 1, 1, 1, 1, 1 };
 
         locations = new GameObject[8]; //up to 8 locations
         xp_reward_mission = new int[8];
