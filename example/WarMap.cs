@@ -47,6 +47,7 @@ public static class WarMap
             generator.mapicon[i].AddComponent<Animation>();
             Child(location, "Label").AddComponent<UILabel>();
             generator.location_missionselector[i] = location.AddComponent<Mission_Selector_Infinite>();
+            generator.location_missionselector[i].mission_generator = generator;
         }
         generator.boss_label = Child(board, "boss_label").AddComponent<UILabel>();
         generator.boss_prefab = Child(board, "boss_prefab");

@@ -1,6 +1,7 @@
 /*
- * Spawns the mission's infantry, snipers and tanks (on "_SuperSpawner"); enemy_amount counts the
- * enemies alive.
+ * On "_SuperSpawner": enemy_amount counts the infantry, snipers and tanks alive; each enemy's
+ * EnemyDamageReceiver or VehicleDamageReceiver counts itself in when it starts and out when it
+ * dies (defend enemies are counted by Stuff.defend_kills instead).
  */
 using System;
 using UnityEngine;

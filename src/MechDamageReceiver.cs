@@ -402,7 +402,7 @@ public class MechDamageReceiver : MonoBehaviour
 		int i = 0;
 		while (i < 6)
 		{
-			UnityEngine.Object.Instantiate(half_explosion, multiexplode_top[UnityEngine.Random.Range(0, 10)].position, transform.rotation);
+			UnityEngine.Object.Instantiate(half_explosion, multiexplode_top[UnityEngine.Random.Range(0, multiexplode_top.Length)].position, transform.rotation);
 			yield return new WaitForSeconds(0.17f);
 			i++;
 		}

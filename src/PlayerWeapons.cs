@@ -1,6 +1,8 @@
 /*
- * The player's weapons, on the weapon camera: the gun objects under GunMotion, the one selected,
- * and the camera field of view (35-55).
+ * The player's weapons, on the weapon camera: the loadout's guns (Stuff.weapons_equipped, objects
+ * of those names under GunMotion), the one selected, and the camera field of view (35-55). Start
+ * shows the selected gun (SelectWeapon) and hides the others (DeselectWeapon). bombEndFOV puts
+ * both cameras back to fov; HitEffect plays the hit sound when the player's shot hits an enemy.
  */
 using System;
 using UnityEngine;
@@ -11,4 +13,36 @@ public class PlayerWeapons : MonoBehaviour
 	public float fov = 50;
 	public GameObject[] weapons;
 	public int selectedWeapon;
+
+	public virtual void Awake()
+	{
+		weapons = new GameObject[Stuff.weapons_equipped.Length];
+		for (int i = 0; i < weapons.Length; i++)
+			if (Stuff.weapons_equipped[i] != null)
+				weapons[i] = transform.Find("GunMotion/" + Stuff.weapons_equipped[i]).gameObject;
+	}
+
+	public virtual void Start()
+	{
+		// The second slot stays empty when only one gun is equipped.
+		for (int i = 0; i < weapons.Length; i++)
+			if (weapons[i] && i != selectedWeapon)
+			{
+				weapons[i].SendMessage("DeselectWeapon");
+				weapons[i].SetActive(false);
+			}
+		weapons[selectedWeapon].SetActive(true);
+		weapons[selectedWeapon].SendMessage("SelectWeapon");
+	}
+
+	public virtual void bombEndFOV()
+	{
+		((Camera)GetComponent(typeof(Camera))).fieldOfView = fov;
+		((Camera)transform.Find("cam_animnode/mainCam").GetComponent(typeof(Camera))).fieldOfView = fov;
+	}
+
+	public virtual void HitEffect()
+	{
+		audio.Play();
+	}
 }

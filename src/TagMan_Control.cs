@@ -121,6 +121,8 @@ if(tank_health_factor > 0 && tank_health_factor != null){TagMan.tank_health_fact
 if(aircraft_health_factor > 0 && aircraft_health_factor != null){TagMan.aircraft_health_factor = aircraft_health_factor;}
 if(sniper_health_factor > 0 && sniper_health_factor != null){TagMan.sniper_health_factor = sniper_health_factor;}
 
+if(check_count == 7){TrackTagMan();} //reports the values after the last read
+
 
 	
 }

@@ -8,4 +8,9 @@ using UnityEngine;
 public class UIButtonPlayAnimation_DUU : MonoBehaviour
 {
 	public Animation target;
+
+	public virtual void OnClick()
+	{
+		target.Play();
+	}
 }

@@ -1,18 +1,63 @@
 /*
  * Shows video ads: ShowVideo a rewarded video, which pays the reward whose Stuff.video_* flag the
- * caller set, and ShowVideo_Intsl an interstitial video. Stuff.ad_showing is true while a video
- * is on screen.
+ * caller set (none set: the free-prize panel's prize), and ShowVideo_Intsl an interstitial video.
+ * Stuff.ad_showing is true while a video is on screen; Update keeps the ready flags in step with
+ * the video service.
  */
 using System;
 using UnityEngine;
 
-public static class UnityAds_Control
+[Serializable()]
+public class UnityAds_Control : MonoBehaviour
 {
+	public virtual void Update()
+	{
+		Stuff.is_videoAd_ready = Stuff.is_videoAd_intsl_ready = VideoAds.IsReady();
+	}
+
 	public static void ShowVideo()
 	{
+		Stuff.ad_showing = true;
+		VideoAds.Show("rewardedVideo", VideoClosed);
 	}
 
 	public static void ShowVideo_Intsl()
 	{
+		Stuff.ad_showing = true;
+		VideoAds.Show("video", result => Stuff.ad_showing = false);
+	}
+
+	// A video watched to the end pays the flagged reward once; the repair flag is released by the
+	// repair panel after the close.
+	static void VideoClosed(VideoAdResult result)
+	{
+		Stuff.ad_showing = false;
+		Stuff.videoAd_closed = true;
+		if (result != VideoAdResult.Finished)
+			return;
+		if (Stuff.video_revive)
+		{
+			Stuff.video_revive = false;
+			Stuff.revive_player = true;
+		}
+		else if (Stuff.video_earn_energy)
+		{
+			Stuff.video_earn_energy = false;
+			Stuff.equip[11] = Math.Min(Stuff.equip[11] + 1, 9);
+			Stuff.equip[31] = Stuff.equip[11] * 31;
+		}
+		else if (Stuff.video_mission_helper)
+		{
+			Stuff.video_mission_helper = false;
+			Stuff.mission_helper_active = true;
+			((mission_helper_video)FindObjectOfType(typeof(mission_helper_video))).SetMissionHelper();
+		}
+		else if (Stuff.video_repair_armor)
+			Stuff.vidrepair_armor_complete = true;
+		else
+		{
+			Stuff.vungle_step = 2;
+			Stuff.video_ad_started = true;
+		}
 	}
 }

@@ -1,5 +1,5 @@
 /*
- * An enemy's voice: PlayVoice plays a "hurt", "attack" or "die" line.
+ * An enemy's voice: PlayVoice plays the "hurt", "attack" or "die" line on the enemy's AudioSource.
  */
 using System;
 using UnityEngine;
@@ -7,7 +7,13 @@ using UnityEngine;
 [Serializable()]
 public class enemy_voice : MonoBehaviour
 {
+	public AudioClip hurt;
+	public AudioClip attack;
+	public AudioClip die;
+
 	public virtual void PlayVoice(string voice_type)
 	{
+		audio.clip = voice_type == "hurt" ? hurt : voice_type == "attack" ? attack : die;
+		audio.Play();
 	}
 }

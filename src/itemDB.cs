@@ -1,6 +1,7 @@
 /*
- * The item database, indexed by item id: guns 1-35, melee weapons from 36, armor and helmets by
- * their store object_ID, equipment at N + 74 and tech at N + 84. Prices are kept in the store's
+ * The item database, indexed by item id: guns 1-35, melee weapons above 35 (from 62, clear of the
+ * armor and helmet entries 36-61 of Stuff.items_list), armor and helmet hit points by their store
+ * object_ID, equipment at N + 74 and tech at N + 84. Prices are kept in the store's
  * check encoding (bin = 2 * P + 34765, aws = 3 * (P + 7546) for the base upgrade price P).
  * _itemDB_init fills it; this class runs it once on first use.
  */

@@ -48,6 +48,7 @@ public class mission_end_updater_infinite : MonoBehaviour {
 	public IEnumerator Start() {
 		
 		playersetup = (player_setup) GameObject.Find("INIT").GetComponent(typeof(player_setup));
+		ShowStats();
 		
 		yield return new WaitForSeconds(15);
 		

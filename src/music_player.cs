@@ -3,8 +3,9 @@
  * flags to pick, restart or swap the clip on this AudioSource. Start picks the opening clip from
  * whether the data_ES2 key exists. FreqInvoke plays the war-map song on war_map, title_screen and
  * tutorial, switches listed level scenes to a random game song, and restores the war-map song
- * after a failed mission. PlayMissionComplete and PlayMissionFailed let other code switch clips
- * directly.
+ * after a failed mission. The first poll after a mission ends plays the complete clip
+ * (PlayMissionComplete) or, when it failed, the war-map song (PlayMissionFailed); a level's new
+ * game song clears end_mission for the next mission.
  */
 using UnityEngine;
 
@@ -58,6 +59,7 @@ public class music_player : MonoBehaviour {
 				if(!end_mission)
 				{
 				    end_mission = true;
+				    if(Stuff.mission_complete) PlayMissionComplete(); else PlayMissionFailed();
 				}
 			}					
 		}
@@ -135,6 +137,7 @@ public class music_player : MonoBehaviour {
 			  		   }	
 					}
 			 	    last_song_selected = select;
+			 	    end_mission = false;
 				    audio.clip = game_songs[select];	
 					audio.volume = Stuff.volume_music * 0.5f;
 				    audio.Play();

@@ -1,6 +1,9 @@
 /*
- * Applies the loadout at mission start, on "INIT": the equipped guns and the boosts from equipment
- * and tech (fractions, 0.1 = 10 %). SaveLoadout writes ammo and loadout back to Stuff.
+ * Applies the loadout at mission start, on "INIT": the mission's kill and reward counters start at
+ * 0, the guns get their rounds from Stuff.weapon_ammo (a clip loaded, the rest spare), and the
+ * best owned armor and helmet (highest object_ID) are worn with their hit points from the store
+ * stock. The boosts are fractions (0.1 = 10 %). SaveLoadout writes ammo and armor back to Stuff.
+ * Without a player (the mission-end scene's INIT) Start changes nothing.
  */
 using System;
 using UnityEngine;
@@ -15,8 +18,61 @@ public class player_setup : MonoBehaviour
 	public float reload_percent;
 	public float accuracy_percent;
 	public GunScript gun_script1;
+	public PlayerHealth player_health;
+	public PlayerWeapons player_weapons;
+
+	public virtual void Start()
+	{
+		GameObject player = GameObject.Find("Player");
+		if (!player)
+			return;
+		Stuff.level_kills = Stuff.level_infantry_kills = Stuff.level_headshots = Stuff.level_aircraft_kills = 0;
+		Stuff.level_vehicle_kills = Stuff.level_sniper_kills = Stuff.level_boss_kills = Stuff.level_mech_kills = 0;
+		Stuff.level_medkits_used = Stuff.level_airstrikes_used = Stuff.level_xp = Stuff.level_money_earned = 0;
+		player_health = (PlayerHealth)player.GetComponent(typeof(PlayerHealth));
+		player_weapons = (PlayerWeapons)GameObject.Find("Player/controlfreakA/controlfreakB/Weapon Camera").GetComponent(typeof(PlayerWeapons));
+		gun_script1 = (GunScript)player_weapons.weapons[0].GetComponent(typeof(GunScript));
+		foreach (GameObject gun in player_weapons.weapons)
+			if (gun)
+			{
+				GunScript gs = (GunScript)gun.GetComponent(typeof(GunScript));
+				int id = int.Parse(gun.name.Substring(3));
+				gs.ammoLeft = Mathf.Min(itemDB.clipsize[id], Stuff.weapon_ammo[id]);
+				gs.clips = Stuff.weapon_ammo[id] - (int)gs.ammoLeft;
+			}
+		// Armor object_ID n is owned when items_list[n+35] is "qv3", helmet n when items_list[n+48]
+		// is "b8l"; armor_equipped/helmet_equipped keep their stock index, n or n+13.
+		Stuff.armor_equipped = Stuff.helmet_equipped = null;
+		for (int n = 0; n + 13 < Stuff.armor_store_stock.Length; n++)
+		{
+			if (Stuff.items_list[n + 35] == "qv3")
+				Stuff.armor_equipped = "" + n;
+			if (Stuff.items_list[n + 48] == "b8l")
+				Stuff.helmet_equipped = "" + (n + 13);
+		}
+		if (Stuff.armor_equipped != null)
+		{
+			player_health.armor_hitpoints = Stuff.armor_store_stock[int.Parse(Stuff.armor_equipped)];
+			player_health.armor_max = itemDB.maxhitpoints[int.Parse(Stuff.armor_equipped)];
+		}
+		if (Stuff.helmet_equipped != null)
+		{
+			player_health.helmet_hitpoints = Stuff.armor_store_stock[int.Parse(Stuff.helmet_equipped)];
+			player_health.helmet_max = itemDB.maxhitpoints[int.Parse(Stuff.helmet_equipped)];
+		}
+	}
 
 	public virtual void SaveLoadout()
 	{
+		foreach (GameObject gun in player_weapons.weapons)
+			if (gun)
+			{
+				GunScript gs = (GunScript)gun.GetComponent(typeof(GunScript));
+				Stuff.weapon_ammo[int.Parse(gun.name.Substring(3))] = (int)gs.ammoLeft + gs.clips;
+			}
+		if (Stuff.armor_equipped != null)
+			Stuff.armor_store_stock[int.Parse(Stuff.armor_equipped)] = player_health.armor_hitpoints;
+		if (Stuff.helmet_equipped != null)
+			Stuff.armor_store_stock[int.Parse(Stuff.helmet_equipped)] = player_health.helmet_hitpoints;
 	}
 }

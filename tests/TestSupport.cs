@@ -1,4 +1,6 @@
 using System;
+using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 using Xunit;
 
@@ -11,11 +13,26 @@ public static class Fresh
     {
         EngineHost.Reset();
         EngineHost.Seed(1);
+        Language.Reset(); // before itemDB, whose names follow the language
         foreach (Type t in new[] { typeof(Stuff), typeof(TagMan), typeof(Track), typeof(itemDB) })
-            t.TypeInitializer?.Invoke(null, null);
-        Language.Reset();
+            Rerun(t);
         VideoAds.Reset();
         Analytics.events.Clear();
+        TagManagerObject.ContainerFile = null;
+    }
+
+    // Clears the static fields and runs the static constructor again (reflection's Invoke would not
+    // run it a second time; a call does).
+    static void Rerun(Type type)
+    {
+        foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+        if (type.TypeInitializer == null) return;
+        var method = new DynamicMethod("rerun", null, Type.EmptyTypes, type.Module, true);
+        ILGenerator il = method.GetILGenerator();
+        il.Emit(OpCodes.Call, type.TypeInitializer);
+        il.Emit(OpCodes.Ret);
+        method.Invoke(null, null);
     }
 
     public static T Add<T>(string path) where T : Component => WarMap.Path(path).AddComponent<T>();

@@ -1,5 +1,5 @@
 // Stands in for the Unity engine's UnityEngine.Object: names, Unity's "fake null" for destroyed objects,
-// Instantiate (clones a GameObject hierarchy), deferred Destroy and DontDestroyOnLoad.
+// Instantiate (clones a GameObject hierarchy), deferred Destroy, DontDestroyOnLoad and FindObjectOfType.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -30,6 +30,9 @@ namespace UnityEngine
             if (obj) Scene.destroyQueue.Add((obj, Time.timeD + t));
         }
         public static void DestroyObject(Object obj) => Destroy(obj, 0f);
+
+        public static Object FindObjectOfType(Type type) =>
+            Scene.objects.Find(g => g.Live && g.GetComponent(type) != null)?.GetComponent(type);
 
         public static void DontDestroyOnLoad(Object target)
         {

@@ -1,4 +1,5 @@
-// Stands in for the Unity engine's Transform: the parent/child tree and plain TRS math (scale is taken per axis).
+// Stands in for the Unity engine's Transform: the parent/child tree (Find, childCount, GetChild) and plain TRS
+// math (scale is taken per axis).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -56,6 +57,9 @@ namespace UnityEngine
         public Vector3 eulerAngles => rotation.eulerAngles;
 
         public Vector3 forward => rotation * Vector3.forward;
+
+        public int childCount => children.Count;
+        public Transform GetChild(int index) => children[index];
 
         /// <summary>Finds a child by name or path "a/b", active or not.</summary>
         public Transform Find(string name)

@@ -1,0 +1,305 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Issue 5, player side: enemy fire on the player and the barrier, the HUD, the touch layout and buying ammo in a mission.</summary>
+public class PlayerTests
+{
+    const string P = "Player/controlfreakA/controlfreakB/Weapon Camera";
+    const string W = "NGUI_root/Camera/Anchor/Panel_weapon/";
+
+    /// <summary>The mission's player as the scene has it (gaps.md §7), its HUD weapon panel, the reload input and INIT.</summary>
+    static PlayerHealth Mission(params string[] guns)
+    {
+        foreach (string l in new[] { "Button_reload/Label_ammo", "Button_reload/Label_buyammo" }) Fresh.Add<UILabel>(W + l);
+        Fresh.Add<UISprite>(W + "Button_reload/weapon_icon");
+        Fresh.Add<UISprite>(W + "Button_next_gun/weapon_2nd");
+        WarMap.Path(W + "Button_reload/sprite_money");
+        Fresh.Add<InputItem>("Manager/InputManager/Reload");
+        PlayerHealth health = Fresh.Add<PlayerHealth>("Player");
+        health.tag = "Player";
+        health.gameObject.AddComponent<BoxCollider>();
+        Fresh.Add<DemoFppCharaJS>("Player/controlfreakA").transform.localPosition = new Vector3(0, 2, 0);
+        Fresh.Add<Animation>(P + "/cam_animnode").AddClip(new AnimationClip(), "camshake_tankshell");
+        Animation cam = Fresh.Add<Animation>(P + "/cam_animnode/mainCam");
+        cam.clip = new AnimationClip { name = "die" };
+        cam.AddClip(new AnimationClip(), "Null");
+        cam.gameObject.AddComponent<Camera>();
+        cam.gameObject.AddComponent<DeathEffects>().panel_revive = WarMap.Path("NGUI_root/Camera/Anchor/Panel_revive");
+        for (int i = 0; i < guns.Length; i++)
+        {
+            Stuff.weapons_equipped[i] = guns[i];
+            Fresh.Add<GunScript>(P + "/GunMotion/" + guns[i]).reloadTime = 0.2f;
+            WarMap.Path(P + "/GunMotion/" + guns[i]).AddComponent<weapon_ammo_NGUI>();
+        }
+        Fresh.Add<AudioSource>(P).clip = new AudioClip();
+        WarMap.Path(P).AddComponent<Camera>();
+        WarMap.Path(P).AddComponent<PlayerWeapons>();
+        Fresh.Add<player_setup>("INIT");
+        EngineHost.Step();
+        return health;
+    }
+
+    static T Shot<T>(float damage) where T : MonoBehaviour
+    {
+        GameObject shot = new GameObject("shot");
+        shot.AddComponent<BoxCollider>();
+        shot.AddComponent<Renderer>();
+        shot.AddComponent<AudioSource>();
+        shot.AddComponent<Rigidbody>();
+        T s = shot.AddComponent<T>();
+        typeof(T).GetField("damage").SetValue(s, damage);
+        foreach (var f in typeof(T).GetFields().Where(f => f.Name == "explosivePrefab" || f.Name == "explosion"))
+            f.SetValue(s, EngineHost.Prefab("explosion").transform);
+        EngineHost.Step();
+        return s;
+    }
+
+    static void Hit(Component shot, Component target) =>
+        shot.SendMessage("OnCollisionEnter", new Collision { collider = (Collider)target.GetComponent(typeof(Collider)) });
+
+    static barrier_health Barrier()
+    {
+        barrier_health barrier = Fresh.Add<barrier_health>("Barrier_System");
+        barrier.damage_divider = 1;
+        barrier.collider_transform = WarMap.Path("Barrier_System/collider").transform;
+        for (int i = 0; i < 5; i++)
+            barrier.damage_geo[i] = Fresh.Add<Renderer>("Barrier_System/geo" + i).gameObject;
+        Fresh.Add<barrier_damage_receiver>("Barrier_System/wall").tag = "Barrier";
+        WarMap.Path("Barrier_System/wall").AddComponent<BoxCollider>();
+        return barrier;
+    }
+
+    static void Money(int m)
+    {
+        Stuff.mg_bin_array[4] = (m + 1283) * 9;
+        Stuff.mg_bin_array[5] = 7 * m + 15987;
+    }
+
+    static T Get<T>(string path) where T : Component => (T)GameObject.Find(path).GetComponent(typeof(T));
+
+    [Fact]
+    public void EnemyFireWearsTheArmourThenHealthAndHitsTheBarrier()
+    {
+        Fresh.Start();
+        Stuff.items_list[2 + 35] = "qv3";  // armor 2 owned, 8 of 50 hit points in stock
+        Stuff.armor_store_stock[2] = 8;
+        itemDB.maxhitpoints[2] = 50;
+        barrier_health barrier = Barrier();
+        PlayerHealth player = Mission("gun1");
+        Assert.Equal((8f, 50f, 100f), (player.armor_hitpoints, player.armor_max, player.health));
+
+        Hit(Shot<enemy_bullet_damage>(10), player);          // armour takes its half: 5
+        Assert.Equal((3f, 95f), (player.armor_hitpoints, player.health));
+        Hit(Shot<enemy_bullet_tankshell>(20), player);       // only 3 left in the armour
+        Assert.Equal((0f, 78f), (player.armor_hitpoints, player.health));
+        Hit(Shot<enemy_bullet_grenade>(20), player);         // no armour: all of it
+        Hit(Shot<enemy_bullet_grenade_sniper>(8), player);
+        Assert.Equal(50f, player.health);
+        Assert.True(Get<Animation>(P + "/cam_animnode").IsPlaying("camshake_tankshell"));
+
+        Shot<homing_missile_enemybullet>(5).SendMessage("OnTriggerStay", player.GetComponent(typeof(Collider)));
+        Assert.Equal(45f, player.health);
+        Hit(Shot<enemy_bullet_damage>(30), barrier.transform.Find("wall"));
+        Shot<homing_missile_enemybullet>(12).SendMessage("OnTriggerStay", barrier.transform.Find("wall").GetComponent(typeof(Collider)));
+        EngineHost.Step();
+        Assert.Equal(158, barrier.health);
+        Assert.Equal(2, barrier.damage_level);
+        Assert.Equal(45f, player.health);
+        Assert.True(!EngineHost.Errors.Any(), string.Join("\n", EngineHost.Errors));
+    }
+
+    [Fact]
+    public void PlayerTakesItsMessagesHealthStopsAtZeroAndARevivesRestoresHim()
+    {
+        Fresh.Start();
+        PlayerHealth player = Mission("gun1");
+        button_revive_yes revive = Fresh.Add<button_revive_yes>("NGUI_root/Camera/Anchor/Panel_revive/Button_yes");
+        revive.panel_revive = WarMap.Path("NGUI_root/Camera/Anchor/Panel_revive");
+        DeathEffects death = Get<DeathEffects>(P + "/cam_animnode/mainCam");
+        EngineHost.Step();
+
+        player.gameObject.SendMessage("ApplyDamagetoPlayer", new object[] { 250, false }); // an int, as any boxed number may come
+        EngineHost.Step();
+        Assert.Equal(0f, player.health);
+        Assert.True(death.dead);
+        Assert.True(Stuff.revive_menu);
+        Assert.False(Get<DemoFppCharaJS>("Player/controlfreakA").enabled);
+
+        Fresh.Click(revive.gameObject);
+        Assert.Equal(100f, player.health);
+        Assert.False(death.dead);
+        Assert.True(Get<DemoFppCharaJS>("Player/controlfreakA").enabled);
+
+        Get<PlayerWeapons>(P).fov = 38;   // the pause menu's slider, then its broadcast
+        player.BroadcastMessage("bombEndFOV");
+        Assert.Equal((38f, 38f), (Get<Camera>(P).fieldOfView, Get<Camera>(P + "/cam_animnode/mainCam").fieldOfView));
+        player.BroadcastMessage("HitEffect");   // an aircraft or mech hit by the player
+        Assert.True(Get<AudioSource>(P).isPlaying);
+        Assert.True(!EngineHost.Errors.Any(), string.Join("\n", EngineHost.Errors));
+    }
+
+    [Fact]
+    public void HudFollowsHealthArmourHelmetAmmoAndCrouch()
+    {
+        Fresh.Start();
+        Stuff.items_list[0 + 35] = "qv3";
+        Stuff.armor_store_stock[0] = 40;
+        itemDB.maxhitpoints[0] = 50;
+        Stuff.items_list[1 + 48] = "b8l";    // helmet 1: stock and max at 1 + 13
+        Stuff.armor_store_stock[14] = 10;
+        itemDB.maxhitpoints[14] = 20;
+        Stuff.weapon_ammo[3] = 45;
+        itemDB.clipsize[3] = 30;
+        bar_health_update hp = Fresh.Add<bar_health_update>("NGUI_root/Camera/Anchor/Panel_bars/bar_health");
+        bar_armor_update arm = Fresh.Add<bar_armor_update>("NGUI_root/Camera/Anchor/Panel_bars/bar_armor");
+        bar_helmet_update hel = Fresh.Add<bar_helmet_update>("NGUI_root/Camera/Anchor/Panel_bars/bar_helmet");
+        foreach (Component bar in new Component[] { hp, arm, hel }) bar.gameObject.AddComponent<UISlicedSprite>();
+        hp.label = Fresh.Add<UILabel>("NGUI_root/Camera/Anchor/Panel_bars/label_health");
+        arm.armor_label = Fresh.Add<UILabel>("NGUI_root/Camera/Anchor/Panel_bars/label_armor");
+        hel.helmet_label = Fresh.Add<UILabel>("NGUI_root/Camera/Anchor/Panel_bars/label_helmet");
+        button_crouch_icon crouch = Fresh.Add<button_crouch_icon>("NGUI_root/Camera/Anchor/Button_crouch");
+        crouch.crouch = WarMap.Path("NGUI_root/Camera/Anchor/Button_crouch/crouch");
+        crouch.stand = WarMap.Path("NGUI_root/Camera/Anchor/Button_crouch/stand");
+        PlayerHealth player = Mission("gun3", "gun7");
+        EngineHost.Step();
+
+        Assert.Equal(("100/100", "40/50", "10/20"), (hp.label.text, arm.armor_label.text, hel.helmet_label.text));
+        Assert.Equal((200f, 160f, 100f), (hp.transform.localScale.x, arm.transform.localScale.x, hel.transform.localScale.x));
+        Assert.Equal("30/15", Get<UILabel>(W + "Button_reload/Label_ammo").text);
+        Assert.Equal(("gun3", "gun7"), (Get<UISprite>(W + "Button_reload/weapon_icon").spriteName, Get<UISprite>(W + "Button_next_gun/weapon_2nd").spriteName));
+        Assert.True(crouch.stand.activeSelf);
+
+        player.gameObject.SendMessage("ApplyDamagetoPlayer", new object[] { 60f, false }); // armour takes 30, helmet its last 10, health 20
+        Get<DemoFppCharaJS>("Player/controlfreakA").transform.localPosition = new Vector3(0, 0.8f, 0);
+        EngineHost.Step();
+        Assert.Equal(("80/100", "10/50", "0/20"), (hp.label.text, arm.armor_label.text, hel.helmet_label.text));
+        Assert.Equal((160f, 40f), (hp.transform.localScale.x, arm.transform.localScale.x));
+        Assert.False(hel.sprite_script.enabled);
+        Assert.True(crouch.crouch.activeSelf && !crouch.stand.activeSelf);
+        Assert.True(!EngineHost.Errors.Any(), string.Join("\n", EngineHost.Errors));
+    }
+
+    [Fact]
+    public void TouchButtonsTakeTheirLayoutScaledToTheScreen()
+    {
+        Fresh.Start();
+        try
+        {
+            Screen.width = 2560;
+            Screen.height = 1600;
+            foreach (string b in new[] { "Fire1", "Aim", "Reload", "Crouch" }) Fresh.Add<TouchButton>("Manager/InputManager/" + b);
+            SelectTouch sw = Fresh.Add<SelectTouch>("Manager/InputManager/SwitchWeapon");
+            TouchButton fire = Get<TouchButton>("Manager/InputManager/Fire1"), crouch = Get<TouchButton>("Manager/InputManager/Crouch");
+            Fresh.Add<NGUI_setup_script>("NGUI_root/setup");
+            EngineHost.RunFor(0.4f);
+
+            // 160 px at 800 px height is 320 on 1600; centred then 1.35 half-heights right, 0.55 down
+            Assert.Equal(new Vector2(320, 320), fire.dimensions);
+            Assert.Equal(new Vector2(1280 - 160 + 800 * 1.35f, 800 - 160 - 800 * 0.55f), fire.position);
+            Assert.Equal(new Vector2(220, 220), crouch.dimensions);
+            Assert.Equal(new Vector2(200, 160), sw.dimensions);
+            Assert.Equal(new Vector2(1280 - 100 - 200, 800 - 80 - 680), sw.pos1);
+            Assert.Equal(new Vector2(1280 - 100 + 200, 800 - 80 - 680), sw.pos2);
+
+            Screen.width = 1280;   // the second pass, 2 s later, follows a new screen size
+            Screen.height = 800;
+            EngineHost.RunFor(2f);
+            Assert.Equal(new Vector2(160, 160), fire.dimensions);
+            Assert.True(!EngineHost.Errors.Any(), string.Join("\n", EngineHost.Errors));
+        }
+        finally
+        {
+            Screen.width = 1280;
+            Screen.height = 720;
+        }
+    }
+
+    [Fact]
+    public void ReloadButtonBuysAClipForTheGunAndReloadsItWhenEmpty()
+    {
+        Fresh.Start();
+        Money(100);
+        itemDB.ammo_cost[1] = 20;
+        itemDB.clipsize[1] = 30;
+        Stuff.items_list[1] = "s1";   // upgraded clip: 33 rounds
+        PlayerHealth player = Mission("gun1");
+        GameObject button = WarMap.Path(W + "Button_reload");
+        button.AddComponent<AudioSource>().clip = new AudioClip();
+        buy_ammo_ingame buy = button.AddComponent<buy_ammo_ingame>();
+        GunScript gun = Get<GunScript>(P + "/GunMotion/gun1");
+        UILabel ammo = Get<UILabel>(W + "Button_reload/Label_ammo");
+        EngineHost.Step();
+        Assert.Equal("0/0", ammo.text);
+
+        Fresh.Click(button);
+        Assert.Equal(80, Stuff.mg_bin_array[4] / 9 - 1283);
+        Assert.Equal(80, (Stuff.mg_bin_array[5] - 15987) / 7);
+        Assert.Equal("-20", Get<UILabel>(W + "Button_reload/Label_buyammo").text);
+        Assert.True(GameObject.Find(W + "Button_reload/sprite_money") != null);
+        Assert.True(Get<InputItem>("Manager/InputManager/Reload").down);
+        EngineHost.RunFor(0.3f);
+        Assert.Equal("30/3", ammo.text);
+        EngineHost.RunFor(0.5f);
+        Assert.Equal("", Get<UILabel>(W + "Button_reload/Label_buyammo").text);
+        Assert.False(Get<InputItem>("Manager/InputManager/Reload").down);
+
+        Money(10);                    // too little money: nothing changes
+        Fresh.Click(button);
+        EngineHost.Step();
+        Assert.Equal((30f, 3), (gun.ammoLeft, gun.clips));
+        Assert.Equal(10, Stuff.mg_bin_array[4] / 9 - 1283);
+
+        // Out of ammo with auto-buy on: the counter's radio buys a clip by itself.
+        Money(100);
+        Stuff.auto_buyammo = true;
+        gun.ammoLeft = 0;
+        gun.clips = 0;
+        radio_outofammo radio = ammo.gameObject.AddComponent<radio_outofammo>();
+        ammo.gameObject.AddComponent<AudioSource>();
+        radio.buyammo_scale = button.AddComponent<UIButtonScale>();
+        radio.buyammo_script = buy;
+        EngineHost.RunFor(4.5f);
+        Assert.Equal((30f, 3), (gun.ammoLeft, gun.clips));
+        Assert.Equal(80, Stuff.mg_bin_array[4] / 9 - 1283);
+        Assert.False(Stuff.out_of_ammo);
+        Assert.True(!EngineHost.Errors.Any(), string.Join("\n", EngineHost.Errors));
+    }
+
+    [Fact]
+    public void LoadoutCarriesAmmoAndArmourIntoTheMissionAndBackOnExit()
+    {
+        Fresh.Start();
+        Stuff.level_kills = 7;
+        Fresh.Add<player_setup>("INIT");   // the mission-end scene: INIT without a player keeps the mission's counters
+        EngineHost.Step();
+        Assert.Equal(7, Stuff.level_kills);
+
+        Fresh.Start();
+        Stuff.level_kills = 7;
+        Stuff.weapon_ammo[5] = 12;
+        itemDB.clipsize[5] = 30;
+        Stuff.items_list[3 + 35] = "qv3";
+        Stuff.armor_store_stock[3] = 60;
+        itemDB.maxhitpoints[3] = 60;
+        PlayerHealth player = Mission("gun5");
+        Assert.Equal(0, Stuff.level_kills);
+        GunScript gun = Get<GunScript>(P + "/GunMotion/gun5");
+        Assert.Equal((12f, 0), (gun.ammoLeft, gun.clips));
+
+        gun.ammoLeft = 4;              // shots fired
+        player.gameObject.SendMessage("ApplyDamagetoPlayer", new object[] { 20f, false });
+        Fresh.Add<EleckTek.PauseController>("Pause Controller");
+        button_pause_exit exit = Fresh.Add<button_pause_exit>("NGUI_root/Camera/Anchor/Panel_pause/Button_exit");
+        exit.label_top = Fresh.Add<UILabel>("NGUI_root/Camera/Anchor/Panel_pause/Label_top");
+        EngineHost.RegisterScene("war_map", () => { });
+        EngineHost.Step();
+        Fresh.Click(exit.gameObject);
+        EngineHost.RunFor(0.5f);
+        Assert.Equal("war_map", Application.loadedLevelName);
+        Assert.Equal(4, Stuff.weapon_ammo[5]);
+        Assert.Equal(50f, Stuff.armor_store_stock[3]);
+        Assert.True(!EngineHost.Errors.Any(), string.Join("\n", EngineHost.Errors));
+    }
+}
