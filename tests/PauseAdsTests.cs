@@ -29,7 +29,9 @@ public class PauseAdsTests
         Fresh.Add<Camera>(Cam).gameObject.AddComponent<PlayerWeapons>();
         DeathEffects death = Fresh.Add<DeathEffects>(Cam + "/cam_animnode/mainCam");
         death.gameObject.AddComponent<Camera>();
-        death.gameObject.AddComponent<Animation>().AddClip(new AnimationClip(), "Null");
+        Animation cam = death.gameObject.AddComponent<Animation>();
+        cam.AddClip(new AnimationClip(), "Null");
+        cam.clip = new AnimationClip { name = "die" };
         death.panel_revive = Go(Anchor + "/Panel_revive");
         Fresh.Add<player_setup>("INIT");
         button_pause pause = Fresh.Add<button_pause>(Anchor + "/Panel/Button_pause");
@@ -135,7 +137,7 @@ public class PauseAdsTests
         {
             GameObject.Find("Player").SendMessage("ApplyDamagetoPlayer", new object[] { 1000f, false });
             EngineHost.Step();
-            Assert.True(death.dead && Stuff.revive_menu);
+            Assert.True(death.dead && Stuff.revive_menu && cam.IsPlaying("die"));
             Assert.Equal(0f, panel.transform.localPosition.y);
         }
         void AssertRevived()
