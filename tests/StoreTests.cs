@@ -75,9 +75,8 @@ public class StoreTests
         Fresh.Click(language.gameObject);
         Fresh.Click(language.gameObject);
         Assert.Equal("RU", Stuff.current_language);
-        Assert.Equal(Language.Get("TECH_MAXHEALTH"), itemDB.name[85]);
-        Assert.NotEqual("TECH_MAXHEALTH", itemDB.name[85]);
-        Assert.Equal("Pistol", itemDB.name[1]);
+        Assert.Equal("Макс. здоровье", itemDB.name[85]);
+        Assert.Equal("Пистолет", itemDB.name[1]);
         Assert.Empty(EngineHost.Errors);
     }
 
