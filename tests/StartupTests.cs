@@ -20,7 +20,6 @@ public class StartupTests
     public void FirstStartSeedsTheTutorialAndASavedStartOpensTheWarMapOnceTheUpdatePanelIsAway()
     {
         Fresh.Start();
-        itemDB.clipsize[1] = 12;
         float updatePanelX = 2000;
         EngineHost.RegisterScene("title_screen", () =>
         {
@@ -45,7 +44,8 @@ public class StartupTests
         EngineHost.RunFor(2.6f);
         Assert.Equal("NotReachable", Stuff.netVerified);
         Assert.Equal("gun1", Stuff.weapons_equipped[0]);
-        Assert.Equal(12, Stuff.weapon_ammo[1]);
+        Assert.True(Stuff.weapon_ammo[1] > 0); // itemDB is built before its first reader
+        Assert.Equal(itemDB.clipsize[1], Stuff.weapon_ammo[1]);
         EngineHost.RunFor(2.6f);
         Assert.Equal("tutorial", Application.loadedLevelName);
 

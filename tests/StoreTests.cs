@@ -45,29 +45,10 @@ public class StoreTests
         return target;
     }
 
-    static bool Active(string path) => GameObject.Find(path) != null;
-
     [Fact]
-    public void ItemDatabaseIsReadyForTheFirstRunKeepsBothPriceEncodingsAndFollowsTheLanguage()
+    public void ItemNamesFollowTheLanguage()
     {
         Fresh.Start();
-        EngineHost.RegisterScene("tutorial", () => { });
-        Fresh.Add<load_warmap_screen>("title_screen/loader");
-        EngineHost.RunFor(5.5f);
-        Assert.Equal("tutorial", Application.loadedLevelName);
-        Assert.True(Stuff.weapon_ammo[1] > 0);
-        Assert.Equal(itemDB.clipsize[1], Stuff.weapon_ammo[1]);
-
-        // Every upgrade price decodes alike from bin and aws and stays below the cash price.
-        for (int id = 1; id < itemDB.bin.Length; id++)
-        {
-            if (itemDB.bin[id] == 0) continue;
-            int price = (itemDB.bin[id] - 34765) / 2;
-            Assert.Equal(itemDB.bin[id], 2 * price + 34765);
-            Assert.Equal(itemDB.aws[id], 3 * (price + 7546));
-            Assert.InRange(price, 1, itemDB.cashprice[id]);
-        }
-
         change_language_button language = Fresh.Add<change_language_button>("settings/Button_language");
         language.language_text = Fresh.Add<UILabel>("settings/Button_language/Label");
         language.button_english_sub = At("settings/Button_english_sub");

@@ -142,7 +142,7 @@ public class WarMapTests
         Assert.Equal((1, 1, 12, 3), (Stuff.mg_player_array[12], Stuff.mg_player_array[16], Stuff.mg_player_array[2], Stuff.mg_player_array[3]));
         Assert.Equal(("12", "Bombed zone", "Mission complete", "= 876"), (done.kills_total.text, done.location.text, done.title.text, done.money_total.text));
         Assert.Equal(9, Stuff.equip[11]);
-        Assert.True(PlayerPrefs.HasKey("data_ES2"));
+        Assert.Contains(string.Join(",", Stuff.mg_bin_array), PlayerPrefs.GetString("data_ES2"));
         Assert.Contains("SendProgression | 1140", Analytics.events);
 
         mission_end_nextbutton next = Fresh.Add<mission_end_nextbutton>("next");
@@ -295,12 +295,11 @@ public class WarMapTests
         Sale_Control monday = Shop(40000, 1);
         Assert.False(Stuff.sale_today);
         Assert.Equal((0f, 0f, 2000f), (monday.sale_title.transform.localScale.x, monday.strikeouts[0].transform.localScale.x, monday.sale_panel.transform.localPosition.y));
-        Shop(30000, 0);
+        Sale_Control lowRank = Shop(30000, 0);
         Assert.False(Stuff.sale_today);
 
         // sale_on shows the sale prices 0.3 s after its scene starts.
-        Sale_Control weekday = Shop(30000, 0);
-        Fresh.Add<sale_on>("sale_on").sale = weekday;
+        Fresh.Add<sale_on>("sale_on").sale = lowRank;
         EngineHost.RunFor(0.4f);
         Assert.True(Stuff.sale_today);
         Assert.Empty(EngineHost.Errors);

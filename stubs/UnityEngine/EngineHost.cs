@@ -8,7 +8,7 @@
 //   PressKey(key), ClickButton(text) Input.GetKeyDown / GUI.Button(_, text) answer true during the next frame
 //   Prefab(name)                     a GameObject outside the scene (no Find, messages or frames) to Instantiate
 //   Seed(seed)                       seeds UnityEngine.Random
-//   Log, Errors, Echo                Debug.Log* and engine messages ("Warning: ", "Error: " prefixes); Echo prints them
+//   Log, Errors                      Debug.Log* and engine messages ("Warning: ", "Error: " prefixes)
 //   OpenedUrls, QuitCalled           what Application.OpenURL / Quit were asked
 // Also settable: Application.internetReachability, Screen.width/height/dpi; Physics.ignoredLayers is readable.
 using System;
@@ -19,7 +19,6 @@ namespace UnityEngine
     public static class EngineHost
     {
         public static float FrameTime = 1f / 30f;
-        public static bool Echo;
         public static readonly List<string> Log = new List<string>();
         public static readonly List<string> OpenedUrls = new List<string>();
         public static bool QuitCalled;
@@ -71,10 +70,6 @@ namespace UnityEngine
 
         public static void Seed(int seed) => Random.rng = new System.Random(seed);
 
-        internal static void Record(string prefix, object message)
-        {
-            Log.Add(prefix + message);
-            if (Echo) Console.WriteLine(prefix + message);
-        }
+        internal static void Record(string prefix, object message) => Log.Add(prefix + message);
     }
 }
