@@ -1,9 +1,10 @@
 /*
  * Spawns the mission's mechs on their paths (on "_SuperSpawner") as AircraftSpawner_script does
- * aircraft, and walks them: each frame a mech stands at mech_control.percent of its path (the
- * path's children are the waypoints), its look target at mech_lookat.percent. Once a mech has
- * stopped walking its remaining guns and rocket launchers are ready to fire. path_occupied marks
- * the paths in use, enemy_amount counts the mechs alive (MechDamageReceiver counts a dead one out).
+ * aircraft, hands each the path's name (mech_control and mech_lookat pick their pace by it), and
+ * walks them: each frame a mech stands at mech_control.percent of its path (the path's children
+ * are the waypoints), its look target at mech_lookat.percent. Once a mech has stopped walking its
+ * remaining guns and rocket launchers are ready to fire. path_occupied marks the paths in use,
+ * enemy_amount counts the mechs alive (MechDamageReceiver counts a dead one out).
  */
 using System;
 using UnityEngine;
@@ -44,7 +45,10 @@ public class MechSpawner_script : MonoBehaviour
 			walking[i].transform.position = PointOnPath(paths[i], walking[i].percent);
 			mech_lookat look = (mech_lookat)walking[i].lookat_target.GetComponent(typeof(mech_lookat));
 			if (look)
+			{
+				look.path_name = paths[i].name;
 				look.transform.position = PointOnPath(paths[i], look.percent);
+			}
 			if (!walking[i].stop_anim)
 				continue;
 			MechDamageReceiver mech = (MechDamageReceiver)walking[i].GetComponent(typeof(MechDamageReceiver));

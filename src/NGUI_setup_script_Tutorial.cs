@@ -55,8 +55,15 @@ public class NGUI_setup_script_Tutorial : UnityEngine.MonoBehaviour
     }
 
     /// <summary>
-    /// Nothing in this class starts this coroutine; the caller must run it with StartCoroutine. It
-    /// runs once per call.
+    /// Lays the buttons out once, when the tutorial starts.
+    /// </summary>
+    public virtual void Start()
+    {
+        this.StartCoroutine_Auto(this.SetupControls());
+    }
+
+    /// <summary>
+    /// Start runs this coroutine once; it runs once per call.
     /// </summary>
     public virtual System.Collections.IEnumerator SetupControls()
     {

@@ -41,13 +41,10 @@ public class EnemyTests
         return prefab.transform;
     }
 
-    /// <summary>A fresh game; Stuff's mission counters have no start values to rerun, so they are cleared here.</summary>
+    /// <summary>A fresh game (Fresh.Start also clears Stuff's mission counters) with the player.</summary>
     static void Begin()
     {
         Fresh.Start();
-        Stuff.level_kills = Stuff.level_infantry_kills = Stuff.level_sniper_kills = Stuff.level_boss_kills = Stuff.level_headshots = 0;
-        Stuff.level_aircraft_kills = Stuff.level_vehicle_kills = Stuff.level_xp = Stuff.level_money_earned = Stuff.defend_kills = 0;
-        (Stuff.current_enemy_points, Stuff.defend_last_enemy, Stuff.take_out_aircraft, Stuff.mission_type) = (0, false, false, null);
         Player();
     }
 
@@ -269,6 +266,7 @@ public class EnemyTests
 
         EngineHost.RunFor(1.5f);
         GameObject walker = GameObject.Find("mech_A(Clone)");
+        Assert.Equal(path.name, Get<mech_lookat>(Get<mech_control>(walker).lookat_target.gameObject).path_name);
         Assert.Equal(0, Count("EnemyBullet") + Count("EnemyGrenade"));
         Assert.InRange(walker.transform.position.z, 51, 99);
         EngineHost.RunFor(12);

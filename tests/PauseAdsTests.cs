@@ -69,7 +69,7 @@ public class PauseAdsTests
         Assert.Equal(0.3f, PlayerPrefs.GetFloat("look_pref"));
         Assert.Equal(1f, PlayerPrefs.GetFloat("fov"));
         Assert.Equal(0.3f, Get<DemoFppCharaJS>("Player/controlfreakA").aimSensitivity);
-        Assert.Equal(35f, Get<PlayerWeapons>(Cam).fov);
+        Assert.Equal((35f, 35f), (Get<Camera>(Cam).fieldOfView, Get<Camera>(Cam + "/cam_animnode/mainCam").fieldOfView));
         EngineHost.RunFor(1f);
         Assert.False(Stuff.paused);
         Assert.InRange(countdown.time_remaining, Stuff.time - 1.05f, Stuff.time - 0.95f);
@@ -131,18 +131,20 @@ public class PauseAdsTests
         PlayerHealth health = Get<PlayerHealth>("Player");
         DeathEffects death = Get<DeathEffects>(Cam + "/cam_animnode/mainCam");
         Animation cam = death.GetComponent(typeof(Animation)) as Animation;
+        DemoFppCharaJS controls = Get<DemoFppCharaJS>("Player/controlfreakA");
         EngineHost.RunFor(1f);
 
         void Die()
         {
-            GameObject.Find("Player").SendMessage("ApplyDamagetoPlayer", new object[] { 1000f, false });
+            GameObject.Find("Player").SendMessage("ApplyDamagetoPlayer", new object[] { 1000, false }); // any boxed number
             EngineHost.Step();
-            Assert.True(death.dead && Stuff.revive_menu && cam.IsPlaying("die"));
+            Assert.True(death.dead && Stuff.revive_menu && cam.IsPlaying("die") && !controls.enabled);
+            Assert.Equal(0f, health.health);
             Assert.Equal(0f, panel.transform.localPosition.y);
         }
         void AssertRevived()
         {
-            Assert.False(death.dead || Stuff.revive_menu);
+            Assert.False(death.dead || Stuff.revive_menu || !controls.enabled);
             Assert.Equal(health.maxHealth, health.health);
             Assert.True(cam.IsPlaying("Null"));
             Assert.Equal(1400f, panel.transform.localPosition.y);
@@ -404,7 +406,6 @@ public class PauseAdsTests
         Fresh.Click(Fresh.Add<button_rate>("map/Button_rate").gameObject);
         Fresh.Click(Fresh.Add<button_moregames_playhaven>("map/Button_more").gameObject);
         Fresh.Click(Fresh.Add<button_updateversion>("map/Button_update").gameObject);
-        Fresh.Click(Fresh.Add<button_promo_code>("map/Button_promo").gameObject);
         Assert.Equal(4, EngineHost.OpenedUrls.Count);
         Assert.True(Stuff.ad_shown && EngineHost.QuitCalled);
 

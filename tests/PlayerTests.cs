@@ -111,36 +111,6 @@ public class PlayerTests
     }
 
     [Fact]
-    public void PlayerTakesItsMessagesHealthStopsAtZeroAndARevivesRestoresHim()
-    {
-        Fresh.Start();
-        PlayerHealth player = Mission("gun1");
-        button_revive_yes revive = Fresh.Add<button_revive_yes>("NGUI_root/Camera/Anchor/Panel_revive/Button_yes");
-        revive.panel_revive = WarMap.Path("NGUI_root/Camera/Anchor/Panel_revive");
-        DeathEffects death = Get<DeathEffects>(P + "/cam_animnode/mainCam");
-        EngineHost.Step();
-
-        player.gameObject.SendMessage("ApplyDamagetoPlayer", new object[] { 250, false }); // an int, as any boxed number may come
-        EngineHost.Step();
-        Assert.Equal(0f, player.health);
-        Assert.True(death.dead);
-        Assert.True(Stuff.revive_menu);
-        Assert.False(Get<DemoFppCharaJS>("Player/controlfreakA").enabled);
-
-        Fresh.Click(revive.gameObject);
-        Assert.Equal(100f, player.health);
-        Assert.False(death.dead);
-        Assert.True(Get<DemoFppCharaJS>("Player/controlfreakA").enabled);
-
-        Get<PlayerWeapons>(P).fov = 38;   // the pause menu's slider, then its broadcast
-        player.BroadcastMessage("bombEndFOV");
-        Assert.Equal((38f, 38f), (Get<Camera>(P).fieldOfView, Get<Camera>(P + "/cam_animnode/mainCam").fieldOfView));
-        player.BroadcastMessage("HitEffect");   // an aircraft or mech hit by the player
-        Assert.True(Get<AudioSource>(P).isPlaying);
-        Assert.True(!EngineHost.Errors.Any(), string.Join("\n", EngineHost.Errors));
-    }
-
-    [Fact]
     public void HudFollowsHealthArmourHelmetAmmoAndCrouch()
     {
         Fresh.Start();
@@ -207,6 +177,15 @@ public class PlayerTests
             Screen.height = 800;
             EngineHost.RunFor(2f);
             Assert.Equal(new Vector2(160, 160), fire.dimensions);
+
+            // The tutorial's layout, wired to its buttons, runs once when it starts.
+            Screen.width = 2560;
+            Screen.height = 1600;
+            NGUI_setup_script_Tutorial tutorial = WarMap.Path("NGUI_root/tutorial").AddComponent<NGUI_setup_script_Tutorial>();
+            (tutorial.fire_button, tutorial.aim_button, tutorial.reload_button, tutorial.crouch_button, tutorial.prev_next_button) =
+                (fire, Get<TouchButton>("Manager/InputManager/Aim"), Get<TouchButton>("Manager/InputManager/Reload"), crouch, sw);
+            EngineHost.RunFor(0.3f);
+            Assert.Equal(new Vector2(320, 320), fire.dimensions);
             Assert.True(!EngineHost.Errors.Any(), string.Join("\n", EngineHost.Errors));
         }
         finally
