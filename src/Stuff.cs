@@ -15,7 +15,7 @@ public static class Stuff
 	public static int[] mg_player_array = new int[20];
 	public static string[] items_list = new string[91];
 	public static string[] items_check = new string[91];
-	public static int[] weapon_ammo = new int[36];
+	public static int[] weapon_ammo = new int[91];
 	public static string[] weapons_equipped = new string[2];
 	public static float[] armor_store_stock = new float[27];
 	public static int[] current_missions_infinite = new int[7];

@@ -27,28 +27,25 @@ public class UnityAds_Control : MonoBehaviour
 		VideoAds.Show("video", result => Stuff.ad_showing = false);
 	}
 
-	// A video watched to the end pays the flagged reward once; the repair flag is released by the
-	// repair panel after the close.
+	// A video watched to the end pays the flagged reward once. Every close, skipped or not, clears
+	// the revive, energy and helper flags; the repair flag is released by the repair panel.
 	static void VideoClosed(VideoAdResult result)
 	{
 		Stuff.ad_showing = false;
 		Stuff.videoAd_closed = true;
+		bool revive = Stuff.video_revive, energy = Stuff.video_earn_energy, helper = Stuff.video_mission_helper;
+		Stuff.video_revive = Stuff.video_earn_energy = Stuff.video_mission_helper = false;
 		if (result != VideoAdResult.Finished)
 			return;
-		if (Stuff.video_revive)
-		{
-			Stuff.video_revive = false;
+		if (revive)
 			Stuff.revive_player = true;
-		}
-		else if (Stuff.video_earn_energy)
+		else if (energy)
 		{
-			Stuff.video_earn_energy = false;
 			Stuff.equip[11] = Math.Min(Stuff.equip[11] + 1, 9);
 			Stuff.equip[31] = Stuff.equip[11] * 31;
 		}
-		else if (Stuff.video_mission_helper)
+		else if (helper)
 		{
-			Stuff.video_mission_helper = false;
 			Stuff.mission_helper_active = true;
 			((mission_helper_video)FindObjectOfType(typeof(mission_helper_video))).SetMissionHelper();
 		}

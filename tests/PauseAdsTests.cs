@@ -182,7 +182,7 @@ public class PauseAdsTests
         Assert.Equal(new[] { "video" }, VideoAds.shown);
         Assert.False(Stuff.ad_showing);
 
-        // A skipped video pays nothing and leaves the offer's flag; a watched one pays it once.
+        // A skipped video pays nothing and leaves the repair flag to its panel; a watched one pays it once.
         Stuff.video_repair_armor = true;
         VideoAds.result = VideoAdResult.Skipped;
         UnityAds_Control.ShowVideo();
@@ -279,8 +279,8 @@ public class PauseAdsTests
         Fresh.Click(energy.gameObject);
         Assert.Equal(9, Stuff.equip[11]);
 
-        // The free-prize panel's video: one prize, written to the encoded totals.
-        UnityAds_Control.ShowVideo();
+        // The free-prize panel's watch button: one prize, written to the encoded totals.
+        Fresh.Click(Go("map/Prize/on/Button").AddComponent<button_videoprize>().gameObject);
         EngineHost.Step();
         Assert.Equal(4, Stuff.vungle_step);
         Assert.Equal(1, Stuff.ad_view_count);

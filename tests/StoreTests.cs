@@ -124,7 +124,7 @@ public class StoreTests
     {
         Fresh.Start();
         DUU_store_database_guns page = GunPage();
-        Target("gun07");
+        GameObject gun7 = Target("gun07");
         Stuff.items_list[7] = "s2";
         Stuff.weapon_ammo[7] = 10;
         GameObject button = GameObject.Find(G + "gun_info/Button_buy_ammo");
@@ -148,6 +148,15 @@ public class StoreTests
         Fresh.Click(button);
         Assert.Equal(new[] { 0, 0, 0 }, Money());
         Assert.Equal(82, Stuff.weapon_ammo[7]);
+
+        // The page moves on to an owned melee item (id 62): the button stays, and its ammo costs nothing.
+        Stuff.items_list[62] = "s0";
+        gun7.transform.position = new Vector3(0, 0, 5);
+        Target("gun62");
+        EngineHost.Step();
+        Assert.Equal("gun62", Stuff.selected_item);
+        Fresh.Click(button);
+        Assert.Equal(new[] { 0, 0, 0 }, Money());
 
         GameObject screen = At(W + "/Panel_store_all/Panel_buy");
         GameObject no = At(W + "/Panel_store_all/Panel_buy/Button_no");
@@ -225,11 +234,11 @@ public class StoreTests
         Assert.Empty(EngineHost.Errors);
     }
 
-    [Fact]
-    public void FinishedVideoRepairsTheDamagedArmorByTheAmountShown()
+    const string A = W + "/Panel_store_armor";
+
+    // The armour page of the store (object 4, owned) with its video-repair control.
+    static repair_button_video_control ArmorRepair()
     {
-        Fresh.Start();
-        const string A = W + "/Panel_store_armor";
         GameObject panel = At(A);
         DUU_store_database_armor page = Fresh.Add<DUU_store_database_armor>(A + "/armor_04");
         page.object_ID = 4;
@@ -244,9 +253,18 @@ public class StoreTests
         control.video_amount = Fresh.Add<UILabel>(A + "/Button_watchvideo/Label_amount");
         control.watch_video = Fresh.Add<UILabel>(A + "/Button_watchvideo/Label_watch");
         Fresh.Add<UnityAds_Control>("UnityAds");
+        Stuff.items_list[39] = "qv3";
+        return control;
+    }
+
+    [Fact]
+    public void FinishedVideoRepairsTheDamagedArmorByTheAmountShown()
+    {
+        Fresh.Start();
+        repair_button_video_control control = ArmorRepair();
+        DUU_store_database_armor page = control.database_store;
 
         // Full armor: no repair, no video.
-        Stuff.items_list[39] = "qv3";
         Stuff.armor_store_stock[4] = itemDB.maxhitpoints[4];
         EngineHost.Step(2);
         Assert.False(page.repairbutton.activeSelf);
@@ -266,6 +284,26 @@ public class StoreTests
         Assert.False(Stuff.vidrepair_armor_complete);
         Assert.Equal(100, Stuff.animate_star);
         Assert.Empty(EngineHost.Errors);
+    }
+
+    [Fact]
+    public void ASkippedEnergyVideoLeavesTheNextVideoToTheRepair()
+    {
+        Fresh.Start();
+        repair_button_video_control control = ArmorRepair();
+        button_videoenergy energy = Fresh.Add<button_videoenergy>(W + "/Button_energy");
+        energy.vid_status = Fresh.Add<UILabel>(W + "/Button_energy/Label");
+        (Stuff.equip[11], Stuff.equip[31]) = (3, 93);
+        Stuff.armor_store_stock[4] = 50;
+        EngineHost.Step(2);
+
+        VideoAds.result = VideoAdResult.Skipped;
+        Fresh.Click(energy.gameObject);
+        VideoAds.result = VideoAdResult.Finished;
+        Fresh.Click(control.watchvideo_button);
+        EngineHost.RunFor(3.5f);
+        Assert.Equal(65f, Stuff.armor_store_stock[4]);
+        Assert.Equal(3, Stuff.equip[11]);
     }
 
     [Fact]
