@@ -1,7 +1,8 @@
 /*
  * Builds the war map scene the way the engine loads it: the UI tree whose paths the map's scripts
- * look up, the eight locations with their map icons and mission selectors, and the mission board
- * (_Mission_Generator) wired to them as the scene's Inspector wires it.
+ * look up, the eight locations with their map icons and mission selectors, the mission panel (off
+ * screen, with its description label, energy meter and the Begin button in Group_mission), and the
+ * mission board (_Mission_Generator) wired to them as the scene's Inspector wires it.
  */
 using UnityEngine;
 
@@ -32,6 +33,15 @@ public static class WarMap
     {
         GameObject grid = Path(Window + "/UIPanel (Clipped View)/UIGrid");
         for (int i = 4; i < 8; i++) Child(grid, "location_0" + i + "_blocker");
+        GameObject panel = Path(Window + "/Panel_mission");
+        panel.transform.localPosition = new Vector3(1700, 900, -20);
+        UILabel descrip = Child(panel, "mission_descrip").AddComponent<UILabel>();
+        energybar_meter energy = Child(panel, "energybar").AddComponent<energybar_meter>();
+        for (int i = 0; i < 9; i++) energy.energybars[i] = Child(energy.gameObject, "bar_0" + i).AddComponent<UISlicedSprite>();
+        energy.unlimited_label = Child(energy.gameObject, "unlimited_label");
+        energy.Group_noEnergy = Child(panel, "Group_noEnergy");
+        energy.Group_mission = Child(panel, "Group_mission");
+        Child(energy.Group_mission, "Button_begin").AddComponent<button_mission_begin>();
 
         GameObject board = new GameObject("mission_generator");
         board.SetActive(false);
@@ -48,6 +58,8 @@ public static class WarMap
             Child(location, "Label").AddComponent<UILabel>();
             generator.location_missionselector[i] = location.AddComponent<Mission_Selector_Infinite>();
             generator.location_missionselector[i].mission_generator = generator;
+            generator.location_missionselector[i].mission_panel = panel;
+            generator.location_missionselector[i].mission_descrip = descrip;
         }
         generator.boss_label = Child(board, "boss_label").AddComponent<UILabel>();
         generator.boss_prefab = Child(board, "boss_prefab");

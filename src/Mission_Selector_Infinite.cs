@@ -1,7 +1,8 @@
 /*
  * One location on the war map: LocationMissionText shows the mission generated for it on the
- * location's label; clicking the location hands its mission to Stuff and loads the mission preload
- * scene.
+ * location's label; clicking the location hands its mission to Stuff, moves the mission panel on
+ * screen and writes the mission's description into the panel's description label. The panel's
+ * Begin button (button_mission_begin) loads the mission preload scene.
  */
 using System;
 using UnityEngine;
@@ -15,6 +16,10 @@ public class Mission_Selector_Infinite : MonoBehaviour
 	public static string[] level_scenes = new string[] { "postapo_cam1_level", "postapo_cam2_level", "indenv_cam1_level", "postapo_cam4_level", "scifi_cam1_level", "afghan_cam1_level", "rockspack_cam1_level", "scifi_cam2_level" };
 
 	public _Mission_Generator mission_generator;
+	// Set in the Inspector: the war map's mission panel and its description label (the label
+	// localization_map_ES2 calls mission_descrip).
+	public GameObject mission_panel;
+	public UILabel mission_descrip;
 
 	public virtual void LocationMissionText(int location)
 	{
@@ -33,6 +38,7 @@ public class Mission_Selector_Infinite : MonoBehaviour
 		Stuff.xp_reward = board.xp_reward_mission[i];
 		Stuff.total_enemies = board.total_enemies_mission[i];
 		Stuff.mission_title = board.decription_mission_all[i];
-		Application.LoadLevel("mission_preloader");
+		mission_descrip.text = board.decription_mission_all[i];
+		mission_panel.transform.localPosition = new Vector3(0, 0, -20);
 	}
 }

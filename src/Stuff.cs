@@ -2,7 +2,8 @@
  * The game's shared state: progress, money, gold and points in their check encodings, the current
  * mission and its counters, ad and video flags, store selections, settings and the touch-button
  * layout. The starting values are those of a new save: zero money, gold and points, player level
- * 1 and a full energy bar.
+ * 1 and a full energy bar. When a saved game exists, the static constructor reads it back
+ * (MasterSave_ES2.Load) over them.
  */
 using System;
 
@@ -187,5 +188,6 @@ public static class Stuff
 		mg_bin_array[5] = 7 * 0 + 15987;
 		mg_bin_array[7] = (0 + 1457) * 6;
 		mg_bin_array[10] = 13 * 0 + 2763;
+		if (UnityEngine.PlayerPrefs.HasKey("data_ES2")) MasterSave_ES2.Load();
 	}
 }

@@ -239,6 +239,9 @@ public partial class _Mission_Generator : MonoBehaviour
             // language change.
             Stuff.language_has_changed_missiondescrip = false;
             CreateDescription();
+            // The shown locations' labels take the rebuilt descriptions.
+            for (int i = 0; i < mission_shown.Length; i++) if (mission_shown[i] > 0) location_missionselector[i].LocationMissionText(i);
+            Stuff.language_has_changed_mapicons = false;
         }
     }
 

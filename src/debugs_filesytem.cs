@@ -13,9 +13,9 @@ public class debugs_filesytem : MonoBehaviour
 
 	public virtual void Update ()
 	{
-		// Every frame, shows whether the "data_ES" and "backupData" PlayerPrefs keys exist, plus
-		// the store category and Stuff.debug.
-		label.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Local Data Available: ", PlayerPrefs.HasKey("data_ES")), "      Backup Data Available: "), PlayerPrefs.HasKey("backupData")), "\nStuff.store_category:  "), Stuff.store_category), "\n\nStuff.debug: "), Stuff.debug);
+		// Every frame, shows whether the saved game ("data_ES2") and "backupData" PlayerPrefs keys
+		// exist, plus the store category and Stuff.debug.
+		label.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Local Data Available: ", PlayerPrefs.HasKey("data_ES2")), "      Backup Data Available: "), PlayerPrefs.HasKey("backupData")), "\nStuff.store_category:  "), Stuff.store_category), "\n\nStuff.debug: "), Stuff.debug);
 	}
 
 	public virtual void Main ()

@@ -22,7 +22,7 @@ public class subtitle_cleaner_warmap : MonoBehaviour
     {
         subtitle = GetComponent(typeof(UILabel)) as UILabel;
         subtitle_transform = transform;
-        if (!PlayerPrefs.HasKey("data") && !Stuff.tutorial_complete)
+        if (!PlayerPrefs.HasKey("data_ES2") && !Stuff.tutorial_complete)
             can_play_subtitles = true;
         if (can_play_subtitles)
         {

@@ -105,7 +105,7 @@ public class DebugTests
         Stuff.mission_level = 4;
         Stuff.store_category = "equ";
         Stuff.equip[12] = 3;
-        PlayerPrefs.SetString("data_ES", "old save");
+        PlayerPrefs.SetString("data_ES2", "save");
         Readout<debug_facebook>("debugs/facebook");
         Readout<debug_mission_info>("debugs/mission");
         UILabel tuning = Fresh.Add<UILabel>("debugs/tagman");
@@ -145,7 +145,6 @@ public class DebugTests
         panel.transform.localPosition = new Vector3(-650, 0, 0);
         debug_showdebugs_button cheat = Fresh.Add<debug_showdebugs_button>("debugs/cheat");
         Fresh.Add<debugs_filesystem_DeleteData>("debugs/delete");
-        PlayerPrefs.SetString("data_ES", "old save");
         PlayerPrefs.SetString("data_ES2", "save");
         Stuff.equip[11] = 5;
         int points = Stuff.equip[1] / 3 - 1287;
@@ -178,8 +177,7 @@ public class DebugTests
         Assert.Equal(points + 2000, Stuff.equip[1] / 3 - 1287);
 
         Fresh.Click(WarMap.Path("debugs/delete"));
-        Assert.False(PlayerPrefs.HasKey("data_ES"));
-        Assert.True(PlayerPrefs.HasKey("data_ES2"));
+        Assert.False(PlayerPrefs.HasKey("data_ES2"));
         Assert.Empty(EngineHost.Errors);
     }
 }

@@ -23,7 +23,7 @@ public static class Fresh
 
     // Clears the static fields and runs the static constructor again (reflection's Invoke would not
     // run it a second time; a call does).
-    static void Rerun(Type type)
+    public static void Rerun(Type type)
     {
         foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
             if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);

@@ -74,17 +74,22 @@ public class WarMapTests
             Assert.True(high.cash_reward_mission[i] > 0 && high.vehicle_onscreen_mission[i] > 0);
         }
 
-        // A language change rebuilds the descriptions.
+        // A language click (EN first, then RU) rebuilds the descriptions and relabels the shown
+        // locations; the boss location now reads as one.
         string before = high.decription_mission_all[shown[0]];
-        Language.SwitchLanguage("RU");
-        Stuff.language_has_changed_missiondescrip = true;
+        change_language_button language = Wired<change_language_button>("settings/Button_language");
         EngineHost.Step();
-        Assert.False(Stuff.language_has_changed_missiondescrip);
+        Fresh.Click(language.gameObject);
+        Fresh.Click(language.gameObject);
+        EngineHost.Step();
+        Assert.False(Stuff.language_has_changed_missiondescrip || Stuff.language_has_changed_mapicons);
         Assert.NotEqual(before, high.decription_mission_all[shown[0]]);
+        Assert.All(shown, i => Assert.Equal(high.decription_mission_all[i], Label(high.locations[i])));
+        Assert.Equal("Внимание! Враг приближается!  Идёт босс!", Label(high.locations[high.boss_location]));
     }
 
     [Fact]
-    public void ASelectedLocationReachesItsLevelScene()
+    public void ASelectedLocationShowsTheMissionPanelAndBeginReachesItsLevelScene()
     {
         _Mission_Generator board = Board(5);
         mission_select_texture_load screen = null;
@@ -96,8 +101,26 @@ public class WarMapTests
         });
         foreach (string scene in Mission_Selector_Infinite.level_scenes) EngineHost.RegisterScene(scene, () => { });
         int i = board.boss_location;
+        Mission_Selector_Infinite selector = board.location_missionselector[i];
+        GameObject begin = selector.mission_panel.transform.Find("Group_mission/Button_begin").gameObject;
 
+        // The click brings the panel on screen with the location's description and loads nothing.
         UICamera.Click(board.locations[i]);
+        EngineHost.Step(2);
+        Assert.Equal(new Vector3(0, 0, -20), selector.mission_panel.transform.localPosition);
+        Assert.Equal(board.decription_mission_all[i], selector.mission_descrip.text);
+        Assert.Equal("war_map", Application.loadedLevelName);
+
+        // At 0 energy the Begin button is hidden and starts nothing; with energy it starts the level.
+        (Stuff.equip[11], Stuff.equip[31]) = (0, 0);
+        EngineHost.RunFor(0.3f);
+        Assert.False(begin.activeInHierarchy);
+        UICamera.Click(begin);
+        EngineHost.Step(2);
+        Assert.Equal("war_map", Application.loadedLevelName);
+        (Stuff.equip[11], Stuff.equip[31]) = (1, 31);
+        EngineHost.RunFor(0.3f);
+        UICamera.Click(begin);
         EngineHost.Step(2);
         Assert.Equal("mission_loader", Application.loadedLevelName);
         Assert.Equal(("BOSS", board.mission_difficulty[i], board.mission_level[i]), (Stuff.mission_type, Stuff.difficulty, Stuff.mission_level));
@@ -111,6 +134,20 @@ public class WarMapTests
         Assert.Contains(Stuff.location, Mission_Selector_Infinite.level_scenes);
         Assert.Equal(Stuff.location, Application.loadedLevelName);
         Assert.Empty(EngineHost.Errors);
+    }
+
+    [Fact]
+    public void ASavedPlayerKeepsMoneyPointsAndGunAfterARestart()
+    {
+        Fresh.Start();
+        SetPoints(5000);
+        (Stuff.mg_bin_array[4], Stuff.mg_bin_array[5]) = ((750 + 1283) * 9, 7 * 750 + 15987);
+        (Stuff.weapons_equipped[0], Stuff.items_list[7]) = ("gun7", "s2");
+        MasterSave_ES2.Save();
+
+        Fresh.Rerun(typeof(Stuff)); // a new run of the game, PlayerPrefs kept
+        Assert.Equal((750, 5000, (5000 + 1287) * 3), (Money(), Stuff.mg_player_array[0], Stuff.equip[1]));
+        Assert.Equal(("gun7", null, "s2"), (Stuff.weapons_equipped[0], Stuff.weapons_equipped[1], Stuff.items_list[7]));
     }
 
     [Fact]
