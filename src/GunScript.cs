@@ -1,7 +1,9 @@
 /*
  * One player gun ("gunN" under GunMotion): the rounds in the clip, the spare rounds (clips) and the
- * gun's firing stats. While the gun is out, a press of the Reload input refills the clip
- * (itemDB.clipsize of gun N) from the spare rounds after reloadTime.
+ * gun's firing stats (set by player_setup). While the gun is out, a press of the Reload input
+ * refills the clip (itemDB.clipsize of gun N) from the spare rounds after reloadTime. While the
+ * Fire1 input is held, not reloading and not paused, it fires one round every fireRate seconds: a
+ * ray straight ahead from the weapon camera sends ApplyDamage (damage, player hit) to what it hits.
  */
 using System;
 using System.Collections;
@@ -20,17 +22,30 @@ public class GunScript : MonoBehaviour
 	public float aimSpread;
 	public float standardSpread;
 	public InputItem reload_input;
+	public InputItem fire_input;
 	bool reloading;
+	float next_shot;
 
 	public virtual void Start()
 	{
 		reload_input = (InputItem)GameObject.Find("Manager/InputManager/Reload").GetComponent(typeof(InputItem));
+		fire_input = (InputItem)GameObject.Find("Manager/InputManager/Fire1").GetComponent(typeof(InputItem));
 	}
 
 	public virtual void Update()
 	{
 		if (reload_input.down && !reloading && clips > 0)
 			StartCoroutine(Reload());
+		if (fire_input.down && !reloading && ammoLeft > 0 && !Stuff.paused && Time.time >= next_shot)
+		{
+			next_shot = Time.time + fireRate;
+			ammoLeft--;
+			// The gun sits at Weapon Camera/GunMotion/gunN.
+			Transform cam = transform.parent.parent;
+			RaycastHit hit;
+			if (Physics.Raycast(cam.position, cam.forward, out hit))
+				hit.transform.SendMessageUpwards("ApplyDamage", new object[] { damage, true }, SendMessageOptions.DontRequireReceiver);
+		}
 	}
 
 	public virtual IEnumerator Reload()

@@ -1,8 +1,10 @@
 /*
  * The player's weapons, on the weapon camera: the loadout's guns (Stuff.weapons_equipped, objects
  * of those names under GunMotion), the one selected, and the camera field of view (35-55). Start
- * shows the selected gun (SelectWeapon) and hides the others (DeselectWeapon). bombEndFOV puts
- * both cameras back to fov; HitEffect plays the hit sound when the player's shot hits an enemy.
+ * shows the selected gun (SelectWeapon) and hides the others (DeselectWeapon). A press of the
+ * SwitchWeapon input, with a second gun equipped, hides the selected gun and shows the other one
+ * the same way. bombEndFOV puts both cameras back to fov; HitEffect plays the hit sound when the
+ * player's shot hits an enemy.
  */
 using System;
 using UnityEngine;
@@ -13,6 +15,7 @@ public class PlayerWeapons : MonoBehaviour
 	public float fov = 50;
 	public GameObject[] weapons;
 	public int selectedWeapon;
+	public InputItem switch_input;
 
 	public virtual void Awake()
 	{
@@ -24,6 +27,7 @@ public class PlayerWeapons : MonoBehaviour
 
 	public virtual void Start()
 	{
+		switch_input = (InputItem)GameObject.Find("Manager/InputManager/SwitchWeapon").GetComponent(typeof(InputItem));
 		// The second slot stays empty when only one gun is equipped.
 		for (int i = 0; i < weapons.Length; i++)
 			if (weapons[i] && i != selectedWeapon)
@@ -33,6 +37,19 @@ public class PlayerWeapons : MonoBehaviour
 			}
 		weapons[selectedWeapon].SetActive(true);
 		weapons[selectedWeapon].SendMessage("SelectWeapon");
+	}
+
+	public virtual void Update()
+	{
+		// Two slots: the other gun is 1 - selectedWeapon.
+		if (switch_input.down && weapons[1 - selectedWeapon])
+		{
+			weapons[selectedWeapon].SendMessage("DeselectWeapon");
+			weapons[selectedWeapon].SetActive(false);
+			selectedWeapon = 1 - selectedWeapon;
+			weapons[selectedWeapon].SetActive(true);
+			weapons[selectedWeapon].SendMessage("SelectWeapon");
+		}
 	}
 
 	public virtual void bombEndFOV()

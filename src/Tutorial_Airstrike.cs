@@ -3,7 +3,7 @@
  * position_list.open_positions. It drops one bomb per position after a short delay and alternates
  * the sound prefab with the plain one. The camera shake plays once per strike. Every Enemy-tagged
  * object is damaged once after the first pass, and the state resets after the second pass.
- * IntroBombs separately drops seven sound bombs at fixed markers.
+ * IntroBombs, started at Start, separately drops seven sound bombs at fixed markers.
  */
 using UnityEngine;
 using System.Collections;
@@ -57,6 +57,7 @@ public class Tutorial_Airstrike : MonoBehaviour {
 	public GameObject[] intro_bombs = new GameObject[7];
 	
 	public void Start () {
+		StartCoroutine (IntroBombs ());
 	}
 	
 	public void Update () {

@@ -1,9 +1,11 @@
 /*
  * Applies the loadout at mission start, on "INIT": the mission's kill and reward counters start at
- * 0, the guns get their rounds from Stuff.weapon_ammo (a clip loaded, the rest spare), and the
- * best owned armor and helmet (highest object_ID) are worn with their hit points from the store
- * stock. The boosts are fractions (0.1 = 10 %). SaveLoadout writes ammo and armor back to Stuff.
- * Without a player (the mission-end scene's INIT) Start changes nothing.
+ * 0, an active mission helper (Stuff.mission_helper) gives its one boost and is used up, the guns
+ * get their rounds from Stuff.weapon_ammo (a clip loaded, the rest spare) and their damage, fire
+ * rate, reload time and spread from itemDB, raised by their store upgrade level and the boosts,
+ * and the best owned armor and helmet (highest object_ID) are worn with their hit points from the
+ * store stock. The boosts are fractions (0.1 = 10 %). SaveLoadout writes ammo and armor back to
+ * Stuff. Without a player (the mission-end scene's INIT) Start changes nothing.
  */
 using System;
 using UnityEngine;
@@ -31,6 +33,32 @@ public class player_setup : MonoBehaviour
 		Stuff.level_medkits_used = Stuff.level_airstrikes_used = Stuff.level_xp = Stuff.level_money_earned = 0;
 		player_health = (PlayerHealth)player.GetComponent(typeof(PlayerHealth));
 		player_weapons = (PlayerWeapons)GameObject.Find("Player/controlfreakA/controlfreakB/Weapon Camera").GetComponent(typeof(PlayerWeapons));
+		// The mission helper's boost is a quarter (0.25) of the value it raises, for all six pows.
+		if (Stuff.mission_helper_active)
+			switch (Stuff.mission_helper)
+			{
+			case "pow1":
+				player_health.health = player_health.maxHealth *= 1.25f;
+				break;
+			case "pow2":
+				damageboost_percent = 0.25f;
+				break;
+			case "pow3":
+				firerateboost_percent = 0.25f;
+				break;
+			case "pow4":
+				moneyboost_percent = 0.25f;
+				break;
+			case "pow5":
+				xp_boost_percent = 0.25f;
+				break;
+			case "pow6":
+				barrier_health barrier = (barrier_health)FindObjectOfType(typeof(barrier_health));
+				if (barrier)
+					barrier.health = barrier.health_max = (int)(barrier.health_max * 1.25f);
+				break;
+			}
+		Stuff.mission_helper_active = false;
 		gun_script1 = (GunScript)player_weapons.weapons[0].GetComponent(typeof(GunScript));
 		foreach (GameObject gun in player_weapons.weapons)
 			if (gun)
@@ -39,6 +67,13 @@ public class player_setup : MonoBehaviour
 				int id = int.Parse(gun.name.Substring(3));
 				gs.ammoLeft = Mathf.Min(itemDB.clipsize[id], Stuff.weapon_ammo[id]);
 				gs.clips = Stuff.weapon_ammo[id] - (int)gs.ammoLeft;
+				// Upgrade level "s0".."s4", "5mi" gives 1.0..1.5, as in buy_ammo.MarkasBought; fire rate
+				// gains half of it, as the store's fire-rate bar shows.
+				float up = (11 + Array.IndexOf(new[] { "s1", "s2", "s3", "s4", "5mi" }, Stuff.items_list[id])) / 10f;
+				gs.damage = itemDB.damage[id] * up * (1 + damageboost_percent);
+				gs.fireRate = itemDB.firerate[id] / ((1 + up) / 2 * (1 + firerateboost_percent));
+				gs.reloadTime = itemDB.reloadspeed[id] / up;
+				gs.standardSpread = itemDB.accuracy[id] / up;
 			}
 		// Armor object_ID n is owned when items_list[n+35] is "qv3", helmet n when items_list[n+48]
 		// is "b8l"; armor_equipped/helmet_equipped keep their stock index, n or n+13.

@@ -478,6 +478,7 @@ public class EnemyTests
         strike.bomb_prefab = Prefab("bomb", "Bomb").gameObject;
         strike.bomb_prefab_sound = Prefab("bomb_sound", "Bomb").gameObject;
         strike.cam_anim = GameObject.Find(P + "/cam_animnode");
+        strike.intro_bombs = Enumerable.Range(0, 7).Select(i => Kid(list, "marker" + i)).ToArray();
 
         GameObject soldier = new GameObject("badguy") { tag = "Enemy" };
         EnemyDamageReceiver first = soldier.AddComponent<EnemyDamageReceiver>();
@@ -488,13 +489,16 @@ public class EnemyTests
         EngineHost.Step();
 
         strike.airstrike = true;
-        EngineHost.RunFor(2);
+        EngineHost.RunFor(1);
         Assert.False(strike.airstrike);
         Assert.Equal(6, Count("Bomb"));
         Assert.True(strike.cam_anim.animation.IsPlaying("camshake_bombs"));
         Assert.True(first.hitPoints <= 0 && second.hitPoints <= 0);
         Assert.True(Get<sniper_control>(other).is_dead);
         Assert.Equal((2, 1, 1), (Stuff.level_kills, Stuff.level_infantry_kills, Stuff.level_sniper_kills));
+        // The intro's seven bombs fall from its start.
+        EngineHost.RunFor(6);
+        Assert.Equal(13, Count("Bomb"));
         Assert.Empty(EngineHost.Errors);
     }
 }

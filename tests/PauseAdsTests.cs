@@ -23,7 +23,7 @@ public class PauseAdsTests
         Fresh.Add<UILabel>(Anchor + "/Panel_weapon/Button_reload/Label_ammo");
         Fresh.Add<UISprite>(Anchor + "/Panel_weapon/Button_reload/weapon_icon");
         Fresh.Add<UISprite>(Anchor + "/Panel_weapon/Button_next_gun/weapon_2nd");
-        Fresh.Add<InputItem>("Manager/InputManager/Reload");
+        foreach (string input in new[] { "Reload", "Fire1", "SwitchWeapon" }) Fresh.Add<InputItem>("Manager/InputManager/" + input);
         Stuff.weapons_equipped[0] = "gun1";
         Fresh.Add<GunScript>(Cam + "/GunMotion/gun1").gameObject.AddComponent<weapon_ammo_NGUI>();
         Fresh.Add<Camera>(Cam).gameObject.AddComponent<PlayerWeapons>();

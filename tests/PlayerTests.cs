@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 5, player side: enemy fire on the player and the barrier, the HUD, the touch layout and buying ammo in a mission.</summary>
+/// <summary>Issues 5 and 11, player side: enemy fire on the player and the barrier, the HUD, the touch layout, buying ammo, the guns' fire, switch and store stats, and the mission helper.</summary>
 public class PlayerTests
 {
     const string P = "Player/controlfreakA/controlfreakB/Weapon Camera";
@@ -16,7 +16,7 @@ public class PlayerTests
         Fresh.Add<UISprite>(W + "Button_reload/weapon_icon");
         Fresh.Add<UISprite>(W + "Button_next_gun/weapon_2nd");
         WarMap.Path(W + "Button_reload/sprite_money");
-        Fresh.Add<InputItem>("Manager/InputManager/Reload");
+        foreach (string input in new[] { "Reload", "Fire1", "SwitchWeapon" }) Fresh.Add<InputItem>("Manager/InputManager/" + input);
         PlayerHealth health = Fresh.Add<PlayerHealth>("Player");
         health.tag = "Player";
         health.gameObject.AddComponent<BoxCollider>();
@@ -30,7 +30,8 @@ public class PlayerTests
         for (int i = 0; i < guns.Length; i++)
         {
             Stuff.weapons_equipped[i] = guns[i];
-            Fresh.Add<GunScript>(P + "/GunMotion/" + guns[i]).reloadTime = 0.2f;
+            itemDB.reloadspeed[int.Parse(guns[i].Substring(3))] = 0.2f;
+            Fresh.Add<GunScript>(P + "/GunMotion/" + guns[i]);
             WarMap.Path(P + "/GunMotion/" + guns[i]).AddComponent<weapon_ammo_NGUI>();
         }
         Fresh.Add<AudioSource>(P).clip = new AudioClip();
@@ -39,6 +40,15 @@ public class PlayerTests
         Fresh.Add<player_setup>("INIT");
         EngineHost.Step();
         return health;
+    }
+
+    /// <summary>An infantry soldier 10 m ahead of the weapon camera.</summary>
+    static EnemyDamageReceiver Soldier()
+    {
+        GameObject soldier = WarMap.Path("soldier");
+        soldier.transform.position = GameObject.Find(P).transform.position + Vector3.forward * 10;
+        soldier.AddComponent<BoxCollider>();
+        return soldier.AddComponent<EnemyDamageReceiver>();
     }
 
     static T Shot<T>(float damage) where T : MonoBehaviour
@@ -279,6 +289,78 @@ public class PlayerTests
         Assert.Equal("war_map", Application.loadedLevelName);
         Assert.Equal(4, Stuff.weapon_ammo[5]);
         Assert.Equal(50f, Stuff.armor_store_stock[3]);
+        Assert.True(!EngineHost.Errors.Any(), string.Join("\n", EngineHost.Errors));
+    }
+
+    [Fact]
+    public void HeldFireShootsEveryFireRateSecondsKillsASoldierAndTheAmmoLabelDrops()
+    {
+        Fresh.Start();
+        Stuff.items_list[1] = "s0";
+        Stuff.weapon_ammo[1] = 15;                // the pistol: 15 rounds, 35 damage, a shot each 0.25 s
+        Mission("gun1");
+        EnemyDamageReceiver soldier = Soldier();
+        InputItem fire = Get<InputItem>("Manager/InputManager/Fire1");
+        EngineHost.Step();
+
+        fire.down = true;
+        EngineHost.RunFor(0.7f);                  // three shots: 105 of the soldier's 100
+        fire.down = false;
+        EngineHost.RunFor(0.5f);
+        Assert.Equal(1, Stuff.level_infantry_kills);
+        Assert.Equal("12/0", Get<UILabel>(W + "Button_reload/Label_ammo").text);
+        Assert.True(!EngineHost.Errors.Any(), string.Join("\n", EngineHost.Errors));
+    }
+
+    [Fact]
+    public void TheSwitchInputMovesTheAmmoLabelAndIconsToTheOtherGun()
+    {
+        Fresh.Start();
+        (Stuff.weapon_ammo[3], Stuff.weapon_ammo[7]) = (45, 20);
+        Mission("gun3", "gun7");
+        InputItem sw = Get<InputItem>("Manager/InputManager/SwitchWeapon");
+        sw.down = true;
+        EngineHost.Step();
+        sw.down = false;
+        EngineHost.Step();
+        Assert.Equal("20/0", Get<UILabel>(W + "Button_reload/Label_ammo").text);
+        Assert.Equal(("gun7", "gun3"), (Get<UISprite>(W + "Button_reload/weapon_icon").spriteName, Get<UISprite>(W + "Button_next_gun/weapon_2nd").spriteName));
+        Assert.Equal(1, Get<PlayerWeapons>(P).selectedWeapon);
+        Assert.False(GameObject.Find(P + "/GunMotion/gun3"));
+        Assert.True(!EngineHost.Errors.Any(), string.Join("\n", EngineHost.Errors));
+    }
+
+    [Fact]
+    public void AnUpgradedGunDealsMoreDamageThanTheSameGunAtS0()
+    {
+        float OneShot(string level)
+        {
+            Fresh.Start();
+            (Stuff.items_list[1], Stuff.weapon_ammo[1]) = (level, 15);
+            Mission("gun1");
+            EnemyDamageReceiver soldier = Soldier();
+            Get<InputItem>("Manager/InputManager/Fire1").down = true;
+            EngineHost.Step();
+            return 100 - soldier.hitPoints;
+        }
+
+        Assert.Equal(35f, OneShot("s0"), 3);
+        Assert.Equal(35 * 1.3f, OneShot("s3"), 3);  // "s3": 1.3 times, as buy_ammo's clip
+    }
+
+    [Fact]
+    public void AMoneyHelperShowsItsPercentAtTheMissionEndAndIsUsedUp()
+    {
+        Fresh.Start();
+        (Stuff.mission_helper, Stuff.mission_helper_active, Stuff.mission_complete) = ("pow4", true, true);
+        Mission("gun1");
+        Assert.False(Stuff.mission_helper_active);
+        mission_end_updater_infinite end = Fresh.Add<mission_end_updater_infinite>("stats");
+        foreach (var f in typeof(mission_end_updater_infinite).GetFields())
+            if (f.FieldType == typeof(UILabel)) f.SetValue(end, WarMap.Child(end.gameObject, f.Name).AddComponent<UILabel>());
+            else if (f.FieldType == typeof(GameObject)) f.SetValue(end, WarMap.Child(end.gameObject, f.Name));
+        EngineHost.Step();
+        Assert.Equal("30+25%", end.money.text);   // 0 earned, no mission reward, 30 base
         Assert.True(!EngineHost.Errors.Any(), string.Join("\n", EngineHost.Errors));
     }
 }
