@@ -28,6 +28,22 @@ public class PlayerWeapons : MonoBehaviour
 	public virtual void Start()
 	{
 		switch_input = (InputItem)GameObject.Find("Manager/InputManager/SwitchWeapon").GetComponent(typeof(InputItem));
+		ShowSelected();
+	}
+
+	public virtual void Update()
+	{
+		// Two slots: the other gun is 1 - selectedWeapon.
+		if (switch_input.down && weapons[1 - selectedWeapon])
+		{
+			selectedWeapon = 1 - selectedWeapon;
+			ShowSelected();
+		}
+	}
+
+	// Hides the other guns (DeselectWeapon), then shows the selected one (SelectWeapon).
+	void ShowSelected()
+	{
 		// The second slot stays empty when only one gun is equipped.
 		for (int i = 0; i < weapons.Length; i++)
 			if (weapons[i] && i != selectedWeapon)
@@ -37,19 +53,6 @@ public class PlayerWeapons : MonoBehaviour
 			}
 		weapons[selectedWeapon].SetActive(true);
 		weapons[selectedWeapon].SendMessage("SelectWeapon");
-	}
-
-	public virtual void Update()
-	{
-		// Two slots: the other gun is 1 - selectedWeapon.
-		if (switch_input.down && weapons[1 - selectedWeapon])
-		{
-			weapons[selectedWeapon].SendMessage("DeselectWeapon");
-			weapons[selectedWeapon].SetActive(false);
-			selectedWeapon = 1 - selectedWeapon;
-			weapons[selectedWeapon].SetActive(true);
-			weapons[selectedWeapon].SendMessage("SelectWeapon");
-		}
 	}
 
 	public virtual void bombEndFOV()

@@ -355,10 +355,7 @@ public class PlayerTests
         (Stuff.mission_helper, Stuff.mission_helper_active, Stuff.mission_complete) = ("pow4", true, true);
         Mission("gun1");
         Assert.False(Stuff.mission_helper_active);
-        mission_end_updater_infinite end = Fresh.Add<mission_end_updater_infinite>("stats");
-        foreach (var f in typeof(mission_end_updater_infinite).GetFields())
-            if (f.FieldType == typeof(UILabel)) f.SetValue(end, WarMap.Child(end.gameObject, f.Name).AddComponent<UILabel>());
-            else if (f.FieldType == typeof(GameObject)) f.SetValue(end, WarMap.Child(end.gameObject, f.Name));
+        mission_end_updater_infinite end = Fresh.Wired<mission_end_updater_infinite>("stats");
         EngineHost.Step();
         Assert.Equal("30+25%", end.money.text);   // 0 earned, no mission reward, 30 base
         Assert.True(!EngineHost.Errors.Any(), string.Join("\n", EngineHost.Errors));

@@ -38,4 +38,17 @@ public static class Fresh
     public static T Add<T>(string path) where T : Component => WarMap.Path(path).AddComponent<T>();
 
     public static void Click(GameObject button) => UICamera.Click(button);
+
+    // Adds T at path and gives each UILabel / UISprite field and each unset GameObject field a child
+    // of that name, as the scene's Inspector wires them.
+    public static T Wired<T>(string path) where T : Component
+    {
+        T c = Add<T>(path);
+        foreach (FieldInfo f in typeof(T).GetFields())
+            if (f.FieldType == typeof(UILabel) || f.FieldType == typeof(UISprite))
+                f.SetValue(c, WarMap.Child(c.gameObject, f.Name).AddComponent(f.FieldType));
+            else if (f.FieldType == typeof(GameObject) && f.GetValue(c) == null)
+                f.SetValue(c, WarMap.Child(c.gameObject, f.Name));
+        return c;
+    }
 }

@@ -15,19 +15,6 @@ public class WarMapTests
         return (_Mission_Generator)GameObject.Find("mission_generator").GetComponent(typeof(_Mission_Generator));
     }
 
-    // Adds T at path and gives each unset UILabel / GameObject field a child of that name, as the
-    // scene's Inspector wires them.
-    static T Wired<T>(string path) where T : Component
-    {
-        T c = Fresh.Add<T>(path);
-        foreach (var f in typeof(T).GetFields())
-            if (f.FieldType == typeof(UILabel) || f.FieldType == typeof(UISprite))
-                f.SetValue(c, WarMap.Child(c.gameObject, f.Name).AddComponent(f.FieldType));
-            else if (f.FieldType == typeof(GameObject) && f.GetValue(c) == null)
-                f.SetValue(c, WarMap.Child(c.gameObject, f.Name));
-        return c;
-    }
-
     static void SetPoints(int p) { Stuff.mg_player_array[0] = p; Stuff.equip[1] = (p + 1287) * 3; }
     static int Money() => (Stuff.mg_bin_array[5] - 15987) / 7;
     static string Label(GameObject go) => ((UILabel)go.transform.Find("Label").GetComponent(typeof(UILabel))).text;
@@ -77,7 +64,7 @@ public class WarMapTests
         // A language click (EN first, then RU) rebuilds the descriptions and relabels the shown
         // locations; the boss location now reads as one.
         string before = high.decription_mission_all[shown[0]];
-        change_language_button language = Wired<change_language_button>("settings/Button_language");
+        change_language_button language = Fresh.Wired<change_language_button>("settings/Button_language");
         EngineHost.Step();
         Fresh.Click(language.gameObject);
         Fresh.Click(language.gameObject);
@@ -97,7 +84,7 @@ public class WarMapTests
         EngineHost.RegisterScene("mission_loader", () =>
         {
             Fresh.Add<mission_loader_script>("loader");
-            screen = Wired<mission_select_texture_load>("level_picture");
+            screen = Fresh.Wired<mission_select_texture_load>("level_picture");
         });
         foreach (string scene in Mission_Selector_Infinite.level_scenes) EngineHost.RegisterScene(scene, () => { });
         int i = board.boss_location;
@@ -161,7 +148,7 @@ public class WarMapTests
             Stuff.location = "postapo_cam4_level";
             (Stuff.difficulty, Stuff.mission_type, Stuff.cash_reward, Stuff.xp_reward) = (2, "WAVE", 500, 1000);
             (Stuff.level_money_earned, Stuff.level_xp, Stuff.level_kills, Stuff.level_headshots) = (money, xp, 12, 3);
-            mission_end_updater_infinite end = Wired<mission_end_updater_infinite>("stats");
+            mission_end_updater_infinite end = Fresh.Wired<mission_end_updater_infinite>("stats");
             player_setup boosts = Fresh.Add<player_setup>("INIT");
             (boosts.moneyboost_percent, boosts.xp_boost_percent) = (0.2f, 0.2f);
             return end;
@@ -241,7 +228,7 @@ public class WarMapTests
         {
             buttons = WarMap.Path("buttons");
             Fresh.Add<LevelUp_hideButtonPanel>("levelup").buttons_panel = buttons;
-            close = Wired<LevelUp_closepanel>("levelup/close");
+            close = Fresh.Wired<LevelUp_closepanel>("levelup/close");
             close.staranim_prefab = star;
             close.location_4.transform.position = new Vector3(3, 4, 0);
             GameObject xp = WarMap.Path("xp");
@@ -282,7 +269,7 @@ public class WarMapTests
         {
             Fresh.Start();
             (Stuff.equip[11], Stuff.equip[31]) = (energy, check);
-            energybar_meter m = Wired<energybar_meter>("energy");
+            energybar_meter m = Fresh.Wired<energybar_meter>("energy");
             for (int i = 0; i < 9; i++) m.energybars[i] = WarMap.Child(m.gameObject, "bar" + i).AddComponent<UISlicedSprite>();
             EngineHost.RunFor(0.5f);
             return m;
@@ -313,7 +300,7 @@ public class WarMapTests
         {
             Fresh.Start();
             SetPoints(points);
-            Sale_Control s = Wired<Sale_Control>("shop");
+            Sale_Control s = Fresh.Wired<Sale_Control>("shop");
             for (int i = 0; i < 8; i++)
             {
                 s.normal_prices[i] = WarMap.Child(s.gameObject, "normal" + i);
@@ -349,14 +336,14 @@ public class WarMapTests
         Stuff.cloud_sync_notice = true;
         GameObject panel = WarMap.Path(WarMap.Window + "/Panel_buttons");
         panel.transform.localPosition = new Vector3(-650, 0, 0);
-        cloudsync_notice sync = Wired<cloudsync_notice>(WarMap.Window + "/Panel_top_bar");
+        cloudsync_notice sync = Fresh.Wired<cloudsync_notice>(WarMap.Window + "/Panel_top_bar");
         sync.cloudsync_button = WarMap.Path(WarMap.Window + "/Panel_top_bar/Button_cloudsync_notice");
-        hide_mapicons icons = Wired<hide_mapicons>("map/location_00/mapicon");
+        hide_mapicons icons = Fresh.Wired<hide_mapicons>("map/location_00/mapicon");
         icons.gameObject.AddComponent<Animation>();
         foreach (string clip in new[] { "icon_shrink", "icon_grow" }) icons.animation.AddClip(new AnimationClip(), clip);
         blocker_reset_timer blocker = Fresh.Add<blocker_reset_timer>("map/location_04_blocker");
         blocker.transform.localPosition = new Vector3(-2000, 0, -40);
-        loading_symbol loading = Wired<loading_symbol>("loading");
+        loading_symbol loading = Fresh.Wired<loading_symbol>("loading");
         UILabel date = Fresh.Add<UILabel>("date");
         date.gameObject.AddComponent<show_date>();
         exSpriteAnimation soldier = Fresh.Add<exSpriteAnimation>("soldier");
