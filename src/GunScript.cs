@@ -1,8 +1,8 @@
 /*
  * One player gun ("gunN" under GunMotion): the rounds in the clip, the spare rounds (clips) and the
  * gun's firing stats (set by player_setup). While the gun is out, a press of the Reload input
- * refills the clip (itemDB.clipsize of gun N) from the spare rounds after reloadTime. While the
- * Fire1 input is held, not reloading and not paused, it fires one round every fireRate seconds: a
+ * refills the clip (itemDB.clipsize of gun N) from the spare rounds after reloadTime; a switch to
+ * the other gun (DeselectWeapon) drops an unfinished reload. While the Fire1 input is held, not reloading and not paused, it fires one round every fireRate seconds: a
  * ray straight ahead from the weapon camera sends ApplyDamage (damage, player hit) to what it hits.
  */
 using System;
@@ -36,7 +36,7 @@ public class GunScript : MonoBehaviour
 	{
 		if (reload_input.down && !reloading && clips > 0)
 			StartCoroutine(Reload());
-		if (fire_input.down && !reloading && ammoLeft > 0 && !Stuff.paused && Time.time >= next_shot)
+		if (fire_input.got && !reloading && ammoLeft > 0 && !Stuff.paused && Time.time >= next_shot)
 		{
 			next_shot = Time.time + fireRate;
 			ammoLeft--;
@@ -55,6 +55,13 @@ public class GunScript : MonoBehaviour
 		int rounds = Mathf.Min(itemDB.clipsize[int.Parse(name.Substring(3))] - (int)ammoLeft, clips);
 		ammoLeft += rounds;
 		clips -= rounds;
+		reloading = false;
+	}
+
+	// Hiding the gun stops the Reload coroutine: the unfinished reload is dropped, so the gun fires
+	// and reloads again when it is shown.
+	public virtual void DeselectWeapon()
+	{
 		reloading = false;
 	}
 }

@@ -3,18 +3,20 @@
  * PlayerPrefs key "data_ES2"; Stuff's static constructor loads it once when the game starts.
  */
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public static class MasterSave_ES2
 {
 	// One line per progress array (money, gold and points encodings, items, ammo, energy,
-	// counters), its entries separated by commas.
+	// counters), its entries separated by commas; the floats are written with a decimal point in
+	// every culture.
 	public static void Save()
 	{
 		PlayerPrefs.SetString("data_ES2", string.Join("\n", new string[] {
 			string.Join(",", Stuff.equip), string.Join(",", Stuff.mg_bin_array), string.Join(",", Stuff.mg_player_array),
 			string.Join(",", Stuff.items_list), string.Join(",", Stuff.items_check), string.Join(",", Stuff.weapon_ammo),
-			string.Join(",", Stuff.weapons_equipped), string.Join(",", Stuff.armor_store_stock), string.Join(",", Stuff.current_missions_infinite) }));
+			string.Join(",", Stuff.weapons_equipped), string.Join(",", Array.ConvertAll(Stuff.armor_store_stock, f => f.ToString(CultureInfo.InvariantCulture))), string.Join(",", Stuff.current_missions_infinite) }));
 		PlayerPrefs.Save();
 	}
 
@@ -30,7 +32,7 @@ public static class MasterSave_ES2
 		Stuff.items_check = Array.ConvertAll(lines[4].Split(','), Text);
 		Stuff.weapon_ammo = Array.ConvertAll(lines[5].Split(','), int.Parse);
 		Stuff.weapons_equipped = Array.ConvertAll(lines[6].Split(','), Text);
-		Stuff.armor_store_stock = Array.ConvertAll(lines[7].Split(','), float.Parse);
+		Stuff.armor_store_stock = Array.ConvertAll(lines[7].Split(','), e => float.Parse(e, CultureInfo.InvariantCulture));
 		Stuff.current_missions_infinite = Array.ConvertAll(lines[8].Split(','), int.Parse);
 	}
 

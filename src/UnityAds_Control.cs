@@ -36,7 +36,12 @@ public class UnityAds_Control : MonoBehaviour
 		bool revive = Stuff.video_revive, energy = Stuff.video_earn_energy, helper = Stuff.video_mission_helper;
 		Stuff.video_revive = Stuff.video_earn_energy = Stuff.video_mission_helper = false;
 		if (result != VideoAdResult.Finished)
+		{
+			// An unfinished revive video brings the revive panel back (DeathEffects shows it again).
+			if (revive)
+				Stuff.revive_menu = false;
 			return;
+		}
 		if (revive)
 			Stuff.revive_player = true;
 		else if (energy)

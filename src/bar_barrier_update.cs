@@ -44,7 +44,7 @@ public class bar_barrier_update : UnityEngine.MonoBehaviour
         // gives 2, so 60 health is 120 wide.
         if (this.factor == 0)
         {
-            this.factor = 200 / this.barrierhealth.health_max;
+            this.factor = 200f / this.barrierhealth.health_max;
         }
         this.helmet_int = this.barrierhealth.health;
         // At zero health the last width is kept; the disabled sprite hides it.

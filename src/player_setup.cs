@@ -1,11 +1,12 @@
 /*
  * Applies the loadout at mission start, on "INIT": the mission's kill and reward counters start at
- * 0, an active mission helper (Stuff.mission_helper) gives its one boost and is used up, the guns
- * get their rounds from Stuff.weapon_ammo (a clip loaded, the rest spare) and their damage, fire
- * rate, reload time and spread from itemDB, raised by their store upgrade level and the boosts,
- * and the best owned armor and helmet (highest object_ID) are worn with their hit points from the
- * store stock. The boosts are fractions (0.1 = 10 %). SaveLoadout writes ammo and armor back to
- * Stuff. Without a player (the mission-end scene's INIT) Start changes nothing.
+ * 0, an active mission helper (Stuff.mission_helper) gives its one boost and is used up (the money
+ * and XP helpers at the mission end, by the mission-end scene's INIT), the guns get their rounds
+ * from Stuff.weapon_ammo (a clip loaded, the rest spare) and their damage, fire rate, reload time
+ * and spread from itemDB, raised by their store upgrade level and the boosts, and the best owned
+ * armor and helmet (highest object_ID) are worn with their hit points from the store stock. The
+ * boosts are fractions (0.1 = 10 %). SaveLoadout writes ammo and armor back to Stuff. Without a
+ * player (the mission-end scene's INIT) Start changes nothing.
  */
 using System;
 using UnityEngine;
@@ -23,6 +24,19 @@ public class player_setup : MonoBehaviour
 	public PlayerHealth player_health;
 	public PlayerWeapons player_weapons;
 
+	// The mission-end scene's INIT (no player): an active money or XP helper raises the rewards that
+	// its stats screen shows in Start, and is used up.
+	public virtual void Awake()
+	{
+		if (GameObject.Find("Player") || !Stuff.mission_helper_active)
+			return;
+		if (Stuff.mission_helper == "pow4")
+			moneyboost_percent = 0.25f;
+		if (Stuff.mission_helper == "pow5")
+			xp_boost_percent = 0.25f;
+		Stuff.mission_helper_active = false;
+	}
+
 	public virtual void Start()
 	{
 		GameObject player = GameObject.Find("Player");
@@ -33,7 +47,8 @@ public class player_setup : MonoBehaviour
 		Stuff.level_medkits_used = Stuff.level_airstrikes_used = Stuff.level_xp = Stuff.level_money_earned = 0;
 		player_health = (PlayerHealth)player.GetComponent(typeof(PlayerHealth));
 		player_weapons = (PlayerWeapons)GameObject.Find("Player/controlfreakA/controlfreakB/Weapon Camera").GetComponent(typeof(PlayerWeapons));
-		// The mission helper's boost is a quarter (0.25) of the value it raises, for all six pows.
+		// The mission helper's boost is a quarter (0.25) of the value it raises, for all six pows. The
+		// money and XP helpers (pow4, pow5) stay active until the mission-end scene pays them (Awake).
 		if (Stuff.mission_helper_active)
 			switch (Stuff.mission_helper)
 			{
@@ -46,19 +61,14 @@ public class player_setup : MonoBehaviour
 			case "pow3":
 				firerateboost_percent = 0.25f;
 				break;
-			case "pow4":
-				moneyboost_percent = 0.25f;
-				break;
-			case "pow5":
-				xp_boost_percent = 0.25f;
-				break;
 			case "pow6":
 				barrier_health barrier = (barrier_health)FindObjectOfType(typeof(barrier_health));
 				if (barrier)
 					barrier.health = barrier.health_max = (int)(barrier.health_max * 1.25f);
 				break;
 			}
-		Stuff.mission_helper_active = false;
+		if (Stuff.mission_helper != "pow4" && Stuff.mission_helper != "pow5")
+			Stuff.mission_helper_active = false;
 		gun_script1 = (GunScript)player_weapons.weapons[0].GetComponent(typeof(GunScript));
 		foreach (GameObject gun in player_weapons.weapons)
 			if (gun)

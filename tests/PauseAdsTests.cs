@@ -162,6 +162,11 @@ public class PauseAdsTests
         Assert.False(Stuff.revive_player);
 
         Die();
+        VideoAds.result = VideoAdResult.Skipped;  // the offer comes back
+        Fresh.Click(video.gameObject);
+        EngineHost.Step();
+        Assert.True(death.dead);
+        Assert.Equal(0f, panel.transform.localPosition.y);
         Assert.True(pause.gameObject.activeSelf);
         Fresh.Click(no.gameObject);
         Assert.True(Stuff.mission_failed);

@@ -303,9 +303,9 @@ public class PlayerTests
         InputItem fire = Get<InputItem>("Manager/InputManager/Fire1");
         EngineHost.Step();
 
-        fire.down = true;
+        fire.got = true;                          // held, not pressed again
         EngineHost.RunFor(0.7f);                  // three shots: 105 of the soldier's 100
-        fire.down = false;
+        fire.got = false;
         EngineHost.RunFor(0.5f);
         Assert.Equal(1, Stuff.level_infantry_kills);
         Assert.Equal("12/0", Get<UILabel>(W + "Button_reload/Label_ammo").text);
@@ -318,15 +318,32 @@ public class PlayerTests
         Fresh.Start();
         (Stuff.weapon_ammo[3], Stuff.weapon_ammo[7]) = (45, 20);
         Mission("gun3", "gun7");
-        InputItem sw = Get<InputItem>("Manager/InputManager/SwitchWeapon");
-        sw.down = true;
-        EngineHost.Step();
-        sw.down = false;
-        EngineHost.Step();
+        GunScript gun3 = Get<GunScript>(P + "/GunMotion/gun3");
+        void Press(string input)
+        {
+            InputItem item = Get<InputItem>("Manager/InputManager/" + input);
+            item.down = true;
+            EngineHost.Step();
+            item.down = false;
+            EngineHost.Step();
+        }
+        gun3.ammoLeft = 10;
+        Press("Reload");                          // put away before its 0.2 s reload ends
+        Press("SwitchWeapon");
         Assert.Equal("20/0", Get<UILabel>(W + "Button_reload/Label_ammo").text);
         Assert.Equal(("gun7", "gun3"), (Get<UISprite>(W + "Button_reload/weapon_icon").spriteName, Get<UISprite>(W + "Button_next_gun/weapon_2nd").spriteName));
         Assert.Equal(1, Get<PlayerWeapons>(P).selectedWeapon);
         Assert.False(GameObject.Find(P + "/GunMotion/gun3"));
+
+        Press("SwitchWeapon");                    // back: the dropped reload neither fired nor blocks
+        Assert.Equal((10f, 15), (gun3.ammoLeft, gun3.clips));   // 45 rounds: a clip of 30 and 15 spare
+        Get<InputItem>("Manager/InputManager/Fire1").got = true;
+        EngineHost.Step();
+        Get<InputItem>("Manager/InputManager/Fire1").got = false;
+        Assert.Equal(9f, gun3.ammoLeft);
+        Press("Reload");
+        EngineHost.RunFor(0.3f);
+        Assert.Equal((24f, 0), (gun3.ammoLeft, gun3.clips));
         Assert.True(!EngineHost.Errors.Any(), string.Join("\n", EngineHost.Errors));
     }
 
@@ -339,7 +356,7 @@ public class PlayerTests
             (Stuff.items_list[1], Stuff.weapon_ammo[1]) = (level, 15);
             Mission("gun1");
             EnemyDamageReceiver soldier = Soldier();
-            Get<InputItem>("Manager/InputManager/Fire1").down = true;
+            Get<InputItem>("Manager/InputManager/Fire1").got = true;
             EngineHost.Step();
             return 100 - soldier.hitPoints;
         }
@@ -349,15 +366,32 @@ public class PlayerTests
     }
 
     [Fact]
-    public void AMoneyHelperShowsItsPercentAtTheMissionEndAndIsUsedUp()
+    public void AMoneyHelperPaysInTheMissionEndSceneAndABarrierHelperKeepsTheFullBar()
     {
         Fresh.Start();
         (Stuff.mission_helper, Stuff.mission_helper_active, Stuff.mission_complete) = ("pow4", true, true);
+        mission_end_updater_infinite end = null;
+        EngineHost.RegisterScene("mission_end", () =>
+        {
+            end = Fresh.Wired<mission_end_updater_infinite>("stats");
+            Fresh.Add<player_setup>("INIT");      // the end scene's own INIT, without a player
+        });
         Mission("gun1");
-        Assert.False(Stuff.mission_helper_active);
-        mission_end_updater_infinite end = Fresh.Wired<mission_end_updater_infinite>("stats");
-        EngineHost.Step();
+        Assert.True(Stuff.mission_helper_active);
+        Application.LoadLevel("mission_end");
+        EngineHost.Step(2);
         Assert.Equal("30+25%", end.money.text);   // 0 earned, no mission reward, 30 base
+        Assert.False(Stuff.mission_helper_active);
         Assert.True(!EngineHost.Errors.Any(), string.Join("\n", EngineHost.Errors));
+
+        Fresh.Start();
+        (Stuff.mission_helper, Stuff.mission_helper_active) = ("pow6", true);
+        Barrier();
+        bar_barrier_update bar = Fresh.Add<bar_barrier_update>("bar_barrier");
+        bar.gameObject.AddComponent<UISlicedSprite>();
+        bar.helmet_label = Fresh.Add<UILabel>("bar_barrier/label");
+        Mission("gun1");
+        Assert.Equal(("250/250", 200f), (bar.helmet_label.text, bar.transform.localScale.x));
+        Assert.False(Stuff.mission_helper_active);
     }
 }

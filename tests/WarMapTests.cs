@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -124,17 +125,27 @@ public class WarMapTests
     }
 
     [Fact]
-    public void ASavedPlayerKeepsMoneyPointsAndGunAfterARestart()
+    public void ASavedPlayerKeepsMoneyPointsGunAndHelmetAfterARestartUnderACommaDecimalCulture()
     {
-        Fresh.Start();
-        SetPoints(5000);
-        (Stuff.mg_bin_array[4], Stuff.mg_bin_array[5]) = ((750 + 1283) * 9, 7 * 750 + 15987);
-        (Stuff.weapons_equipped[0], Stuff.items_list[7]) = ("gun7", "s2");
-        MasterSave_ES2.Save();
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("ru-RU");   // the game ships Russian: 35,5
+        try
+        {
+            Fresh.Start();
+            SetPoints(5000);
+            (Stuff.mg_bin_array[4], Stuff.mg_bin_array[5]) = ((750 + 1283) * 9, 7 * 750 + 15987);
+            (Stuff.weapons_equipped[0], Stuff.items_list[7], Stuff.armor_store_stock[13]) = ("gun7", "s2", 35.5f);
+            MasterSave_ES2.Save();
 
-        Fresh.Rerun(typeof(Stuff)); // a new run of the game, PlayerPrefs kept
-        Assert.Equal((750, 5000, (5000 + 1287) * 3), (Money(), Stuff.mg_player_array[0], Stuff.equip[1]));
-        Assert.Equal(("gun7", null, "s2"), (Stuff.weapons_equipped[0], Stuff.weapons_equipped[1], Stuff.items_list[7]));
+            Fresh.Rerun(typeof(Stuff)); // a new run of the game, PlayerPrefs kept
+            Assert.Equal((750, 5000, (5000 + 1287) * 3), (Money(), Stuff.mg_player_array[0], Stuff.equip[1]));
+            Assert.Equal(("gun7", null, "s2"), (Stuff.weapons_equipped[0], Stuff.weapons_equipped[1], Stuff.items_list[7]));
+            Assert.Equal((35.5f, 27), (Stuff.armor_store_stock[13], Stuff.armor_store_stock.Length));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]
