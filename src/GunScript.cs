@@ -2,8 +2,9 @@
  * One player gun ("gunN" under GunMotion): the rounds in the clip, the spare rounds (clips) and the
  * gun's firing stats (set by player_setup). While the gun is out, a press of the Reload input
  * refills the clip (itemDB.clipsize of gun N) from the spare rounds after reloadTime; a switch to
- * the other gun (DeselectWeapon) drops an unfinished reload. While the Fire1 input is held, not reloading and not paused, it fires one round every fireRate seconds: a
- * ray straight ahead from the weapon camera sends ApplyDamage (damage, player hit) to what it hits.
+ * the other gun (DeselectWeapon) drops an unfinished reload. While the Fire1 input is held, not
+ * reloading and not paused, it fires one round every fireRate seconds: a ray straight ahead from
+ * the weapon camera sends ApplyDamage (damage, player hit) to what it hits.
  */
 using System;
 using System.Collections;
