@@ -37,6 +37,8 @@ public class Mission_Selector_Infinite : MonoBehaviour
 		Stuff.cash_reward = board.cash_reward_mission[i];
 		Stuff.xp_reward = board.xp_reward_mission[i];
 		Stuff.total_enemies = board.total_enemies_mission[i];
+		Stuff.mission_time = board.time_mission[i];
+		Stuff.enemy_win_points = board.enemy_win_points_mission[i];
 		Stuff.mission_title = board.decription_mission_all[i];
 		mission_descrip.text = board.decription_mission_all[i];
 		mission_panel.transform.localPosition = new Vector3(0, 0, -20);

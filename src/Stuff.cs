@@ -54,6 +54,8 @@ public static class Stuff
 	public static string mission_title;
 	public static int mission_level;
 	public static int total_enemies;
+	public static float mission_time;
+	public static float enemy_win_points;
 	public static bool paused;
 	public static float time;
 	public static bool exit_mission;

@@ -6,7 +6,8 @@
  * and spread from itemDB, raised by their store upgrade level and the boosts, and the best owned
  * armor and helmet (highest object_ID) are worn with their hit points from the store stock. The
  * boosts are fractions (0.1 = 10 %). SaveLoadout writes ammo and armor back to Stuff. Without a
- * player (the mission-end scene's INIT) Start changes nothing.
+ * player (the mission-end scene's INIT) Start changes nothing. Update ends a mission picked on the
+ * war map.
  */
 using System;
 using UnityEngine;
@@ -45,6 +46,9 @@ public class player_setup : MonoBehaviour
 		Stuff.level_kills = Stuff.level_infantry_kills = Stuff.level_headshots = Stuff.level_aircraft_kills = 0;
 		Stuff.level_vehicle_kills = Stuff.level_sniper_kills = Stuff.level_boss_kills = Stuff.level_mech_kills = 0;
 		Stuff.level_medkits_used = Stuff.level_airstrikes_used = Stuff.level_xp = Stuff.level_money_earned = 0;
+		Stuff.mission_complete = Stuff.level_done_playing = Stuff.defend_last_enemy = false;
+		Stuff.defend_kills = 0;
+		Stuff.current_enemy_points = 0;
 		player_health = (PlayerHealth)player.GetComponent(typeof(PlayerHealth));
 		player_weapons = (PlayerWeapons)GameObject.Find("Player/controlfreakA/controlfreakB/Weapon Camera").GetComponent(typeof(PlayerWeapons));
 		// The mission helper's boost is a quarter (0.25) of the value it raises, for all six pows. The
@@ -105,6 +109,33 @@ public class player_setup : MonoBehaviour
 			player_health.helmet_hitpoints = Stuff.armor_store_stock[int.Parse(Stuff.helmet_equipped)];
 			player_health.helmet_max = itemDB.maxhitpoints[int.Parse(Stuff.helmet_equipped)];
 		}
+	}
+
+	// A mission picked on the war map (its level scene is Stuff.location) is failed when the defend
+	// enemies that got through bring their hit points to the board's limit, and complete when its
+	// goal is met (a TIME mission's timer completes it at 0). Either way, or after a declined revive,
+	// the mission is done: the loadout is written back and, while the end song begins, "mission_end"
+	// loads.
+	public virtual void Update()
+	{
+		if (Application.loadedLevelName != Stuff.location || Stuff.level_done_playing)
+			return;
+		string type = Stuff.mission_type;
+		if (type == "DEFEND" && Stuff.current_enemy_points >= Stuff.enemy_win_points)
+			Stuff.mission_failed = true;
+		if (!Stuff.mission_failed && (type == "DEFEND" && (Stuff.defend_last_enemy || Stuff.defend_kills >= Stuff.total_enemies)
+			|| type == "BOSS" && Stuff.level_boss_kills > 0 || (type == "WAVE" || type == "CLEAR") && Stuff.level_kills >= Stuff.total_enemies))
+			Stuff.mission_complete = true;
+		if (!Stuff.mission_complete && !Stuff.mission_failed)
+			return;
+		Stuff.level_done_playing = true;
+		SaveLoadout();
+		Invoke("EndMission", 3);
+	}
+
+	public virtual void EndMission()
+	{
+		Application.LoadLevel("mission_end");
 	}
 
 	public virtual void SaveLoadout()

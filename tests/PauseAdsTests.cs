@@ -43,16 +43,29 @@ public class PauseAdsTests
         return pause;
     }
 
+    // The mission scene loaded as a mission of this type picked on the war map.
+    static button_pause Level(string type)
+    {
+        button_pause pause = null;
+        (Stuff.location, Stuff.mission_type) = ("postapo_cam4_level", type);
+        EngineHost.RegisterScene(Stuff.location, () => pause = Mission());
+        Application.LoadLevel(Stuff.location);
+        EngineHost.Step();
+        return pause;
+    }
+
     static T Get<T>(string path) where T : Component => (T)GameObject.Find(path).GetComponent(typeof(T));
 
     [Fact]
     public void PauseAndResumeHoldTheCountdownAndApplyTheSliders()
     {
         Fresh.Start();
-        button_pause pause = Mission();
+        Stuff.mission_time = 120;
+        button_pause pause = Level("TIME");
+        EngineHost.RegisterScene("mission_end", () => { });
         timer countdown = Get<timer>("Timer");
         EngineHost.RunFor(2f);
-        Assert.InRange(countdown.time_remaining, 297.9f, 298.1f);
+        Assert.InRange(countdown.time_remaining, 117.9f, 118.1f);
 
         Fresh.Click(pause.gameObject);
         Assert.True(Stuff.paused && Get<PauseController>("Pause Controller").paused);
@@ -88,22 +101,30 @@ public class PauseAdsTests
         settings.slider.sliderValue = 0.6f;
         Fresh.Click(settings.gameObject);
         Assert.Equal(0.6f, PlayerPrefs.GetFloat("look_pref"));
+
+        // When the board's time is up the mission is complete and the mission-end scene loads.
+        EngineHost.RunFor(countdown.time_remaining);
+        Assert.True(Stuff.mission_complete);
+        EngineHost.RunFor(3.1f);
+        Assert.Equal("mission_end", Application.loadedLevelName);
         Assert.Equal(new string[0], EngineHost.Errors.ToArray());
     }
 
     [Theory]
     [InlineData(1f, 9)]
-    [InlineData(31f, 8)]
+    [InlineData(301f, 8)]                 // past the timer's 300 s: a WAVE mission's pause button stays
     public void ExitFromThePauseMenuSpendsEnergyOnlyAfter30Seconds(float played, int energy)
     {
         Fresh.Start();
         EngineHost.RegisterScene("war_map", () => { });
-        button_pause pause = Mission();
+        Stuff.total_enemies = 10;
+        button_pause pause = Level("WAVE");
         button_pause_exit exit = Fresh.Add<button_pause_exit>(Menu + "/Button_exit");
         exit.label_top = Fresh.Add<UILabel>(Menu + "/Label_top");
         EngineHost.RunFor(played);
 
         Fresh.Click(pause.gameObject);
+        Assert.True(Stuff.paused);
         Fresh.Click(exit.gameObject);
         EngineHost.Step(12);
         Assert.Equal("war_map", Application.loadedLevelName);
@@ -120,7 +141,14 @@ public class PauseAdsTests
     {
         Fresh.Start();
         Stuff.mission_failed = Stuff.revive_menu = true; // as a declined mission left them
-        button_pause pause = Mission();
+        Stuff.mission_time = 3.5f;                       // runs out after the give-up, before the end scene
+        button_pause pause = Level("TIME");
+        mission_end_updater_infinite end = null;
+        EngineHost.RegisterScene("mission_end", () =>
+        {
+            end = Fresh.Wired<mission_end_updater_infinite>("stats");
+            Fresh.Add<player_setup>("INIT");
+        });
         GameObject panel = Go(Anchor + "/Panel_revive");
         panel.transform.localPosition = new Vector3(0, 1400, 0);
         button_revive_yes_OLD instant = Fresh.Add<button_revive_yes_OLD>(Anchor + "/Panel_revive/Button_yes");
@@ -172,6 +200,9 @@ public class PauseAdsTests
         Assert.True(Stuff.mission_failed);
         EngineHost.Step();
         Assert.False(pause.gameObject.activeSelf);
+        EngineHost.RunFor(3.1f);
+        Assert.Equal("mission_end", Application.loadedLevelName);
+        Assert.Equal("Mission failed", end.title.text);
         Assert.Equal(new string[0], EngineHost.Errors.ToArray());
     }
 

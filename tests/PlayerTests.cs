@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issues 5 and 11, player side: enemy fire on the player and the barrier, the HUD, the touch layout, buying ammo, the guns' fire, switch and store stats, and the mission helper.</summary>
+/// <summary>Issues 5, 11 and 19, player side: enemy fire on the player and the barrier, the HUD, the touch layout, buying ammo, the guns' fire, switch and store stats, the mission helper, and the mission's end.</summary>
 public class PlayerTests
 {
     const string P = "Player/controlfreakA/controlfreakB/Weapon Camera";
@@ -366,21 +366,69 @@ public class PlayerTests
     }
 
     [Fact]
-    public void AMoneyHelperPaysInTheMissionEndSceneAndABarrierHelperKeepsTheFullBar()
+    public void DefendAndBossMissionsEndByTheirOwnGoalsAndADefendIsLostByThePointsThatGetThrough()
+    {
+        (bool, bool) End(string type, int enemies, Action play)
+        {
+            Fresh.Start();
+            (Stuff.location, Stuff.mission_type, Stuff.total_enemies, Stuff.enemy_win_points) = ("postapo_cam4_level", type, enemies, 100);
+            EngineHost.RegisterScene(Stuff.location, () => Mission("gun1"));
+            Application.LoadLevel(Stuff.location);
+            EngineHost.Step();
+            play();
+            EngineHost.RunFor(1.1f);
+            return (Stuff.mission_complete, Stuff.mission_failed);
+        }
+        EnemyDamageReceiver Defender(float hitPoints)   // the last spawn, through after 1 s
+        {
+            GameObject soldier = new GameObject("defend_soldier");
+            soldier.AddComponent<SWS.splineMove>().speed = 1;
+            soldier.AddComponent<EnemyDamageReceiver>().hitPoints = hitPoints;
+            soldier.AddComponent<defend_enemy_control>().last_spawn = true;
+            return soldier.GetComponent<EnemyDamageReceiver>();
+        }
+        object[] kill = { 1000f, false };
+
+        Assert.Equal((false, true), End("DEFEND", 2, () => Defender(100)));    // its 100 points reach the limit
+        Assert.Equal((true, false), End("DEFEND", 2, () => Defender(99)));     // the last spawn is through
+        Assert.Equal((true, false), End("DEFEND", 1, () => Defender(100).ApplyDamage(kill)));  // every enemy counted
+        Assert.Equal((false, false), End("BOSS", 1, () => Soldier().ApplyDamage(kill)));
+        GameObject boss = WarMap.Path("boss");
+        WarMap.Child(boss, "shield").AddComponent<boss_shield>().enabled = false;
+        boss.AddComponent<EnemyDamageReceiver>().ApplyDamage(kill);
+        EngineHost.Step();
+        Assert.True(Stuff.mission_complete);
+        Assert.True(!EngineHost.Errors.Any(), string.Join("\n", EngineHost.Errors));
+    }
+
+    [Fact]
+    public void AWaveMissionEndsAtTheBoardsKillCountAndItsMoneyHelperPaysInTheMissionEndSceneAndABarrierHelperKeepsTheFullBar()
     {
         Fresh.Start();
-        (Stuff.mission_helper, Stuff.mission_helper_active, Stuff.mission_complete) = ("pow4", true, true);
+        (Stuff.mission_helper, Stuff.mission_helper_active) = ("pow4", true);
+        (Stuff.mission_complete, Stuff.level_done_playing) = (true, true);      // as the last mission left them
+        (Stuff.location, Stuff.mission_type, Stuff.total_enemies) = ("postapo_cam4_level", "WAVE", 1);
+        (Stuff.items_list[1], Stuff.weapon_ammo[1]) = ("s0", 15);
         mission_end_updater_infinite end = null;
         EngineHost.RegisterScene("mission_end", () =>
         {
             end = Fresh.Wired<mission_end_updater_infinite>("stats");
             Fresh.Add<player_setup>("INIT");      // the end scene's own INIT, without a player
         });
-        Mission("gun1");
-        Assert.True(Stuff.mission_helper_active);
-        Application.LoadLevel("mission_end");
-        EngineHost.Step(2);
-        Assert.Equal("30+25%", end.money.text);   // 0 earned, no mission reward, 30 base
+        EngineHost.RegisterScene(Stuff.location, () => Mission("gun1"));
+        Application.LoadLevel(Stuff.location);
+        EngineHost.Step();
+        Soldier();
+        EngineHost.Step();
+        Assert.True(Stuff.mission_helper_active && !Stuff.mission_complete);
+        Get<InputItem>("Manager/InputManager/Fire1").got = true;
+        EngineHost.RunFor(0.7f);                  // three shots: the board's one kill
+        Get<InputItem>("Manager/InputManager/Fire1").got = false;
+        Assert.Equal((true, 12, ""), (Stuff.mission_complete, Stuff.weapon_ammo[1], Get<UILabel>(W + "Button_reload/Label_ammo").text));
+        Assert.Equal(Stuff.location, Application.loadedLevelName);
+        EngineHost.RunFor(3.1f);
+        Assert.Equal("mission_end", Application.loadedLevelName);
+        Assert.Equal(("Mission complete", "30+25%"), (end.title.text, end.money.text));
         Assert.False(Stuff.mission_helper_active);
         Assert.True(!EngineHost.Errors.Any(), string.Join("\n", EngineHost.Errors));
 

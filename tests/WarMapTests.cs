@@ -93,6 +93,7 @@ public class WarMapTests
         GameObject begin = selector.mission_panel.transform.Find("Group_mission/Button_begin").gameObject;
 
         // The click brings the panel on screen with the location's description and loads nothing.
+        (board.time_mission[i], board.enemy_win_points_mission[i]) = (150, 500);   // a boss has neither; any values are handed on
         UICamera.Click(board.locations[i]);
         EngineHost.Step(2);
         Assert.Equal(new Vector3(0, 0, -20), selector.mission_panel.transform.localPosition);
@@ -113,6 +114,7 @@ public class WarMapTests
         Assert.Equal("mission_loader", Application.loadedLevelName);
         Assert.Equal(("BOSS", board.mission_difficulty[i], board.mission_level[i]), (Stuff.mission_type, Stuff.difficulty, Stuff.mission_level));
         Assert.Equal((board.cash_reward_mission[i], board.xp_reward_mission[i], board.total_enemies_mission[i]), (Stuff.cash_reward, Stuff.xp_reward, Stuff.total_enemies));
+        Assert.Equal((150f, 500f), (Stuff.mission_time, Stuff.enemy_win_points));
         Assert.Equal(board.decription_mission_all[i], Stuff.mission_title);
         EngineHost.Step();
         Assert.Equal(Stuff.location, screen.level_sprite.spriteName);
