@@ -42,6 +42,15 @@ public class PlayerTests
         return health;
     }
 
+    /// <summary>The mission scene with one gun, loaded as a mission of this type picked on the war map.</summary>
+    static void Level(string type, int enemies)
+    {
+        (Stuff.location, Stuff.mission_type, Stuff.total_enemies) = ("postapo_cam4_level", type, enemies);
+        EngineHost.RegisterScene(Stuff.location, () => Mission("gun1"));
+        Application.LoadLevel(Stuff.location);
+        EngineHost.Step();
+    }
+
     /// <summary>An infantry soldier 10 m ahead of the weapon camera.</summary>
     static EnemyDamageReceiver Soldier()
     {
@@ -371,10 +380,8 @@ public class PlayerTests
         (bool, bool) End(string type, int enemies, Action play)
         {
             Fresh.Start();
-            (Stuff.location, Stuff.mission_type, Stuff.total_enemies, Stuff.enemy_win_points) = ("postapo_cam4_level", type, enemies, 100);
-            EngineHost.RegisterScene(Stuff.location, () => Mission("gun1"));
-            Application.LoadLevel(Stuff.location);
-            EngineHost.Step();
+            Stuff.enemy_win_points = 100;
+            Level(type, enemies);
             play();
             EngineHost.RunFor(1.1f);
             return (Stuff.mission_complete, Stuff.mission_failed);
@@ -383,9 +390,10 @@ public class PlayerTests
         {
             GameObject soldier = new GameObject("defend_soldier");
             soldier.AddComponent<SWS.splineMove>().speed = 1;
-            soldier.AddComponent<EnemyDamageReceiver>().hitPoints = hitPoints;
+            EnemyDamageReceiver health = soldier.AddComponent<EnemyDamageReceiver>();
+            health.hitPoints = hitPoints;
             soldier.AddComponent<defend_enemy_control>().last_spawn = true;
-            return soldier.GetComponent<EnemyDamageReceiver>();
+            return health;
         }
         object[] kill = { 1000f, false };
 
@@ -407,7 +415,6 @@ public class PlayerTests
         Fresh.Start();
         (Stuff.mission_helper, Stuff.mission_helper_active) = ("pow4", true);
         (Stuff.mission_complete, Stuff.level_done_playing) = (true, true);      // as the last mission left them
-        (Stuff.location, Stuff.mission_type, Stuff.total_enemies) = ("postapo_cam4_level", "WAVE", 1);
         (Stuff.items_list[1], Stuff.weapon_ammo[1]) = ("s0", 15);
         mission_end_updater_infinite end = null;
         EngineHost.RegisterScene("mission_end", () =>
@@ -415,9 +422,7 @@ public class PlayerTests
             end = Fresh.Wired<mission_end_updater_infinite>("stats");
             Fresh.Add<player_setup>("INIT");      // the end scene's own INIT, without a player
         });
-        EngineHost.RegisterScene(Stuff.location, () => Mission("gun1"));
-        Application.LoadLevel(Stuff.location);
-        EngineHost.Step();
+        Level("WAVE", 1);
         Soldier();
         EngineHost.Step();
         Assert.True(Stuff.mission_helper_active && !Stuff.mission_complete);
