@@ -345,10 +345,10 @@ public class DUU_store_database_guns : MonoBehaviour
 				scale = reloadspeed_U.transform.localScale;
 				scale.x = reloadspeed.transform.localScale.x * 1.1f;
 				reloadspeed_U.transform.localScale = scale;
-				scale = range_U.transform.localScale;
-				scale.x = range.transform.localScale.x * 1.05f;
-				range_U.transform.localScale = scale;
 			}
+			scale = range_U.transform.localScale;
+			scale.x = range.transform.localScale.x * 1.05f;
+			range_U.transform.localScale = scale;
 			scale = damage_U.transform.localScale;
 			scale.x = damage.transform.localScale.x * 1.1f;
 			damage_U.transform.localScale = scale;
@@ -397,10 +397,10 @@ public class DUU_store_database_guns : MonoBehaviour
 				scale = reloadspeed_U.transform.localScale;
 				scale.x = reloadspeed.transform.localScale.x * 1.2f;
 				reloadspeed_U.transform.localScale = scale;
-				scale = range_U.transform.localScale;
-				scale.x = range.transform.localScale.x * 1.1f;
-				range_U.transform.localScale = scale;
 			}
+			scale = range_U.transform.localScale;
+			scale.x = range.transform.localScale.x * 1.1f;
+			range_U.transform.localScale = scale;
 			scale = damage_U.transform.localScale;
 			scale.x = damage.transform.localScale.x * 1.2f;
 			damage_U.transform.localScale = scale;
@@ -449,10 +449,10 @@ public class DUU_store_database_guns : MonoBehaviour
 				scale = reloadspeed_U.transform.localScale;
 				scale.x = reloadspeed.transform.localScale.x * 1.3f;
 				reloadspeed_U.transform.localScale = scale;
-				scale = range_U.transform.localScale;
-				scale.x = range.transform.localScale.x * 1.15f;
-				range_U.transform.localScale = scale;
 			}
+			scale = range_U.transform.localScale;
+			scale.x = range.transform.localScale.x * 1.15f;
+			range_U.transform.localScale = scale;
 			scale = damage_U.transform.localScale;
 			scale.x = damage.transform.localScale.x * 1.3f;
 			damage_U.transform.localScale = scale;
@@ -501,10 +501,10 @@ public class DUU_store_database_guns : MonoBehaviour
 				scale = reloadspeed_U.transform.localScale;
 				scale.x = reloadspeed.transform.localScale.x * 1.4f;
 				reloadspeed_U.transform.localScale = scale;
-				scale = range_U.transform.localScale;
-				scale.x = range.transform.localScale.x * 1.2f;
-				range_U.transform.localScale = scale;
 			}
+			scale = range_U.transform.localScale;
+			scale.x = range.transform.localScale.x * 1.2f;
+			range_U.transform.localScale = scale;
 			scale = damage_U.transform.localScale;
 			scale.x = damage.transform.localScale.x * 1.4f;
 			damage_U.transform.localScale = scale;
@@ -547,10 +547,10 @@ public class DUU_store_database_guns : MonoBehaviour
 				scale = reloadspeed_U.transform.localScale;
 				scale.x = reloadspeed_M.transform.localScale.x;
 				reloadspeed_U.transform.localScale = scale;
-				scale = range_U.transform.localScale;
-				scale.x = range_M.transform.localScale.x;
-				range_U.transform.localScale = scale;
 			}
+			scale = range_U.transform.localScale;
+			scale.x = range_M.transform.localScale.x;
+			range_U.transform.localScale = scale;
 			scale = damage_U.transform.localScale;
 			scale.x = damage_M.transform.localScale.x;
 			damage_U.transform.localScale = scale;

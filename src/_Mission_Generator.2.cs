@@ -155,7 +155,7 @@ public partial class _Mission_Generator : MonoBehaviour {
 		
 		// The final loop only covers indices below mission_shown.Length. At levels 4–5 the array
 		// has 4 slots, so location 4 must be switched on here. Locations 5 and 6 follow the same
-		// rule at levels 8–9 and 12.
+		// rule at levels 8–9 and 10–12; below those levels an equip unlock switches them on here too.
 		if (Stuff.player_level >= 4 || Stuff.equip[56] == 55) {
 		location_4_blocker.SetActive(false);
 		if (Stuff.player_level <= 5) 
@@ -177,7 +177,7 @@ public partial class _Mission_Generator : MonoBehaviour {
 		
 		if (Stuff.player_level >= 12 || Stuff.equip[58] == 55) {
 		location_6_blocker.SetActive(false);
-		if (Stuff.player_level == 12) 
+		if (Stuff.player_level <= 12) 
 			locations[6].SetActive(true);
 		}
 		else {

@@ -59,7 +59,7 @@ public class anim_player_Sniper : MonoBehaviour {
 	
 	public void Update () {
 		
-		
+		if(dead) return;
 		if(enemy_damage.hitPoints<current_health && enemy_damage.hitPoints>0 && !ex_SpriteAnimation.IsPlaying("hurt") && !acting_hurt){
 			
 			ex_SpriteAnimation.Play("hurt");

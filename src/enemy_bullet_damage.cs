@@ -24,7 +24,8 @@ public class enemy_bullet_damage : MonoBehaviour
 	public virtual IEnumerator Start ()
 	{
 		yield return new WaitForSeconds(lifespan);
-		Object.Destroy(gameObject);
+		if (collider.enabled)
+			Object.Destroy(gameObject);
 	}
 
 	public virtual void OnCollisionEnter ( Collision collisionInfo  )

@@ -27,9 +27,9 @@ public class enemy_bullet_grenade : MonoBehaviour
 			Object.Instantiate(explosivePrefab, transform.position, Quaternion.identity);
 	}
 
-	public virtual void Update ()
+	public virtual void FixedUpdate ()
 	{
-		// This extra downward force is applied every frame and is not scaled by frame time.
+		// This extra downward force is applied every physics step, whatever the frame rate.
 		rigidbody.AddForce(0, -50, 0);
 	}
 
@@ -37,14 +37,14 @@ public class enemy_bullet_grenade : MonoBehaviour
 	{
 		if (!Stuff.mission_complete)
 		{
-			// A player hit leaves the grenade alive, so the timed explosion in Start still
-			// follows.
+			// A player hit explodes the grenade here, so the timed explosion in Start never follows.
 			if ((collisionInfo.transform.tag == "Player"))
 			{
 				object[] sendArray = new object[2];
 				sendArray[0] = damage;
 				sendArray[1] = false;
 				collisionInfo.transform.SendMessageUpwards("ApplyDamagetoPlayer", sendArray, UnityEngine.SendMessageOptions.DontRequireReceiver);
+				Object.Destroy(gameObject);
 				((Animation) cam_anim.animation).Play("camshake_tankshell");
 				Object.Instantiate(explosivePrefab, transform.position, Quaternion.identity);
 			}

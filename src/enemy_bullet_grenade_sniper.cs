@@ -26,9 +26,9 @@ public AudioClip playerhit_sound;
 		Instantiate(explosivePrefab, transform.position, Quaternion.identity);
 	}
 	
-	public void Update()
+	public void FixedUpdate()
 	{
-	// Extra downward push every frame, on top of gravity.
+	// Extra downward push every physics step, on top of gravity.
 	rigidbody.AddForce(0, -15, 0);  		
 	}
 
@@ -43,6 +43,7 @@ public AudioClip playerhit_sound;
 			{
 				object[] parameters = new object[] {damage, false};
 				collisionInfo.transform.SendMessageUpwards("ApplyDamagetoPlayer", parameters, SendMessageOptions.DontRequireReceiver);
+				Destroy(gameObject);
 				cam_anim.animation.Play("camshake_tankshell");
 				Instantiate(explosivePrefab, transform.position, Quaternion.identity);
 			}

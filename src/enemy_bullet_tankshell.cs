@@ -17,6 +17,7 @@ public GameObject child;
     {
 		cam_anim = GameObject.Find("Player/controlfreakA/controlfreakB/Weapon Camera/cam_animnode");
 		yield return new WaitForSeconds(lifespan);
+		if (collider.enabled)
 		Destroy(gameObject);
 	}
 

@@ -71,8 +71,7 @@ public class enemy_gun : MonoBehaviour
 
 		if (brain.current_mode == aiStates.Blitzing)
 		{
-		if ( controller.velocity.z == 0)
-		if(controller.velocity.x == 0)
+		if ( controller.velocity.z == 0 && controller.velocity.x == 0)
 		{
 			can_fire = true;
 		}
@@ -107,8 +106,7 @@ public class enemy_gun : MonoBehaviour
 
 		case aiStates.Blitzing:
 
-				if ( controller.velocity.z == 0)
-				if(controller.velocity.x == 0)
+				if ( controller.velocity.z == 0 && controller.velocity.x == 0)
 				{
 				yield return new WaitForSeconds(0.2f);
 				actual_time_wait = time_wait * 0.75f;

@@ -61,8 +61,7 @@ public class enemy_gun_Sniper : MonoBehaviour
 	}
 
 
-	if ( controller.velocity.z == 0)
-		if(controller.velocity.x == 0)
+	if ( controller.velocity.z == 0 && controller.velocity.x == 0)
 		{
 			can_fire = true;
 		}
@@ -96,12 +95,11 @@ public class enemy_gun_Sniper : MonoBehaviour
 
 				// Blitzing and Attacking add one more second of delay when the sniper is standing
 				// still.
-				if ( controller.velocity.z == 0)
-				if(controller.velocity.x == 0)
+				if ( controller.velocity.z == 0 && controller.velocity.x == 0)
 				{
 				yield return new WaitForSeconds(1);
 				actual_time_wait = time_wait + Random.Range(0,1.5f);
-				actualSpread = normalSpread;
+				actualSpread = anim.is_crouching ? normalSpread * 0.5f : normalSpread;
 				can_fire = true;
 				
 				}
@@ -112,12 +110,11 @@ public class enemy_gun_Sniper : MonoBehaviour
 
 		case aiStates_Sniper.Attacking:
 
-				if ( controller.velocity.z == 0)
-				if(controller.velocity.x == 0)
+				if ( controller.velocity.z == 0 && controller.velocity.x == 0)
 				{
 				yield return new WaitForSeconds(1);
 				actual_time_wait = time_wait + Random.Range(0,1.5f);
-				actualSpread = normalSpread;
+				actualSpread = anim.is_crouching ? normalSpread * 0.5f : normalSpread;
 				can_fire = true;
 				
 				}
@@ -129,7 +126,7 @@ public class enemy_gun_Sniper : MonoBehaviour
 		case aiStates_Sniper.Suppressing:
 
 				yield return new WaitForSeconds(1.6f);
-				actualSpread = normalSpread;
+				actualSpread = anim.is_crouching ? normalSpread * 0.5f : normalSpread;
 				can_fire = true;
 				break;
 

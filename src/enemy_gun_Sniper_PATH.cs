@@ -71,8 +71,7 @@ public class enemy_gun_Sniper_PATH : MonoBehaviour
 	}
 
 
-	if ( controller.velocity.z == 0)
-		if(controller.velocity.x == 0)
+	if ( controller.velocity.z == 0 && controller.velocity.x == 0)
 		{
 			can_fire = true;
 			// The flare is switched together with can_fire, so it shows when this check lets the

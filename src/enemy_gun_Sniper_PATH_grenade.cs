@@ -71,8 +71,7 @@ public class enemy_gun_Sniper_PATH_grenade : MonoBehaviour
 	}
 
 
-	if ( controller.velocity.z == 0)
-		if(controller.velocity.x == 0)
+	if ( controller.velocity.z == 0 && controller.velocity.x == 0)
 		{
 			can_fire = true;
 			sniper_flare.SetActive(true);

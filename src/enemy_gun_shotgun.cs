@@ -74,8 +74,7 @@ public class enemy_gun_shotgun : MonoBehaviour
 
 		if (brain.current_mode == aiStates.Blitzing)
 		{
-		if ( controller.velocity.z == 0)
-		if(controller.velocity.x == 0)
+		if ( controller.velocity.z == 0 && controller.velocity.x == 0)
 		{
 			can_fire = true;
 		}
@@ -108,8 +107,7 @@ public class enemy_gun_shotgun : MonoBehaviour
 
 		case aiStates.Blitzing:
 
-				if ( controller.velocity.z == 0)
-				if(controller.velocity.x == 0)
+				if ( controller.velocity.z == 0 && controller.velocity.x == 0)
 				{
 				// Blitzing while standing fires after 0.2 s with a cooldown of 0.8 * 0.75 = 0.6 s
 				// and double spread, so each pellet drifts up to 0.1 per axis.

@@ -28,7 +28,7 @@ public class equipmenu_alpha_fix : MonoBehaviour
         {
             if (!(world_position_y <= 0.4f) && !(world_position_y >= 0.8f))
             {
-                float x = -10 * (world_position_y / 4) + 1.75f;
+                float x = -10 * (world_position_y / 4) + 2f;
                 Color temp_color = label.color;
                 temp_color.a = x;
                 label.color = temp_color;
@@ -59,7 +59,7 @@ public class equipmenu_alpha_fix : MonoBehaviour
         {
             if (!(world_position_y <= 0.4f) && !(world_position_y >= 0.8f))
             {
-                float x = -10 * (world_position_y / 4) + 1.75f;
+                float x = -10 * (world_position_y / 4) + 2f;
                 Color temp_color = slicedsprite.color;
                 temp_color.a = x;
                 slicedsprite.color = temp_color;

@@ -40,6 +40,7 @@ public class homing_missile_enemybullet : MonoBehaviour {
 				sendArray[0] = damage;
 				sendArray[1] = false;
 				collisionInfo.transform.SendMessageUpwards("ApplyDamagetoPlayer",sendArray,SendMessageOptions.DontRequireReceiver);
+				Destroy(gameObject);
 	    		cam_anim.animation.Play("camshake_tankshell");
 	    		Instantiate(explosion,transform.position, Quaternion.identity);
 				

@@ -18,35 +18,35 @@ public class mission_end_texture_load : MonoBehaviour {
 		
 		var location_check = Stuff.location;
 		
-		if (location_check=="airbase") {
+		if (location_check==Mission_Selector_Infinite.level_scenes[0]) {
 			airbase.SetActive(true);
 			alley.SetActive(false);
 			futurecity.SetActive(false);
 			ruinedcity.SetActive(false);
 			walledcity.SetActive(false);
 		}
-		else if (location_check=="alley") {
+		else if (location_check==Mission_Selector_Infinite.level_scenes[2]) {
 			airbase.SetActive(false);
 			alley.SetActive(true);
 			futurecity.SetActive(false);
 			ruinedcity.SetActive(false);
 			walledcity.SetActive(false);
 		}
-		else if (location_check=="future_city") {
+		else if (location_check==Mission_Selector_Infinite.level_scenes[4]) {
 			airbase.SetActive(false);
 			alley.SetActive(false);
 			futurecity.SetActive(true);
 			ruinedcity.SetActive(false);
 			walledcity.SetActive(false);
 		}
-		else if (location_check=="ruined_city") {
+		else if (location_check==Mission_Selector_Infinite.level_scenes[3]) {
 			airbase.SetActive(false);
 			alley.SetActive(false);
 			futurecity.SetActive(false);
 			ruinedcity.SetActive(true);
 			walledcity.SetActive(false);
 		}
-		else if (location_check=="walled_city") {
+		else if (location_check==Mission_Selector_Infinite.level_scenes[1]) {
 			airbase.SetActive(false);
 			alley.SetActive(false);
 			futurecity.SetActive(false);

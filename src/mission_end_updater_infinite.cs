@@ -157,7 +157,7 @@ public class mission_end_updater_infinite : MonoBehaviour {
 			money_total.text = "= "+(Stuff.level_money_earned + Stuff.cash_reward +30 + Mathf.RoundToInt(bonus_money));
 			add_money = Stuff.level_money_earned + Stuff.cash_reward +30 + Mathf.RoundToInt(bonus_money);
 			
-			xp.text = ""+(Stuff.level_xp + (Stuff.xp_reward * 0.6f) +50 + Mathf.RoundToInt(bonus_xp));
+			xp.text = ""+(int)(Stuff.level_xp + (Stuff.xp_reward * 0.6f) +50 + Mathf.RoundToInt(bonus_xp));
 			add_xp = (int)((Stuff.level_xp + (Stuff.xp_reward * 0.6f) +50) + Mathf.RoundToInt(bonus_xp));
 		}
 		else if (Stuff.mission_failed==true) {
@@ -274,13 +274,13 @@ public class mission_end_updater_infinite : MonoBehaviour {
 		
 		if (Stuff.mission_complete==true && Stuff.mission_failed==false) {
 			
-				 if (loc=="airbase") 		Stuff.current_missions_infinite[0] = Stuff.current_missions_infinite[0] + 1;
-			else if (loc=="walled_city")	Stuff.current_missions_infinite[1] = Stuff.current_missions_infinite[1] + 1;
-			else if (loc=="alley") 			Stuff.current_missions_infinite[2] = Stuff.current_missions_infinite[2] + 1;
-			else if (loc=="ruined_city") 	Stuff.current_missions_infinite[3] = Stuff.current_missions_infinite[3] + 1;
-			else if (loc=="future_city") 	Stuff.current_missions_infinite[4] = Stuff.current_missions_infinite[4] + 1;
-			else if (loc=="desertbase")		Stuff.current_missions_infinite[5] = Stuff.current_missions_infinite[5] + 1;
-			else if (loc=="snowbase")		Stuff.current_missions_infinite[6] = Stuff.current_missions_infinite[6] + 1;
+				 if (loc==Mission_Selector_Infinite.level_scenes[0]) 		Stuff.current_missions_infinite[0] = Stuff.current_missions_infinite[0] + 1;
+			else if (loc==Mission_Selector_Infinite.level_scenes[1])	Stuff.current_missions_infinite[1] = Stuff.current_missions_infinite[1] + 1;
+			else if (loc==Mission_Selector_Infinite.level_scenes[2]) 			Stuff.current_missions_infinite[2] = Stuff.current_missions_infinite[2] + 1;
+			else if (loc==Mission_Selector_Infinite.level_scenes[3]) 	Stuff.current_missions_infinite[3] = Stuff.current_missions_infinite[3] + 1;
+			else if (loc==Mission_Selector_Infinite.level_scenes[4]) 	Stuff.current_missions_infinite[4] = Stuff.current_missions_infinite[4] + 1;
+			else if (loc==Mission_Selector_Infinite.level_scenes[5])		Stuff.current_missions_infinite[5] = Stuff.current_missions_infinite[5] + 1;
+			else if (loc==Mission_Selector_Infinite.level_scenes[6])		Stuff.current_missions_infinite[6] = Stuff.current_missions_infinite[6] + 1;
 			
 		}
 		

@@ -27,12 +27,14 @@ public class money_gold_earn_animator : MonoBehaviour {
 			money_background.animation.Play();
 			PlaySound();
 		}
+		else current_money = Stuff.mg_player_array[10];
 		if (Stuff.mg_player_array[11] > current_gold ) { 
 			
 			current_gold = Stuff.mg_player_array[11];
 			money_background.animation.Play();
 			PlaySound();
 		}
+		else current_gold = Stuff.mg_player_array[11];
 		
 	}
 	// ===================

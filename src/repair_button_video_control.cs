@@ -151,10 +151,7 @@ public class repair_button_video_control : MonoBehaviour {
 	
 	public virtual IEnumerator ResetButton (){
 		yield return new WaitForSeconds(3);
-			// The pending repair is released only if another ad is ready; otherwise requests stay
-			// blocked.
-			if (Stuff.is_videoAd_ready == true){
-				Stuff.video_repair_armor = false;
-			}
+			// The pending repair is released whether or not another ad is ready yet.
+			Stuff.video_repair_armor = false;
 	}
 }

@@ -70,7 +70,7 @@ public class DebugTests
         distance.object2 = WarMap.Path("far");
         distance.object2.transform.position = new Vector3(3, 4, 0);
 
-        // debug_helmet (gaps F14, left as is) and debug_armor read their guns before Start finds them at 1 s.
+        // debug_helmet and debug_armor show nothing until Start finds their guns at 1 s.
         EngineHost.RunFor(1.2f);
         EngineHost.Log.Clear();
         EngineHost.Step();

@@ -143,6 +143,12 @@ public class EnemyTests
         Assert.Equal("die", Get<exSpriteAnimation>(pathSprite).playing);
         Assert.Equal(3, Stuff.level_kills);
 
+        // Each death clip plays once: when it ends, nothing starts it again.
+        Get<exSpriteAnimation>(sprite).Stop();
+        Get<exSpriteAnimation>(pathSprite).Stop();
+        EngineHost.Step();
+        Assert.Null(Get<exSpriteAnimation>(sprite).playing ?? Get<exSpriteAnimation>(pathSprite).playing);
+
         fired = Count("EnemyBullet");
         EngineHost.RunFor(5);
         Assert.Equal(fired, Count("EnemyBullet"));

@@ -113,13 +113,19 @@ public class PlayerTests
         Assert.Equal((3f, 95f), (player.armor_hitpoints, player.health));
         Hit(Shot<enemy_bullet_tankshell>(20), player);       // only 3 left in the armour
         Assert.Equal((0f, 78f), (player.armor_hitpoints, player.health));
-        Hit(Shot<enemy_bullet_grenade>(20), player);         // no armour: all of it
-        Hit(Shot<enemy_bullet_grenade_sniper>(8), player);
+        enemy_bullet_grenade grenade = Shot<enemy_bullet_grenade>(20);
+        Hit(grenade, player);                                // no armour: all of it
+        enemy_bullet_grenade_sniper sniperGrenade = Shot<enemy_bullet_grenade_sniper>(8);
+        Hit(sniperGrenade, player);
         Assert.Equal(50f, player.health);
         Assert.True(Get<Animation>(P + "/cam_animnode").IsPlaying("camshake_tankshell"));
 
-        Shot<homing_missile_enemybullet>(5).SendMessage("OnTriggerStay", player.GetComponent(typeof(Collider)));
+        homing_missile_enemybullet missile = Shot<homing_missile_enemybullet>(5);
+        missile.SendMessage("OnTriggerStay", player.GetComponent(typeof(Collider)));
         Assert.Equal(45f, player.health);
+        // What hits the player explodes there and is gone: no second explosion or hit follows.
+        EngineHost.Step();
+        Assert.False(grenade || sniperGrenade || missile);
         Hit(Shot<enemy_bullet_damage>(30), barrier.transform.Find("wall"));
         Shot<homing_missile_enemybullet>(12).SendMessage("OnTriggerStay", barrier.transform.Find("wall").GetComponent(typeof(Collider)));
         EngineHost.Step();

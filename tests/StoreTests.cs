@@ -230,7 +230,7 @@ public class StoreTests
         Assert.Equal(new[] { "gun7", "gun1" }, Stuff.weapons_equipped);
 
         // The list fades out towards its top edge.
-        Assert.Equal(new[] { 1f, 0.25f, 0f }, rows.Select(r => (float)System.Math.Round(r.color.a, 3)));
+        Assert.Equal(new[] { 1f, 0.5f, 0f }, rows.Select(r => (float)System.Math.Round(r.color.a, 3)));
         Assert.Empty(EngineHost.Errors);
     }
 
@@ -283,6 +283,17 @@ public class StoreTests
         Assert.Equal(65f, Stuff.armor_store_stock[4]);
         Assert.False(Stuff.vidrepair_armor_complete);
         Assert.Equal(100, Stuff.animate_star);
+
+        // No new ad is ready when the repair video closes: the repair still comes once one is.
+        Stuff.armor_store_stock[4] = 50;
+        EngineHost.Step(2);
+        Fresh.Click(control.watchvideo_button);
+        VideoAds.available = false;
+        EngineHost.RunFor(3.5f);
+        VideoAds.available = true;
+        EngineHost.Step(2);
+        Assert.Equal(65f, Stuff.armor_store_stock[4]);
+        Assert.Equal("Watch video", control.watch_video.text);
         Assert.Empty(EngineHost.Errors);
     }
 

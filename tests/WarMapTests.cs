@@ -33,6 +33,15 @@ public class WarMapTests
         Assert.All(shown, i => Assert.Equal(low.decription_mission_all[i], Label(low.locations[i])));
         int lowBest = low.xp_reward_mission.Max();
 
+        // Location 6 unlocked early through its equip slot is switched on and unblocked, even in a
+        // scene that saved it hidden.
+        _Mission_Generator unlocked = null;
+        Stuff.equip[58] = 55;
+        EngineHost.RegisterScene("war_map", () => (unlocked = WarMap.Build()).locations[6].SetActive(false));
+        Application.LoadLevel("war_map");
+        EngineHost.RunFor(1f);
+        Assert.True(unlocked.locations[6].activeSelf && !unlocked.location_6_blocker.activeSelf);
+
         _Mission_Generator high = Board(13);
         Assert.Empty(EngineHost.Errors);
         shown = Enumerable.Range(0, 8).Where(i => high.locations[i].activeSelf).ToArray();
@@ -162,6 +171,7 @@ public class WarMapTests
             (Stuff.difficulty, Stuff.mission_type, Stuff.cash_reward, Stuff.xp_reward) = (2, "WAVE", 500, 1000);
             (Stuff.level_money_earned, Stuff.level_xp, Stuff.level_kills, Stuff.level_headshots) = (money, xp, 12, 3);
             mission_end_updater_infinite end = Fresh.Wired<mission_end_updater_infinite>("stats");
+            Fresh.Wired<mission_end_texture_load>("picture");
             player_setup boosts = Fresh.Add<player_setup>("INIT");
             (boosts.moneyboost_percent, boosts.xp_boost_percent) = (0.2f, 0.2f);
             return end;
@@ -179,6 +189,9 @@ public class WarMapTests
         Assert.Equal((1, 1, 12, 3), (Stuff.mg_player_array[12], Stuff.mg_player_array[16], Stuff.mg_player_array[2], Stuff.mg_player_array[3]));
         Assert.Equal(("12", "Bombed zone", "Mission complete", "= 876"), (done.kills_total.text, done.location.text, done.title.text, done.money_total.text));
         Assert.Equal(9, Stuff.equip[11]);
+        Assert.Equal(new[] { 0, 0, 0, 1, 0, 0, 0 }, Stuff.current_missions_infinite);  // the level scene's area
+        mission_end_texture_load picture = (mission_end_texture_load)GameObject.Find("picture").GetComponent(typeof(mission_end_texture_load));
+        Assert.True(picture.ruinedcity.activeSelf && !picture.airbase.activeSelf);
         Assert.Contains(string.Join(",", Stuff.mg_bin_array), PlayerPrefs.GetString("data_ES2"));
         Assert.Contains("SendProgression | 1140", Analytics.events);
 

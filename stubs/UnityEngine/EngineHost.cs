@@ -3,9 +3,10 @@
 //                                    opened URLs, quit flag, reachability, input, recorded layer ignores
 //   RegisterScene(name, build)       the builder Application.LoadLevel(name) calls after ending the scene
 //   FrameTime                        seconds per frame (default 1/30)
-//   Step(frames = 1)                 runs frames: Start, Update, Invoke, coroutines, OnGUI, then Destroy/LoadLevel
+//   Step(frames = 1)                 runs frames: Start, FixedUpdate, Update, Invoke, coroutines, OnGUI, then Destroy/LoadLevel
 //   RunFor(seconds)                  steps until that much scaled time passed (real time while timeScale is 0)
-//   PressKey(key), ClickButton(text) Input.GetKeyDown / GUI.Button(_, text) answer true during the next frame
+//   PressKey(key), ClickButton(text) Input.GetKeyDown / GUI.Button(_, text) (its input pass) / GUI.RepeatButton answer
+//                                    true during the next frame
 //   Prefab(name)                     a GameObject outside the scene (no Find, messages or frames) to Instantiate
 //   Seed(seed)                       seeds UnityEngine.Random
 //   Log, Errors                      Debug.Log* and engine messages ("Warning: ", "Error: " prefixes)

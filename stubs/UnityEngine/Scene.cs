@@ -1,4 +1,4 @@
-// Stands in for the Unity engine's player loop and scene: Awake/Start/Update/OnGUI, Invoke, coroutines,
+// Stands in for the Unity engine's player loop and scene: Awake/Start/FixedUpdate/Update/OnGUI, Invoke, coroutines,
 // messages found by reflection, end-of-frame Destroy and LoadLevel. EngineHost steps it.
 using System;
 using System.Collections;
@@ -44,6 +44,10 @@ namespace UnityEngine
                 foreach (MonoBehaviour b in Behaviours())
                     if (!b.started && b.enabled && b.go.Live) { b.started = any = true; Send(b, "Start"); }
             }
+            // Fixed steps of 0.02 s of game time, as many as this frame's time covers, before Update.
+            for (long s = (long)((Time.timeD - Time.deltaTime) / 0.02); s < (long)(Time.timeD / 0.02); s++)
+                foreach (MonoBehaviour b in Behaviours())
+                    if (b.started && b.enabled && b.go.Live) Send(b, "FixedUpdate");
             foreach (MonoBehaviour b in Behaviours())
                 if (b.started && b.enabled && b.go.Live) Send(b, "Update");
 
@@ -59,8 +63,13 @@ namespace UnityEngine
                 if (!r.done && r.Ready) r.Advance();
             routines.RemoveAll(r => r.done);
 
-            foreach (MonoBehaviour b in Behaviours())
-                if (b.started && b.enabled && b.go.Live) Send(b, "OnGUI");
+            // OnGUI runs once for the frame's input event (a clicked button), then for the repaint pass.
+            foreach (bool repaint in GUI.clicks.Count > 0 ? new[] { false, true } : new[] { true })
+            {
+                GUI.repaint = repaint;
+                foreach (MonoBehaviour b in Behaviours())
+                    if (b.started && b.enabled && b.go.Live) Send(b, "OnGUI");
+            }
             Input.down.Clear();
             GUI.clicks.Clear();
 

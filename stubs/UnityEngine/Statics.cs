@@ -70,7 +70,10 @@ namespace UnityEngine
     public static class GUI
     {
         internal static readonly HashSet<string> clicks = new HashSet<string>();
-        public static bool Button(Rect position, string text) => clicks.Contains(text);
+        internal static bool repaint;
+        // Button answers on the input event's pass only; RepeatButton on every pass while held.
+        public static bool Button(Rect position, string text) => !repaint && clicks.Contains(text);
+        public static bool RepeatButton(Rect position, string text) => clicks.Contains(text);
     }
 
     public struct RaycastHit
