@@ -72,7 +72,6 @@ public class DebugTests
 
         // debug_helmet and debug_armor show nothing until Start finds their guns at 1 s.
         EngineHost.RunFor(1.2f);
-        EngineHost.Log.Clear();
         EngineHost.Step();
         Assert.Empty(EngineHost.Errors);
         Assert.Equal("80", Text("debugs/aircraft"));
