@@ -3,7 +3,6 @@
  * frame.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable()]
 public class bar_health_label_update : MonoBehaviour

@@ -4,7 +4,6 @@
  * object named "Player" at Start, so that object must already exist.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable()]
 public class bar_health_update : MonoBehaviour
@@ -47,7 +46,7 @@ public class bar_health_update : MonoBehaviour
         scale.x = width;
         ((Component)this).transform.localScale = scale;
         // Health is cut to an int for display, so 74.6 of 100 reads "74/100".
-        label.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(health_int, "/"), player_health.maxHealth);
+        label.text = health_int + "/" + player_health.maxHealth;
     }
     public virtual void Main()
     {

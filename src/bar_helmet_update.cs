@@ -4,7 +4,6 @@
  * reaches zero. The player reference comes from the "Player" object at Start.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable()]
 public class bar_helmet_update : MonoBehaviour
@@ -52,7 +51,7 @@ public class bar_helmet_update : MonoBehaviour
             scale.x = width;
             ((Component)this).transform.localScale = scale;
         }
-        helmet_label.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(helmet_int, "/"), player_health.helmet_max);
+        helmet_label.text = helmet_int + "/" + player_health.helmet_max;
     }
     public virtual void Main()
     {

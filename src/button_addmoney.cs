@@ -4,7 +4,6 @@
  * back button leads. The four store animations are assigned in the inspector.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable()]
 public class button_addmoney : MonoBehaviour

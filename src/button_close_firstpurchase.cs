@@ -3,7 +3,6 @@
  * stay unchanged.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable()]
 public class button_close_firstpurchase : MonoBehaviour

@@ -4,7 +4,6 @@
  * objects are assigned in the inspector.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable()]
 public class button_crouch_icon : MonoBehaviour

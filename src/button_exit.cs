@@ -3,7 +3,6 @@
  * unset.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable()]
 public class button_exit : MonoBehaviour

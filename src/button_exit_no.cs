@@ -2,7 +2,6 @@
  * A click sets the shared Stuff.exit_menu_off flag; nothing in this class clears it.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable()]
 public class button_exit_no : MonoBehaviour

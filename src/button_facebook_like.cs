@@ -3,7 +3,6 @@
  * and resets the shared award counter to zero.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable()]
 public class button_facebook_like : MonoBehaviour

@@ -3,7 +3,6 @@
  * from the label text alone, and the label is found by its scene path once at Start.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable()]
 public class button_gunempty : MonoBehaviour

@@ -2,7 +2,6 @@
  * A click opens a fixed store-page address through Application.OpenURL.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable()]
 public class button_moregames_playhaven : MonoBehaviour

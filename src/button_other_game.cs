@@ -4,7 +4,6 @@
  * address for "EnemyStrike", or otherwise the prefix followed by that name.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable()]
 public class button_other_game : MonoBehaviour
@@ -12,12 +11,12 @@ public class button_other_game : MonoBehaviour
     public virtual void OnClick()
     {
         GoogleIAB.unbindService();
-        Track.SingleEvent(RuntimeServices.op_Addition("ClickedHouseAd:", Stuff.housead_exit));
+        Track.SingleEvent("ClickedHouseAd:" + Stuff.housead_exit);
         Application.Quit();
         if (Stuff.housead_exit == "EnemyStrike")
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.SyleVik.EnemyStrike");
         else
-            Application.OpenURL(RuntimeServices.op_Addition("https://play.google.com/store/apps/details?id=com.sylevik.", Stuff.housead_exit));
+            Application.OpenURL("https://play.google.com/store/apps/details?id=com.sylevik." + Stuff.housead_exit);
     }
     public virtual void Main()
     {

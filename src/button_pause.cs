@@ -8,7 +8,6 @@
 using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 using EleckTek;
 using UnityEngine;
 [Serializable()]

@@ -6,7 +6,6 @@
  */
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using EleckTek;
 using UnityEngine;
 [Serializable()]

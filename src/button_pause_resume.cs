@@ -3,7 +3,6 @@
  * here runs the same restore-and-save steps as the pause button.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable()]
 public class button_pause_resume : MonoBehaviour

@@ -2,7 +2,6 @@
  * The click handler is empty, and the code label field is never read.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable()]
 public class button_promo_code : MonoBehaviour

@@ -2,7 +2,6 @@
  * A click sets Stuff.ad_shown and opens a fixed store-page address.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable()]
 public class button_rate : MonoBehaviour

@@ -4,7 +4,6 @@
  * Start.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable()]
 public class button_revive_no : MonoBehaviour

@@ -5,7 +5,6 @@
  * restores health, plays the "Null" camera animation and clears the dead and revive-menu flags.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable()]
 public class button_revive_yes : MonoBehaviour

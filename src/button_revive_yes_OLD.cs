@@ -5,7 +5,6 @@
  * scene path at Start.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable()]
 public class button_revive_yes_OLD : MonoBehaviour

@@ -3,7 +3,6 @@
  * 0, and anything else sends it to 1900. A panel at exactly 1400 is treated as shown.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable()]
 public class button_tapjoymenu : MonoBehaviour

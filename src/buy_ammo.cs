@@ -5,7 +5,6 @@
  */
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 [Serializable()]
 public class buy_ammo : MonoBehaviour

@@ -8,7 +8,6 @@
 using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 using UnityEngine;
 [Serializable()]
@@ -43,7 +42,7 @@ public class buy_ammo_ingame : MonoBehaviour
             gun_ID = UnityBuiltins.parseInt(playerweapons.weapons[playerweapons.selectedWeapon].name.Substring(3));
             ammo_cost = itemDB.ammo_cost[gun_ID];
             ammo_clip = itemDB.clipsize[gun_ID];
-            gun_script1 = (GunScript)GameObject.Find(RuntimeServices.op_Addition("Player/controlfreakA/controlfreakB/Weapon Camera/GunMotion/", playerweapons.weapons[playerweapons.selectedWeapon].name)).GetComponent(typeof(GunScript));
+            gun_script1 = (GunScript)GameObject.Find("Player/controlfreakA/controlfreakB/Weapon Camera/GunMotion/" + playerweapons.weapons[playerweapons.selectedWeapon].name).GetComponent(typeof(GunScript));
             StartCoroutine(ProcessAmmo());
         }
     }
@@ -91,7 +90,7 @@ public class buy_ammo_ingame : MonoBehaviour
                 else
                     gun_script1.clips = (int)(gun_script1.clips + (ammo_clip * upgrade_percentage_1));
                 money_icon.SetActiveRecursively(true);
-                ammo_label.text = RuntimeServices.op_Addition("-", ammo_cost);
+                ammo_label.text = "-" + ammo_cost;
                 ((Component)this).audio.Play();
                 // An empty gun gets a simulated reload: down and got are set on the reload input
                 // and cleared after 0.5 seconds of game time.

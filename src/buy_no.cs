@@ -2,7 +2,6 @@
  * A click deactivates the buy screen and all of its children.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable()]
 public class buy_no : MonoBehaviour

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 using System.Collections;
 
@@ -31,10 +30,10 @@ public class debug_armor : MonoBehaviour
 
 	public virtual void Update ()
 	{
-		// The text is rebuilt every frame from live values. Each op_Addition turns its non-string
-		// operand into text before joining. Nothing is shown until Start has found the guns.
+		// The text is rebuilt every frame from live values. Nothing is shown until Start has found
+		// the guns.
 		if (!weapon2gunscript) return;
-		guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("armor: ", player_health.armor_reduction), "\narmor_HP: "), player_health.armor_hitpoints), "\nhelmet: "), player_health.helmet_reduction), "\nhelmet_HP: "), player_health.helmet_hitpoints), "\ntotal armor: "), player_health.total_armor_reduction), "\nno reload: "), Stuff.no_reload), "\nunlimited ammo: "), Stuff.unlimited_ammo_used), "\ndamageboost:  "), playersetup.damageboost_percent), "\nfirerateboost:  "), playersetup.firerateboost_percent), "\nmoneyboost:  "), playersetup.moneyboost_percent), "\nxp_boost:  "), playersetup.xp_boost_percent), "\nreload time A  "), weapon1gunscript.reloadTime), "\nreload time B  "), weapon2gunscript.reloadTime);
+		guiText.text = "armor: " + player_health.armor_reduction + "\narmor_HP: " + player_health.armor_hitpoints + "\nhelmet: " + player_health.helmet_reduction + "\nhelmet_HP: " + player_health.helmet_hitpoints + "\ntotal armor: " + player_health.total_armor_reduction + "\nno reload: " + Stuff.no_reload + "\nunlimited ammo: " + Stuff.unlimited_ammo_used + "\ndamageboost:  " + playersetup.damageboost_percent + "\nfirerateboost:  " + playersetup.firerateboost_percent + "\nmoneyboost:  " + playersetup.moneyboost_percent + "\nxp_boost:  " + playersetup.xp_boost_percent + "\nreload time A  " + weapon1gunscript.reloadTime + "\nreload time B  " + weapon2gunscript.reloadTime;
 	}
 
 	public virtual void Main ()

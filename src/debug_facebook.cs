@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -7,7 +6,7 @@ public class debug_facebook : MonoBehaviour
 	public virtual void Update ()
 	{
 		// Adding to an empty string makes the runtime convert Stuff.debug to text, every frame.
-		guiText.text = RuntimeServices.op_Addition(string.Empty, Stuff.debug);
+		guiText.text = string.Empty + Stuff.debug;
 	}
 
 	public virtual void Main ()

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 using System.Collections;
 
@@ -28,7 +27,7 @@ public class debug_helmet : MonoBehaviour
 		// Shows the equipped entries from Stuff, plus spread and kickback for both weapon slots,
 		// refreshed every frame once Start has found the guns.
 		if (!weapon2gunscript) return;
-		guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Stuff.weapons_equipped[0]: ", Stuff.weapons_equipped[0]), "\nStuff.weapons_equipped[1]: "), Stuff.weapons_equipped[1]), "\nStuff.armor_equipped: "), Stuff.armor_equipped), "\nStuff.helmet_equipped: "), Stuff.helmet_equipped), "\n\nmaxSpread1  "), weapon1gunscript.maxSpread), "\nmaxSpread2  "), weapon2gunscript.maxSpread), "\nmaxKickback1  "), weapon1gunscript.maxKickback), "\nmaxKickback2  "), weapon2gunscript.maxKickback);
+		guiText.text = "Stuff.weapons_equipped[0]: " + Stuff.weapons_equipped[0] + "\nStuff.weapons_equipped[1]: " + Stuff.weapons_equipped[1] + "\nStuff.armor_equipped: " + Stuff.armor_equipped + "\nStuff.helmet_equipped: " + Stuff.helmet_equipped + "\n\nmaxSpread1  " + weapon1gunscript.maxSpread + "\nmaxSpread2  " + weapon2gunscript.maxSpread + "\nmaxKickback1  " + weapon1gunscript.maxKickback + "\nmaxKickback2  " + weapon2gunscript.maxKickback;
 	}
 
 	public virtual void Main ()

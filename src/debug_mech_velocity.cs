@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -15,7 +14,7 @@ public class debug_mech_velocity : MonoBehaviour
 	{
 		// Both references are set in the Inspector. Shows hit points and the grenade script's
 		// distance every frame.
-		guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("mech hitpoints: ", hitpoints.hitPoints), "\ndistance: "), distance.distance);
+		guiText.text = "mech hitpoints: " + hitpoints.hitPoints + "\ndistance: " + distance.distance;
 	}
 
 	public virtual void Main ()

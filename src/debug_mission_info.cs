@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -13,7 +12,7 @@ public class debug_mission_info : MonoBehaviour
 		// are not shown.
 		if (!mission_printed)
 		{
-			guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, Stuff.mission_title), "\nStuff.mission_type:  "), Stuff.mission_type), "\nStuff.total_enemies: "), Stuff.total_enemies), "\nStuff.mission_level: "), Stuff.mission_level);
+			guiText.text = string.Empty + Stuff.mission_title + "\nStuff.mission_type:  " + Stuff.mission_type + "\nStuff.total_enemies: " + Stuff.total_enemies + "\nStuff.mission_level: " + Stuff.mission_level;
 			mission_printed = true;
 		}
 	}

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -13,7 +12,7 @@ public class debug_player_position_check : MonoBehaviour
 	public virtual void Update ()
 	{
 		// Shows level XP and money earned from Stuff every frame, not position.
-		guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("XP: ", Stuff.level_xp), "\nmoney: "), Stuff.level_money_earned);
+		guiText.text = "XP: " + Stuff.level_xp + "\nmoney: " + Stuff.level_money_earned;
 	}
 
 	public virtual void Main ()

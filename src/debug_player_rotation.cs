@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -9,7 +8,7 @@ public class debug_player_rotation : MonoBehaviour
 	public virtual void Update ()
 	{
 		// This is the yaw in degrees, which eulerAngles reports in the 0–360 range.
-		guiText.text = RuntimeServices.op_Addition(string.Empty, player.transform.eulerAngles.y);
+		guiText.text = string.Empty + player.transform.eulerAngles.y;
 	}
 
 	public virtual void Main ()

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -17,7 +16,7 @@ public class debug_print_badguy_velocity : MonoBehaviour
 	public virtual void Update ()
 	{
 		// Only the world-space z component of velocity is shown.
-		guiText.text = RuntimeServices.op_Addition("velocity z:  ", controller.velocity.z);
+		guiText.text = "velocity z:  " + controller.velocity.z;
 	}
 
 	public virtual void Main ()

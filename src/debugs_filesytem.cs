@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -15,7 +14,7 @@ public class debugs_filesytem : MonoBehaviour
 	{
 		// Every frame, shows whether the saved game ("data_ES2") and "backupData" PlayerPrefs keys
 		// exist, plus the store category and Stuff.debug.
-		label.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Local Data Available: ", PlayerPrefs.HasKey("data_ES2")), "      Backup Data Available: "), PlayerPrefs.HasKey("backupData")), "\nStuff.store_category:  "), Stuff.store_category), "\n\nStuff.debug: "), Stuff.debug);
+		label.text = "Local Data Available: " + PlayerPrefs.HasKey("data_ES2") + "      Backup Data Available: " + PlayerPrefs.HasKey("backupData") + "\nStuff.store_category:  " + Stuff.store_category + "\n\nStuff.debug: " + Stuff.debug;
 	}
 
 	public virtual void Main ()

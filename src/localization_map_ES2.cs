@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using PauseControllerDLL;
 using UnityEngine;
 
@@ -571,7 +570,7 @@ public class localization_map_ES2 : MonoBehaviour
         store_helmets.text = Language.Get("STORE_HELMETS");
         store_equipment.text = Language.Get("EQUIP_TITLE");
         store_powerups.text = Language.Get("STORE_TECH");
-        store_ammo.text = RuntimeServices.op_Addition(Language.Get("STORE_AMMO"), ": ");
+        store_ammo.text = Language.Get("STORE_AMMO") + ": ";
         store_damage.text = Language.Get("STORE_DAMAGE");
         store_accuracy.text = Language.Get("STORE_ACCURACY");
         store_range.text = Language.Get("STORE_RANGE");
@@ -582,9 +581,9 @@ public class localization_map_ES2 : MonoBehaviour
         store_buyammo.text = Language.Get("STORE_BUYAMMO");
         STORE_OR.text = Language.Get("STORE_OR");
         STORE_MAXED.text = Language.Get("STORE_MAXED");
-        store_armor_reloadspeed.text = RuntimeServices.op_Addition(Language.Get("STORE_RELOADSPEED"), ":");
-        store_armor_damagereduce.text = RuntimeServices.op_Addition(Language.Get("STORE_DAMAGEREDUCTION"), ":");
-        store_accboost.text = RuntimeServices.op_Addition(Language.Get("STORE_ACCBOOST"), ":");
+        store_armor_reloadspeed.text = Language.Get("STORE_RELOADSPEED") + ":";
+        store_armor_damagereduce.text = Language.Get("STORE_DAMAGEREDUCTION") + ":";
+        store_accboost.text = Language.Get("STORE_ACCBOOST") + ":";
         store_armor_buy.text = Language.Get("STORE_BUY");
         store_armor_repair.text = Language.Get("STORE_REPAIR");
         STORE_OR_armor.text = Language.Get("STORE_OR");
@@ -652,10 +651,10 @@ public class localization_map_ES2 : MonoBehaviour
         mission_difficulty.text = Language.Get("MISSION_DESCRIP_DIFFICULTY");
         MISSION_HELPER.text = Language.Get("MISSION_HELPER");
         WATCH_TO_ACTIVATE.text = Language.Get("WATCH_TO_ACTIVATE");
-        MAP_REQUIRESLVL_4.text = RuntimeServices.op_Addition(Language.Get("STORE_REQUIRESLEVEL"), " 4");
-        MAP_REQUIRESLVL_8.text = RuntimeServices.op_Addition(Language.Get("STORE_REQUIRESLEVEL"), " 8");
-        MAP_REQUIRESLVL_14.text = RuntimeServices.op_Addition(Language.Get("STORE_REQUIRESLEVEL"), " 12");
-        MAP_REQUIRESLVL_15.text = RuntimeServices.op_Addition(Language.Get("STORE_REQUIRESLEVEL"), " 15");
+        MAP_REQUIRESLVL_4.text = Language.Get("STORE_REQUIRESLEVEL") + " 4";
+        MAP_REQUIRESLVL_8.text = Language.Get("STORE_REQUIRESLEVEL") + " 8";
+        MAP_REQUIRESLVL_14.text = Language.Get("STORE_REQUIRESLEVEL") + " 12";
+        MAP_REQUIRESLVL_15.text = Language.Get("STORE_REQUIRESLEVEL") + " 15";
         GOOGLEPLAY_CLOUDNOTICE.text = Language.Get("LOAD_SCREEN_LOADING");
         DAILY_BONUS.text = Language.Get("DAILY_BONUS");
         day1.text = Language.Get("DAILY_DAY");
@@ -696,7 +695,7 @@ public class localization_map_ES2 : MonoBehaviour
         FB_LIKE_BUTTON.text = Language.Get("FB_LIKE");
         ENERGY_OUT.text = Language.Get("ENERGY_OUT");
         ENERGY_GETMORE.text = Language.Get("ENERGY_GETMORE");
-        FB_error.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(Language.Get("ERROR_ERROR"), "\n"), Language.Get("ERROR_INTERNET"));
+        FB_error.text = Language.Get("ERROR_ERROR") + "\n" + Language.Get("ERROR_INTERNET");
         IAP_loading.text = Language.Get("LOAD_SCREEN_LOADING");
         UNLIMITED_button.text = Language.Get("UNLIMITED");
         UNLIMITED_bar.text = Language.Get("UNLIMITED");

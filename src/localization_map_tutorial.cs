@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using PauseControllerDLL;
 using UnityEngine;
 
@@ -90,8 +89,8 @@ public class localization_map_tutorial : MonoBehaviour
         sidemenu_moregames.text = Language.Get("MAP_SIDEBAR_MOREGAMES");
         maptop_free.text = Language.Get("MAP_TOP_FREE");
         maptop_level.text = Language.Get("MAP_TOP_LEVEL");
-        MAP_REQUIRESLVL_10.text = RuntimeServices.op_Addition(Language.Get("STORE_REQUIRESLEVEL"), " 10");
-        MAP_REQUIRESLVL_17.text = RuntimeServices.op_Addition(Language.Get("STORE_REQUIRESLEVEL"), " 17");
+        MAP_REQUIRESLVL_10.text = Language.Get("STORE_REQUIRESLEVEL") + " 10";
+        MAP_REQUIRESLVL_17.text = Language.Get("STORE_REQUIRESLEVEL") + " 17";
     }
 
     public virtual void Main()
