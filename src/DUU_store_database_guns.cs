@@ -714,8 +714,4 @@ public class DUU_store_database_guns : MonoBehaviour
 			accuracy_U.transform.localScale = scale;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

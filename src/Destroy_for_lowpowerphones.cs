@@ -9,8 +9,4 @@ public class destroy_for_lowpowerphones : MonoBehaviour
 		if (Screen.width < 1200)
 			Object.Destroy(gameObject);
 	}
-
-	public virtual void Main ()
-	{
-	}
 }

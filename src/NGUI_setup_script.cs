@@ -122,8 +122,4 @@ public class NGUI_setup_script : UnityEngine.MonoBehaviour
         this.crouch_button.position.x = UnityEngine.Screen.width / 2 - this.crouch_width / 2 + UnityEngine.Screen.height / 2 * Stuff.crouch_x_pos;
         this.crouch_button.position.y = UnityEngine.Screen.height / 2 - this.crouch_height / 2 - UnityEngine.Screen.height / 2 * Stuff.crouch_y_pos;
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -90,8 +90,4 @@ public class Sale_Control : UnityEngine.MonoBehaviour
             this.strikeouts[a].transform.localScale = new UnityEngine.Vector2(0, 0);
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

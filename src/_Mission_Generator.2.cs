@@ -214,6 +214,4 @@ public partial class _Mission_Generator : MonoBehaviour {
 			location_7_blocker.SetActive(true);
 		}
 	}
-	
-	public virtual void Main () {}
 }

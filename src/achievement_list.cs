@@ -18,10 +18,6 @@ public class achievement_list : UnityEngine.MonoBehaviour
 
     public float stat_amount;
 
-    public achievement_list()
-    {
-    }
-
     public virtual void Awake()
     {
         // transform.Find returns null when a child with this exact name is missing. The later
@@ -304,9 +300,5 @@ public class achievement_list : UnityEngine.MonoBehaviour
         this.background_grey.transform.localScale = new UnityEngine.Vector3(0, 0, 1);
         this.background_blue.transform.localScale = new UnityEngine.Vector3(800, 100, 1);
         this.label_percent.text = "100%";
-    }
-
-    public virtual void Main()
-    {
     }
 }

@@ -10,10 +10,6 @@ public class achievement_nextbutton : UnityEngine.MonoBehaviour
 
     public UILabel label_text;
 
-    public achievement_nextbutton()
-    {
-    }
-
     public virtual void Awake()
     {
         this.label_text = ((UILabel)this.transform.Find("Label").GetComponent(typeof(UILabel)));
@@ -132,9 +128,5 @@ public class achievement_nextbutton : UnityEngine.MonoBehaviour
         }
         // The label reads "Loading" from here until the war_map scene replaces this one.
         UnityEngine.Application.LoadLevel("war_map");
-    }
-
-    public virtual void Main()
-    {
     }
 }

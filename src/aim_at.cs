@@ -10,6 +10,4 @@ public class aim_at : MonoBehaviour {
 		// to.rotation.
 		transform.rotation = Quaternion.Slerp(transform.rotation, to.rotation, Time.time * speed);
 	}
-	
-	public virtual void Main () {}
 }

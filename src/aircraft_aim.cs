@@ -23,6 +23,4 @@ public class aircraft_aim : MonoBehaviour {
 		transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * damping);
 		}
 	}
-	
-	public virtual void Main () {}
 }

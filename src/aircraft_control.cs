@@ -40,6 +40,4 @@ public class aircraft_control : MonoBehaviour {
 		// Enables every weapon at once and raises the global take_out_aircraft flag.
 		Stuff.take_out_aircraft = true;
 	}
-	
-	public virtual void Main () {}
 }

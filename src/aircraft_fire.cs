@@ -69,6 +69,4 @@ public class aircraft_fire : MonoBehaviour {
 			time_wait_count = actual_time_wait;
 			}
 	}
-	
-	public virtual void Main () {}
 }

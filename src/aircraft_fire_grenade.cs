@@ -75,6 +75,4 @@ public class aircraft_fire_grenade : MonoBehaviour {
 			time_wait_count = actual_time_wait + Random.value;
 			}
 	}
-	
-	public virtual void Main () {}
 }

@@ -7,6 +7,4 @@ public class aircraft_forcefield_spin : MonoBehaviour {
 		// Spins at 720 degrees per second about local z, two full turns each second.
 		transform.Rotate(0, 0, Time.deltaTime * 720);
 	}
-	
-	public virtual void Main () {}
 }

@@ -7,6 +7,4 @@ public class aircraft_jetfire_spin : MonoBehaviour {
 		// Spins at 720 degrees per second about local y, two full turns each second.
 		transform.Rotate(0, Time.deltaTime * 720, 0);
 	}
-	
-	public virtual void Main () {}
 }

@@ -61,8 +61,4 @@ public class bar_armor_update : UnityEngine.MonoBehaviour
         // armor_label is not looked up in Start, so it must be set in the Inspector.
         this.armor_label.text = System.String.Concat(this.armor_int, "/", this.player_health.armor_max);
     }
-
-    public virtual void Main()
-    {
-    }
 }

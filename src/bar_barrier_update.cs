@@ -58,8 +58,4 @@ public class bar_barrier_update : UnityEngine.MonoBehaviour
         // helmet_label must be set in the Inspector; nothing here looks it up.
         this.helmet_label.text = System.String.Concat(this.helmet_int, "/", this.barrierhealth.health_max);
     }
-
-    public virtual void Main()
-    {
-    }
 }

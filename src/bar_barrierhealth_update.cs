@@ -11,10 +11,6 @@ public class bar_barrierhealth_update : UnityEngine.MonoBehaviour
 
     public UISlicedSprite sprite_script;
 
-    public bar_barrierhealth_update()
-    {
-    }
-
     public virtual void Start()
     {
         this.barrierHealth = ((barrier_health)UnityEngine.GameObject.Find("Barrier_System").GetComponent(typeof(barrier_health)));
@@ -34,9 +30,5 @@ public class bar_barrierhealth_update : UnityEngine.MonoBehaviour
         barScale.x = barWidth;
         this.transform.localScale = barScale;
         this.barrier_label.text = System.String.Concat((this.barrierHealth.health), "/", this.barrierHealth.health_max);
-    }
-
-    public virtual void Main()
-    {
     }
 }

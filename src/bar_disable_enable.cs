@@ -8,10 +8,6 @@ public class bar_disable_enable : UnityEngine.MonoBehaviour
 {
     public UISlicedSprite sprite_script;
 
-    public bar_disable_enable()
-    {
-    }
-
     public virtual void Start()
     {
         this.sprite_script = ((UISlicedSprite)this.GetComponent(typeof(UISlicedSprite)));
@@ -29,9 +25,5 @@ public class bar_disable_enable : UnityEngine.MonoBehaviour
         {
             this.sprite_script.enabled = true;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

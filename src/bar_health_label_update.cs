@@ -16,7 +16,4 @@ public class bar_health_label_update : MonoBehaviour
     {
         label.text = "hello";
     }
-    public virtual void Main()
-    {
-    }
 }

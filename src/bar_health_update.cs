@@ -48,7 +48,4 @@ public class bar_health_update : MonoBehaviour
         // Health is cut to an int for display, so 74.6 of 100 reads "74/100".
         label.text = health_int + "/" + player_health.maxHealth;
     }
-    public virtual void Main()
-    {
-    }
 }

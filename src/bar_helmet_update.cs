@@ -53,7 +53,4 @@ public class bar_helmet_update : MonoBehaviour
         }
         helmet_label.text = helmet_int + "/" + player_health.helmet_max;
     }
-    public virtual void Main()
-    {
-    }
 }

@@ -41,7 +41,4 @@ public class button_addmoney : MonoBehaviour
         Stuff.back_button_set = false;
         Stuff.store_back_button = "Panel_store";
     }
-    public virtual void Main()
-    {
-    }
 }

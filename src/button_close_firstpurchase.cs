@@ -14,7 +14,4 @@ public class button_close_firstpurchase : MonoBehaviour
         position.y = 1400;
         firstpurchase_panel.transform.localPosition = position;
     }
-    public virtual void Main()
-    {
-    }
 }

@@ -28,7 +28,4 @@ public class button_crouch_icon : MonoBehaviour
             crouch.SetActive(false);
         }
     }
-    public virtual void Main()
-    {
-    }
 }

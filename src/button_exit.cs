@@ -15,7 +15,4 @@ public class button_exit : MonoBehaviour
     {
         Stuff.exitbutton_pushed = true;
     }
-    public virtual void Main()
-    {
-    }
 }

@@ -10,7 +10,4 @@ public class button_exit_no : MonoBehaviour
     {
         Stuff.exit_menu_off = true;
     }
-    public virtual void Main()
-    {
-    }
 }

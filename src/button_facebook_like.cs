@@ -15,7 +15,4 @@ public class button_facebook_like : MonoBehaviour
         tapjoy_panel.transform.localPosition = position;
         Stuff.tapjoy_award = 0;
     }
-    public virtual void Main()
-    {
-    }
 }

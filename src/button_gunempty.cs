@@ -17,7 +17,4 @@ public class button_gunempty : MonoBehaviour
         if ((ammo_label.text == "0/0") || (ammo_label.text == "0"))
             ((Component)this).audio.Play();
     }
-    public virtual void Main()
-    {
-    }
 }

@@ -10,7 +10,4 @@ public class button_moregames_playhaven : MonoBehaviour
     {
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.sylevik.enemystrike2");
     }
-    public virtual void Main()
-    {
-    }
 }

@@ -123,7 +123,4 @@ public class button_pause : MonoBehaviour
         // only 0.1 milliseconds.
         Time.timeScale = 0.0001f;
     }
-    public virtual void Main()
-    {
-    }
 }

@@ -49,7 +49,4 @@ public class button_pause_exit : MonoBehaviour
         yield return new WaitForSeconds(0.03f);
         Application.LoadLevel("war_map");
     }
-    public virtual void Main()
-    {
-    }
 }

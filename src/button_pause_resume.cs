@@ -16,7 +16,4 @@ public class button_pause_resume : MonoBehaviour
     {
         pausebutton.UnPause();
     }
-    public virtual void Main()
-    {
-    }
 }

@@ -10,7 +10,4 @@ public class button_promo_code : MonoBehaviour
     public virtual void OnClick()
     {
     }
-    public virtual void Main()
-    {
-    }
 }

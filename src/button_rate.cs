@@ -11,7 +11,4 @@ public class button_rate : MonoBehaviour
         Stuff.ad_shown = true;
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.sylevik.enemystrike2");
     }
-    public virtual void Main()
-    {
-    }
 }

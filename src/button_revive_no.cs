@@ -21,7 +21,4 @@ public class button_revive_no : MonoBehaviour
         panel_revive.transform.localPosition = position;
         player_death.mission_failed = true;
     }
-    public virtual void Main()
-    {
-    }
 }

@@ -51,7 +51,4 @@ public class button_revive_yes : MonoBehaviour
         player_death_script.dead = false;
         Stuff.revive_menu = false;
     }
-    public virtual void Main()
-    {
-    }
 }

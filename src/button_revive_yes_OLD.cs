@@ -30,7 +30,4 @@ public class button_revive_yes_OLD : MonoBehaviour
         player_death_script.dead = false;
         Stuff.revive_menu = false;
     }
-    public virtual void Main()
-    {
-    }
 }

@@ -23,7 +23,4 @@ public class button_tapjoymenu : MonoBehaviour
             panel_freegold.transform.localPosition = hidden;
         }
     }
-    public virtual void Main()
-    {
-    }
 }

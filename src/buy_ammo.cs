@@ -60,7 +60,4 @@ public class buy_ammo : MonoBehaviour
         }
         Stuff.weapon_ammo[weapon_ID] = (int)(Stuff.weapon_ammo[weapon_ID] + (itemDB.clipsize[weapon_ID] * upgrade_percentage_1));
     }
-    public virtual void Main()
-    {
-    }
 }

@@ -110,7 +110,4 @@ public class buy_ammo_ingame : MonoBehaviour
                 money_icon.SetActiveRecursively(false);
             }
     }
-    public virtual void Main()
-    {
-    }
 }

@@ -11,7 +11,4 @@ public class buy_no : MonoBehaviour
     {
         buy_screen.SetActiveRecursively(false);
     }
-    public virtual void Main()
-    {
-    }
 }

@@ -18,7 +18,4 @@ public class cw : MonoBehaviour
         else
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.sylevik." + Stuff.housead_exit);
     }
-    public virtual void Main()
-    {
-    }
 }

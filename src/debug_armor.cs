@@ -35,8 +35,4 @@ public class debug_armor : MonoBehaviour
 		if (!weapon2gunscript) return;
 		guiText.text = "armor: " + player_health.armor_reduction + "\narmor_HP: " + player_health.armor_hitpoints + "\nhelmet: " + player_health.helmet_reduction + "\nhelmet_HP: " + player_health.helmet_hitpoints + "\ntotal armor: " + player_health.total_armor_reduction + "\nno reload: " + Stuff.no_reload + "\nunlimited ammo: " + Stuff.unlimited_ammo_used + "\ndamageboost:  " + playersetup.damageboost_percent + "\nfirerateboost:  " + playersetup.firerateboost_percent + "\nmoneyboost:  " + playersetup.moneyboost_percent + "\nxp_boost:  " + playersetup.xp_boost_percent + "\nreload time A  " + weapon1gunscript.reloadTime + "\nreload time B  " + weapon2gunscript.reloadTime;
 	}
-
-	public virtual void Main ()
-	{
-	}
 }

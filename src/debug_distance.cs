@@ -16,8 +16,4 @@ public class debug_distance : MonoBehaviour
 	public virtual void Update ()
 	{
 	}
-
-	public virtual void Main ()
-	{
-	}
 }

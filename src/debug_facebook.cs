@@ -8,8 +8,4 @@ public class debug_facebook : MonoBehaviour
 		// Adding to an empty string makes the runtime convert Stuff.debug to text, every frame.
 		guiText.text = string.Empty + Stuff.debug;
 	}
-
-	public virtual void Main ()
-	{
-	}
 }

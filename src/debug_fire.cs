@@ -25,8 +25,4 @@ public class debug_fire : MonoBehaviour
 			input.up = true;
 		}
 	}
-
-	public virtual void Main ()
-	{
-	}
 }

@@ -29,8 +29,4 @@ public class debug_helmet : MonoBehaviour
 		if (!weapon2gunscript) return;
 		guiText.text = "Stuff.weapons_equipped[0]: " + Stuff.weapons_equipped[0] + "\nStuff.weapons_equipped[1]: " + Stuff.weapons_equipped[1] + "\nStuff.armor_equipped: " + Stuff.armor_equipped + "\nStuff.helmet_equipped: " + Stuff.helmet_equipped + "\n\nmaxSpread1  " + weapon1gunscript.maxSpread + "\nmaxSpread2  " + weapon2gunscript.maxSpread + "\nmaxKickback1  " + weapon1gunscript.maxKickback + "\nmaxKickback2  " + weapon2gunscript.maxKickback;
 	}
-
-	public virtual void Main ()
-	{
-	}
 }

@@ -7,17 +7,14 @@ using UnityScript.Lang;
 public class debug_ingame_gun : MonoBehaviour
 {
     //this script should read all gun variables and show what they are. to test balance formulas in game.
-    public UILabel thistext = default(UILabel);
-    public PlayerWeapons weapon = default(PlayerWeapons);
-    public GunScript weapon1gunscript = default(GunScript);
-    public GunScript weapon2gunscript = default(GunScript);
+    public UILabel thistext;
+    public PlayerWeapons weapon;
+    public GunScript weapon1gunscript;
+    public GunScript weapon2gunscript;
     public bool ready = false;
-    public PlayerHealth player_health = default(PlayerHealth);
-    public InfantrySpawner_script infantryspawner = default(InfantrySpawner_script);
-    public player_setup playersetup = default(player_setup);
-    public debug_ingame_gun()
-    {
-    }
+    public PlayerHealth player_health;
+    public InfantrySpawner_script infantryspawner;
+    public player_setup playersetup;
 
     public virtual System.Collections.IEnumerator Start()
     {
@@ -35,9 +32,5 @@ public class debug_ingame_gun : MonoBehaviour
     public virtual void Update()
     {
         if (ready) thistext.text = "Stuff.selected_item: " + Stuff.selected_item + "\nStuff.weapons_equipped[0]: " + Stuff.weapons_equipped[0] + "\nStuff.weapons_equipped[1]: " + Stuff.weapons_equipped[1] + "\nStuff.armor_equipped: " + Stuff.armor_equipped + "\nStuff.helmet_equipped: " + Stuff.helmet_equipped + "\nweapons[0]: " + weapon.weapons[0] + "\nweapons[1]: " + weapon.weapons[1] + "\n\nArmor hitpoints: " + player_health.armor_hitpoints + "\nHelmet hitpoints: " + player_health.helmet_hitpoints + "\narmor_reduction: " + player_health.armor_reduction + "\nhelmet_reduction: " + player_health.helmet_reduction + "\ntotal_armor_reduction: " + player_health.total_armor_reduction + "\n\ndamageboost_percent: " + playersetup.damageboost_percent + "\nfirerateboost_percent: " + playersetup.firerateboost_percent + "\nreload_percent: " + playersetup.reload_percent + "\naccuracy_percent: " + playersetup.accuracy_percent + "\n\ngun_script1.damage: " + playersetup.gun_script1.damage + "\ngun_script1.fireRate: " + playersetup.gun_script1.fireRate + "\ngun_script1.reloadTime: " + playersetup.gun_script1.reloadTime + "\ngun_script1.maxSpread: " + playersetup.gun_script1.maxSpread + "\ngun_script1.aimSpread: " + playersetup.gun_script1.aimSpread + "\ngun_script1.standardSpread: " + playersetup.gun_script1.standardSpread + "\n\nenemy_amount: " + infantryspawner.enemy_amount;
-    }
-
-    public virtual void Main()
-    {
     }
 }

@@ -43,8 +43,4 @@ public class debug_mech_applydamage : MonoBehaviour
 		transform.SendMessage("ApplyDamage", sendArray, UnityEngine.SendMessageOptions.DontRequireReceiver);
 		ready = true;
 	}
-
-	public virtual void Main ()
-	{
-	}
 }

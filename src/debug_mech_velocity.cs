@@ -16,8 +16,4 @@ public class debug_mech_velocity : MonoBehaviour
 		// distance every frame.
 		guiText.text = "mech hitpoints: " + hitpoints.hitPoints + "\ndistance: " + distance.distance;
 	}
-
-	public virtual void Main ()
-	{
-	}
 }

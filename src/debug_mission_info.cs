@@ -16,8 +16,4 @@ public class debug_mission_info : MonoBehaviour
 			mission_printed = true;
 		}
 	}
-
-	public virtual void Main ()
-	{
-	}
 }

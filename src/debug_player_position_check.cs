@@ -14,8 +14,4 @@ public class debug_player_position_check : MonoBehaviour
 		// Shows level XP and money earned from Stuff every frame, not position.
 		guiText.text = "XP: " + Stuff.level_xp + "\nmoney: " + Stuff.level_money_earned;
 	}
-
-	public virtual void Main ()
-	{
-	}
 }

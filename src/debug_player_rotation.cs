@@ -10,8 +10,4 @@ public class debug_player_rotation : MonoBehaviour
 		// This is the yaw in degrees, which eulerAngles reports in the 0–360 range.
 		guiText.text = string.Empty + player.transform.eulerAngles.y;
 	}
-
-	public virtual void Main ()
-	{
-	}
 }

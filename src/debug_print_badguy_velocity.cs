@@ -18,8 +18,4 @@ public class debug_print_badguy_velocity : MonoBehaviour
 		// Only the world-space z component of velocity is shown.
 		guiText.text = "velocity z:  " + controller.velocity.z;
 	}
-
-	public virtual void Main ()
-	{
-	}
 }

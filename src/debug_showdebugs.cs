@@ -5,11 +5,8 @@ using UnityScript.Lang;
 [Serializable]
 public class debug_showdebugs : MonoBehaviour
 {
-    public GameObject debugs_node = default(GameObject);
+    public GameObject debugs_node;
     public bool debugs_on = false;
-    public debug_showdebugs()
-    {
-    }
 
     public virtual void OnClick()
     {
@@ -23,9 +20,5 @@ public class debug_showdebugs : MonoBehaviour
             debugs_on = false;
             debugs_node.SetActive(false);
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

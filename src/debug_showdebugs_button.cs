@@ -5,11 +5,11 @@ using UnityScript.Lang;
 [Serializable]
 public class debug_showdebugs_button : MonoBehaviour
 {
-    public GameObject debugs_text = default(GameObject);
-    public GameObject debugs_text_2 = default(GameObject);
-    public GameObject this_button = default(GameObject);
-    public GameObject button_panel = default(GameObject);
-    public bool icon_on = default(bool);
+    public GameObject debugs_text;
+    public GameObject debugs_text_2;
+    public GameObject this_button;
+    public GameObject button_panel;
+    public bool icon_on;
     public debug_showdebugs_button()
     {
         icon_on = true;
@@ -52,9 +52,5 @@ public class debug_showdebugs_button : MonoBehaviour
         Stuff.mg_player_array[0] = Stuff.mg_player_array[0] + 2000;
         x += 2000;
         Stuff.equip[1] = (x + 1287) * 3;
-    }
-
-    public virtual void Main()
-    {
     }
 }

@@ -5,21 +5,13 @@ using UnityScript.Lang;
 [Serializable]
 public class debug_variables : MonoBehaviour
 {
-    public UILabel thistext = default(UILabel);
-
-    public debug_variables()
-    {
-    }
+    public UILabel thistext;
 
     public virtual void Start()
     {
     }
 
     public virtual void Update()
-    {
-    }
-
-    public virtual void Main()
     {
     }
 }

@@ -12,8 +12,4 @@ public class debugs_filesystem_DeleteData : MonoBehaviour
 		if (PlayerPrefs.HasKey("data_ES2"))
 			PlayerPrefs.DeleteKey("data_ES2");
 	}
-
-	public virtual void Main ()
-	{
-	}
 }

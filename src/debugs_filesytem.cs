@@ -16,8 +16,4 @@ public class debugs_filesytem : MonoBehaviour
 		// exist, plus the store category and Stuff.debug.
 		label.text = "Local Data Available: " + PlayerPrefs.HasKey("data_ES2") + "      Backup Data Available: " + PlayerPrefs.HasKey("backupData") + "\nStuff.store_category:  " + Stuff.store_category + "\n\nStuff.debug: " + Stuff.debug;
 	}
-
-	public virtual void Main ()
-	{
-	}
 }

@@ -28,8 +28,4 @@ public class defend_change_direction : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main ()
-	{
-	}
 }

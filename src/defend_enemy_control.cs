@@ -82,8 +82,4 @@ public class defend_enemy_control : MonoBehaviour
 			Stuff.defend_last_enemy = true;
 		UnityEngine.Object.Destroy(gameObject);
 	}
-
-	public virtual void Main ()
-	{
-	}
 }

@@ -7,8 +7,4 @@ public class defend_enemy_direction : MonoBehaviour
 	/// defend_change_direction triggers write this when the enemy passes through them.
 	/// </summary>
 	public string direction;
-
-	public virtual void Main ()
-	{
-	}
 }

@@ -59,8 +59,4 @@ public class defend_vehicle_control : MonoBehaviour
 			Stuff.defend_last_enemy = true;
 		UnityEngine.Object.Destroy(gameObject);
 	}
-
-	public virtual void Main ()
-	{
-	}
 }

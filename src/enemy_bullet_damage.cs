@@ -84,8 +84,4 @@ public class enemy_bullet_damage : MonoBehaviour
 		if (Stuff.paused)
 			Object.Destroy(gameObject);
 	}
-
-	public virtual void Main ()
-	{
-	}
 }

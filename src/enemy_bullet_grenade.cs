@@ -61,8 +61,4 @@ public class enemy_bullet_grenade : MonoBehaviour
 				rigidbody.AddForce(0, 200, 0);
 		}
 	}
-
-	public virtual void Main ()
-	{
-	}
 }

@@ -6,16 +6,12 @@ using UnityScript.Lang;
 public class energybar_meter : MonoBehaviour
 {
     public UISlicedSprite[] energybars = new UISlicedSprite[9] {null, null, null, null, null, null, null, null, null};
-    public GameObject Group_mission = default(GameObject);
-    public GameObject Group_noEnergy = default(GameObject);
-    public bool noEnergy_tracked = default(bool);
-    public GameObject unlimited_label = default(GameObject);
+    public GameObject Group_mission;
+    public GameObject Group_noEnergy;
+    public bool noEnergy_tracked;
+    public GameObject unlimited_label;
     //this script is running the energy bar meter, with the count of energy.
     //it also runs the OutOfEnergy track event.
-
-    public energybar_meter()
-    {
-    }
 
     public virtual void Start()
     {
@@ -64,9 +60,5 @@ public class energybar_meter : MonoBehaviour
             Group_mission.SetActive(true);
             noEnergy_tracked = false;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

@@ -5,14 +5,11 @@ using UnityScript.Lang;
 [Serializable]
 public class equipmenu_alpha_fix : MonoBehaviour
 {
-    public float world_position_y = default(float);
-    public GameObject thisobject = default(GameObject);
-    public UISlicedSprite slicedsprite = default(UISlicedSprite);
-    public UILabel label = default(UILabel);
+    public float world_position_y;
+    public GameObject thisobject;
+    public UISlicedSprite slicedsprite;
+    public UILabel label;
     public bool is_label = false;
-    public equipmenu_alpha_fix()
-    {
-    }
 
     public virtual void Awake()
     {
@@ -85,9 +82,5 @@ public class equipmenu_alpha_fix : MonoBehaviour
                 slicedsprite.color = temp_color;
             }
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

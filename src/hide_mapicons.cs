@@ -5,17 +5,13 @@ using UnityScript.Lang;
 [Serializable]
 public class hide_mapicons : MonoBehaviour
 {
-    public GameObject icon = default(GameObject);
-    public GameObject button_panel = default(GameObject);
-    public bool icon_on = default(bool);
-    public GameObject label = default(GameObject);
-    public GameObject blocker_padlock = default(GameObject);
-    public GameObject cloudsync_button = default(GameObject);
+    public GameObject icon;
+    public GameObject button_panel;
+    public bool icon_on;
+    public GameObject label;
+    public GameObject blocker_padlock;
+    public GameObject cloudsync_button;
     //this script is on the map icons prefab and it makes sure that the map icons are hidden during equipment menu
-
-    public hide_mapicons()
-    {
-    }
 
     public virtual void Awake()
     {
@@ -56,9 +52,5 @@ public class hide_mapicons : MonoBehaviour
             icon_on = true;
             PlayForward();
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

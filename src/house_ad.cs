@@ -7,13 +7,13 @@ public class house_ad : MonoBehaviour
 {
     public Texture2D[] textures = new Texture2D[3] {null, null, null};
     public string[] game = new string[3] {null, null, null};
-    public UITexture panel_ad_texture = default(UITexture);
-    public Transform panel_ad_object = default(Transform);
-    public UITexture exit_ad_texture = default(UITexture);
-    public Transform exit_ad_object = default(Transform);
-    public int exit_ad = default(int);
-    private int day_of_year = default(int);
-    private int year = default(int);
+    public UITexture panel_ad_texture;
+    public Transform panel_ad_object;
+    public UITexture exit_ad_texture;
+    public Transform exit_ad_object;
+    public int exit_ad;
+    private int day_of_year;
+    private int year;
 
     public house_ad()
     {
@@ -43,9 +43,5 @@ public class house_ad : MonoBehaviour
         exit_ad_texture.mainTexture = textures[exit_ad];
         Stuff.housead_exit = game[exit_ad];
         exit_ad_object.localScale = new Vector3(577, 288, 1);
-    }
-
-    public virtual void Main()
-    {
     }
 }

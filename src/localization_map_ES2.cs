@@ -701,8 +701,4 @@ public class localization_map_ES2 : MonoBehaviour
         UNLIMITED_bar.text = Language.Get("UNLIMITED");
         ENERGY_VIDEO.text = Language.Get("WATCH_VIDEO");
     }
-
-    public virtual void Main()
-    {
-    }
 }

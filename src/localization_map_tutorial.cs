@@ -92,8 +92,4 @@ public class localization_map_tutorial : MonoBehaviour
         MAP_REQUIRESLVL_10.text = Language.Get("STORE_REQUIRESLEVEL") + " 10";
         MAP_REQUIRESLVL_17.text = Language.Get("STORE_REQUIRESLEVEL") + " 17";
     }
-
-    public virtual void Main()
-    {
-    }
 }

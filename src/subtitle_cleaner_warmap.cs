@@ -46,8 +46,4 @@ public class subtitle_cleaner_warmap : MonoBehaviour
                 subtitle.text = string.Empty;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }
