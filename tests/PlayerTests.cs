@@ -9,7 +9,7 @@ public class PlayerTests
     const string P = "Player/controlfreakA/controlfreakB/Weapon Camera";
     const string W = "NGUI_root/Camera/Anchor/Panel_weapon/";
 
-    /// <summary>The mission's player as the scene has it (gaps.md §7), its HUD weapon panel, the reload input and INIT.</summary>
+    /// <summary>The mission's player as the scene has it, its HUD weapon panel, the reload input and INIT.</summary>
     static PlayerHealth Mission(params string[] guns)
     {
         foreach (string l in new[] { "Button_reload/Label_ammo", "Button_reload/Label_buyammo" }) Fresh.Add<UILabel>(W + l);
