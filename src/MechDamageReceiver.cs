@@ -143,7 +143,6 @@ public class MechDamageReceiver : MonoBehaviour
 	/// </summary>
 	public virtual void ApplyDamage(object[] Arr)
 	{
-		bool flag = true;
 		if (object.Equals(Arr[1], true))
 		{
 			if (!playerObject)
@@ -156,17 +155,15 @@ public class MechDamageReceiver : MonoBehaviour
 			}
 		}
 		// Once hitPoints is at or below zero, further damage is ignored.
-		if (!(hitPoints > 0f))
+		if (hitPoints <= 0f)
 		{
 			return;
 		}
-		float num = default(float);
-		num = Convert.ToSingle(Arr[0]);
-		hitPoints -= num;
+		hitPoints -= Convert.ToSingle(Arr[0]);
 		// The thresholds at 15000, 10000, 5000 and 2000 are checked in sequence within one call,
 		// so a large hit can pass several stages at once. For example, 16000 hit for 7000 leaves
 		// 9000, which runs stage 1 and then stage 2 in the same call.
-		if (!(hitPoints >= 15000f) && stage_of_destruction == 0)
+		if (hitPoints < 15000f && stage_of_destruction == 0)
 		{
 			stage_of_destruction = 1;
 			// Integer Random.Range excludes its maximum, so this yields 0 to 3.
@@ -214,16 +211,16 @@ public class MechDamageReceiver : MonoBehaviour
 				break;
 			}
 		}
-		if (!(hitPoints >= 10000f) && stage_of_destruction == 1)
+		if (hitPoints < 10000f && stage_of_destruction == 1)
 		{
 			stage_of_destruction = 2;
-			// flag is always true, so this loop re-rolls until it finds a part not yet taken. At
-			// least one part is still free at this stage, so the loop ends.
+			// This loop re-rolls until it finds a part not yet taken. At least one part is still
+			// free at this stage, so the loop ends.
 			do
 			{
 				part_to_destroy = UnityEngine.Random.Range(0, 4);
 			}
-			while (previous_destroyed[part_to_destroy] == flag);
+			while (previous_destroyed[part_to_destroy]);
 			previous_destroyed[part_to_destroy] = true;
 			switch (part_to_destroy)
 			{
@@ -267,14 +264,14 @@ public class MechDamageReceiver : MonoBehaviour
 			// Smoke starts at stage two and is not turned off again in this method.
 			smoke.emit = true;
 		}
-		if (!(hitPoints >= 5000f) && stage_of_destruction == 2)
+		if (hitPoints < 5000f && stage_of_destruction == 2)
 		{
 			stage_of_destruction = 3;
 			do
 			{
 				part_to_destroy = UnityEngine.Random.Range(0, 4);
 			}
-			while (previous_destroyed[part_to_destroy] == flag);
+			while (previous_destroyed[part_to_destroy]);
 			previous_destroyed[part_to_destroy] = true;
 			switch (part_to_destroy)
 			{
@@ -317,12 +314,12 @@ public class MechDamageReceiver : MonoBehaviour
 			}
 		}
 		// Stage four removes no part and only spawns an explosion at the chest.
-		if (!(hitPoints >= 2000f) && stage_of_destruction == 3)
+		if (hitPoints < 2000f && stage_of_destruction == 3)
 		{
 			stage_of_destruction = 4;
 			UnityEngine.Object.Instantiate(half_explosion, chest_explode.position, transform.rotation);
 		}
-		if (!(hitPoints > 0f) && !is_dead)
+		if (hitPoints <= 0f && !is_dead)
 		{
 			// Reaching zero means every threshold has been crossed, so stages one to three have
 			// already marked three distinct parts, at the latest earlier in this same call. The
@@ -331,7 +328,7 @@ public class MechDamageReceiver : MonoBehaviour
 			{
 				part_to_destroy = UnityEngine.Random.Range(0, 4);
 			}
-			while (previous_destroyed[part_to_destroy] == flag);
+			while (previous_destroyed[part_to_destroy]);
 			previous_destroyed[part_to_destroy] = true;
 			switch (part_to_destroy)
 			{
@@ -375,7 +372,7 @@ public class MechDamageReceiver : MonoBehaviour
 			// Enables the first ParticleEmitter found on this object or its children, which can
 			// include smoke itself.
 			ParticleEmitter particleEmitter = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
-			if ((bool)particleEmitter)
+			if (particleEmitter)
 			{
 				particleEmitter.emit = true;
 			}
@@ -391,11 +388,11 @@ public class MechDamageReceiver : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator DelayedDetonate()
 	{
-		if ((bool)left_gun_shooter)
+		if (left_gun_shooter)
 		{
 			UnityEngine.Object.Destroy(left_gun_shooter);
 		}
-		if ((bool)right_gun_shooter)
+		if (right_gun_shooter)
 		{
 			UnityEngine.Object.Destroy(right_gun_shooter);
 		}
@@ -436,14 +433,14 @@ public class MechDamageReceiver : MonoBehaviour
 		cam_anim.animation.Play("camshake_tankshell");
 		// The wreck inherits this body's linear and angular velocity so that its motion carries
 		// on.
-		if ((bool)deadReplacement)
+		if (deadReplacement)
 		{
-			Rigidbody rigidbody = (Rigidbody)UnityEngine.Object.Instantiate(deadReplacement, transform.position, transform.rotation);
-			((Component)rigidbody).rigidbody.velocity = ((Component)this).rigidbody.velocity;
-			rigidbody.angularVelocity = ((Component)this).rigidbody.angularVelocity;
+			Rigidbody dead = (Rigidbody)UnityEngine.Object.Instantiate(deadReplacement, transform.position, transform.rotation);
+			dead.rigidbody.velocity = rigidbody.velocity;
+			dead.angularVelocity = rigidbody.angularVelocity;
 		}
 		ParticleEmitter particleEmitter = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
-		if ((bool)particleEmitter)
+		if (particleEmitter)
 		{
 			particleEmitter.emit = false;
 			// Unparenting keeps the emitter alive after the Destroy at the end, and with emission
