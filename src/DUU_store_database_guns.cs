@@ -115,11 +115,6 @@ public class DUU_store_database_guns : MonoBehaviour
 
 	public int melee_ID = 36;
 
-	public DUU_store_database_guns()
-	{
-		melee_ID = 36;
-	}
-
 	public virtual void Start()
 	{
 		title = GameObject.Find("UI_Root/Camera/Anchor/Window_Root/Panel_store_all/Group_guns/Buttons/Label_title").GetComponent(typeof(UILabel)) as UILabel;
@@ -174,7 +169,7 @@ public class DUU_store_database_guns : MonoBehaviour
 		if (Physics.Raycast(transform.position, -Vector3.forward, out hit))
 		{
 			hit_item = hit.transform.name;
-			if (((string)hit_item.Substring(0, 3)) == "gun") Item_Info();
+			if (hit_item.Substring(0, 3) == "gun") Item_Info();
 		}
 		else
 		{
@@ -185,11 +180,11 @@ public class DUU_store_database_guns : MonoBehaviour
 
 	public virtual void Item_Info()
 	{
-		gun_ID = UnityBuiltins.parseInt(((string)hit_item.Substring(3)));
-		title.text = ((string)itemDB.name[gun_ID]);
+		gun_ID = UnityBuiltins.parseInt(hit_item.Substring(3));
+		title.text = itemDB.name[gun_ID];
 		Stuff.item_name = title.text;
 		picture.spriteName = "gun" + gun_ID;
-		picturetrans.transform.localScale = (Vector3)itemDB.spriteSize[gun_ID];
+		picturetrans.transform.localScale = itemDB.spriteSize[gun_ID];
 		Stuff.selected_item = hit_item;
 		string item_state = Stuff.items_list[gun_ID];
 		Vector3 scale;
@@ -203,13 +198,13 @@ public class DUU_store_database_guns : MonoBehaviour
 			label_clip.SetActiveRecursively(true);
 			label_reloadspeed.SetActiveRecursively(true);
 			scale = accuracy.transform.localScale;
-			scale.x = 0.15f / (float)itemDB.accuracy[gun_ID] * 28.888f;
+			scale.x = 0.15f / itemDB.accuracy[gun_ID] * 28.888f;
 			accuracy.transform.localScale = scale;
 			scale = clip.transform.localScale;
-			scale.x = (float)itemDB.clipsize[gun_ID] * 1.4444f;
+			scale.x = itemDB.clipsize[gun_ID] * 1.4444f;
 			clip.transform.localScale = scale;
 			scale = reloadspeed.transform.localScale;
-			scale.x = 8f / (float)itemDB.reloadspeed[gun_ID] * 81.25f;
+			scale.x = 8f / itemDB.reloadspeed[gun_ID] * 81.25f;
 			reloadspeed.transform.localScale = scale;
 			scale = accuracy_M.transform.localScale;
 			scale.x = accuracy.transform.localScale.x * 1.5f;
@@ -221,7 +216,7 @@ public class DUU_store_database_guns : MonoBehaviour
 			scale.x = reloadspeed.transform.localScale.x * 1.5f;
 			reloadspeed_M.transform.localScale = scale;
 			scale = range_M.transform.localScale;
-			scale.x = (float)itemDB.range[gun_ID] * 1.25f;
+			scale.x = itemDB.range[gun_ID] * 1.25f;
 			range_M.transform.localScale = scale;
 		}
 		else
@@ -233,17 +228,17 @@ public class DUU_store_database_guns : MonoBehaviour
 			label_clip.SetActiveRecursively(false);
 			label_reloadspeed.SetActiveRecursively(false);
 			scale = range_M.transform.localScale;
-			scale.x = (float)itemDB.range[gun_ID];
+			scale.x = itemDB.range[gun_ID];
 			range_M.transform.localScale = scale;
 		}
 		scale = damage.transform.localScale;
-		scale.x = (float)itemDB.damage[gun_ID] * 0.82667f;
+		scale.x = itemDB.damage[gun_ID] * 0.82667f;
 		damage.transform.localScale = scale;
 		scale = firerate.transform.localScale;
-		scale.x = 1f / (float)itemDB.firerate[gun_ID] * 26f;
+		scale.x = 1f / itemDB.firerate[gun_ID] * 26f;
 		firerate.transform.localScale = scale;
 		scale = range.transform.localScale;
-		scale.x = (float)itemDB.range[gun_ID];
+		scale.x = itemDB.range[gun_ID];
 		range.transform.localScale = scale;
 		scale = damage_M.transform.localScale;
 		scale.x = damage.transform.localScale.x * 1.5f;
@@ -251,7 +246,7 @@ public class DUU_store_database_guns : MonoBehaviour
 		scale = firerate_M.transform.localScale;
 		scale.x = firerate.transform.localScale.x * 1.25f;
 		firerate_M.transform.localScale = scale;
-		if (((string)item_state) == "s0")
+		if (item_state == "s0")
 		{
 			bin = (int)((itemDB.aws[gun_ID] / 3 - 7546) / 2 + 34765);
 			aws = (int)((float)((itemDB.bin[gun_ID] - 34765) / 2 + 7546) * 3);
@@ -303,7 +298,7 @@ public class DUU_store_database_guns : MonoBehaviour
 			scale.x = 1f;
 			range_U.transform.localScale = scale;
 		}
-		else if (((string)item_state) == "s1")
+		else if (item_state == "s1")
 		{
 			bin = (int)((itemDB.aws[gun_ID] / 3 - 7546) / 2 + (float)itemDB.cashprice[gun_ID] * 0.2f + 34765);
 			aws = (int)((float)((itemDB.bin[gun_ID] - 34765) / 2 + (float)itemDB.cashprice[gun_ID] * 0.2f + 7546) * 3);
@@ -355,7 +350,7 @@ public class DUU_store_database_guns : MonoBehaviour
 			scale.x = firerate.transform.localScale.x * 1.05f;
 			firerate_U.transform.localScale = scale;
 		}
-		else if (((string)item_state) == "s2")
+		else if (item_state == "s2")
 		{
 			bin = (int)((itemDB.aws[gun_ID] / 3 - 7546) / 2 + (float)itemDB.cashprice[gun_ID] * 0.4f + 34765);
 			aws = (int)((float)((itemDB.bin[gun_ID] - 34765) / 2 + (float)itemDB.cashprice[gun_ID] * 0.4f + 7546) * 3);
@@ -407,7 +402,7 @@ public class DUU_store_database_guns : MonoBehaviour
 			scale.x = firerate.transform.localScale.x * 1.1f;
 			firerate_U.transform.localScale = scale;
 		}
-		else if (((string)item_state) == "s3")
+		else if (item_state == "s3")
 		{
 			bin = (int)((itemDB.aws[gun_ID] / 3 - 7546) / 2 + (float)itemDB.cashprice[gun_ID] * 0.6f + 34765);
 			aws = (int)((float)((itemDB.bin[gun_ID] - 34765) / 2 + (float)itemDB.cashprice[gun_ID] * 0.6f + 7546) * 3);
@@ -459,7 +454,7 @@ public class DUU_store_database_guns : MonoBehaviour
 			scale.x = firerate.transform.localScale.x * 1.15f;
 			firerate_U.transform.localScale = scale;
 		}
-		else if (((string)item_state) == "s4")
+		else if (item_state == "s4")
 		{
 			bin = (int)((itemDB.aws[gun_ID] / 3 - 7546) / 2 + (float)itemDB.cashprice[gun_ID] * 0.8f + 34765);
 			aws = (int)((float)((itemDB.bin[gun_ID] - 34765) / 2 + (float)itemDB.cashprice[gun_ID] * 0.8f + 7546) * 3);
@@ -511,7 +506,7 @@ public class DUU_store_database_guns : MonoBehaviour
 			scale.x = firerate.transform.localScale.x * 1.2f;
 			firerate_U.transform.localScale = scale;
 		}
-		else if (((string)item_state) == "5mi")
+		else if (item_state == "5mi")
 		{
 			padlock.SetActiveRecursively(false);
 			star_level.SetActiveRecursively(true);
@@ -623,19 +618,19 @@ public class DUU_store_database_guns : MonoBehaviour
 			scale.x = 1f;
 			reloadspeed_U.transform.localScale = scale;
 		}
-		if (!(damage.transform.localScale.x <= 680))
+		if (damage.transform.localScale.x > 680)
 		{
 			scale = damage.transform.localScale;
 			scale.x = 680f;
 			damage.transform.localScale = scale;
 		}
-		if (!(damage_M.transform.localScale.x <= 680))
+		if (damage_M.transform.localScale.x > 680)
 		{
 			scale = damage_M.transform.localScale;
 			scale.x = 680f;
 			damage_M.transform.localScale = scale;
 		}
-		if (!(damage_U.transform.localScale.x <= 680))
+		if (damage_U.transform.localScale.x > 680)
 		{
 			scale = damage_U.transform.localScale;
 			scale.x = 680f;
