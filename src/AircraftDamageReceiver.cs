@@ -57,8 +57,7 @@ public class AircraftDamageReceiver : MonoBehaviour {
 			return;
 
 		// Convert accepts any boxed numeric damage, not only float.
-		var damage = Convert.ToSingle(Arr[0]);
-		hitPoints -= damage;
+		hitPoints -= Convert.ToSingle(Arr[0]);
 		
 		if (hitPoints < half_health){
 			if (smoke.emit == false){
