@@ -88,38 +88,38 @@ sniper_health_factor = (float)GTM_Singleton<TagManagerObject>.Instance.GetDouble
 if(dailybonus_money_adjust < 0 || dailybonus_money_adjust > 0){TagMan.dailybonus_money_adjust = dailybonus_money_adjust;}
 if(dailybonus_gold_adjust < 0 || dailybonus_gold_adjust > 0){TagMan.dailybonus_gold_adjust = dailybonus_gold_adjust;}
 
-if(FB_logreward_money > 0 && FB_logreward_money != null){TagMan.FB_logreward_money = FB_logreward_money;}
-if(FB_logreward_gold > 0 && FB_logreward_gold != null){TagMan.FB_logreward_gold = FB_logreward_gold;}
-if(FB_invite_reward > 0 && FB_invite_reward != null){TagMan.FB_invite_reward = FB_invite_reward;}
-if(FB_energy_gift > 0 && FB_energy_gift != null){TagMan.FB_energy_gift = FB_energy_gift;}
-if(FB_Like_reward > 0 && FB_Like_reward != null){TagMan.FB_Like_reward = FB_Like_reward;}
+if(FB_logreward_money > 0){TagMan.FB_logreward_money = FB_logreward_money;}
+if(FB_logreward_gold > 0){TagMan.FB_logreward_gold = FB_logreward_gold;}
+if(FB_invite_reward > 0){TagMan.FB_invite_reward = FB_invite_reward;}
+if(FB_energy_gift > 0){TagMan.FB_energy_gift = FB_energy_gift;}
+if(FB_Like_reward > 0){TagMan.FB_Like_reward = FB_Like_reward;}
 
-if(goldreward_med > 0 && goldreward_med != null){TagMan.goldreward_med = goldreward_med;}
-if(goldreward_hard > 0 && goldreward_hard != null){TagMan.goldreward_hard = goldreward_hard;}
-if(goldreward_boss > 0 && goldreward_boss != null){TagMan.goldreward_boss = goldreward_boss;}
+if(goldreward_med > 0){TagMan.goldreward_med = goldreward_med;}
+if(goldreward_hard > 0){TagMan.goldreward_hard = goldreward_hard;}
+if(goldreward_boss > 0){TagMan.goldreward_boss = goldreward_boss;}
 
 
-if(repair_cost_f > 0 && repair_cost_f != null){TagMan.repair_cost_f = repair_cost_f;}
+if(repair_cost_f > 0){TagMan.repair_cost_f = repair_cost_f;}
 	
-if(reward_money_f_L1_4 > 0 && reward_money_f_L1_4 != null){TagMan.reward_money_f_L1_4 = reward_money_f_L1_4;}  //>0 so you can't run out of cash!
-if(reward_money_f_L5_8 > 0 && reward_money_f_L5_8 != null){TagMan.reward_money_f_L5_8 = reward_money_f_L5_8;}		
-if(reward_money_f_L9_12 > 0 && reward_money_f_L9_12 != null){TagMan.reward_money_f_L9_12 = reward_money_f_L9_12;}		
-if(reward_money_f_L13_16 > 0 && reward_money_f_L13_16 != null){TagMan.reward_money_f_L13_16 = reward_money_f_L13_16;}		
-if(reward_money_f_L17_20 > 0 && reward_money_f_L17_20 != null){TagMan.reward_money_f_L17_20 = reward_money_f_L17_20;}
+if(reward_money_f_L1_4 > 0){TagMan.reward_money_f_L1_4 = reward_money_f_L1_4;}  //>0 so you can't run out of cash!
+if(reward_money_f_L5_8 > 0){TagMan.reward_money_f_L5_8 = reward_money_f_L5_8;}		
+if(reward_money_f_L9_12 > 0){TagMan.reward_money_f_L9_12 = reward_money_f_L9_12;}		
+if(reward_money_f_L13_16 > 0){TagMan.reward_money_f_L13_16 = reward_money_f_L13_16;}		
+if(reward_money_f_L17_20 > 0){TagMan.reward_money_f_L17_20 = reward_money_f_L17_20;}
 
-if(reward_xp_f_L1_4 > 0 && reward_xp_f_L1_4 != null){TagMan.reward_xp_f_L1_4 = reward_xp_f_L1_4;}		
-if(reward_xp_f_L5_8 > 0 && reward_xp_f_L5_8 != null){TagMan.reward_xp_f_L5_8 = reward_xp_f_L5_8;}		
-if(reward_xp_f_L9_12 > 0 && reward_xp_f_L9_12 != null){TagMan.reward_xp_f_L9_12 = reward_xp_f_L9_12;}		
-if(reward_xp_f_L13_16 > 0 && reward_xp_f_L13_16 != null){TagMan.reward_xp_f_L13_16 = reward_xp_f_L13_16;}		
-if(reward_xp_f_L17_20 > 0 && reward_xp_f_L17_20 != null){TagMan.reward_xp_f_L17_20 = reward_xp_f_L17_20;}
-
-
+if(reward_xp_f_L1_4 > 0){TagMan.reward_xp_f_L1_4 = reward_xp_f_L1_4;}		
+if(reward_xp_f_L5_8 > 0){TagMan.reward_xp_f_L5_8 = reward_xp_f_L5_8;}		
+if(reward_xp_f_L9_12 > 0){TagMan.reward_xp_f_L9_12 = reward_xp_f_L9_12;}		
+if(reward_xp_f_L13_16 > 0){TagMan.reward_xp_f_L13_16 = reward_xp_f_L13_16;}		
+if(reward_xp_f_L17_20 > 0){TagMan.reward_xp_f_L17_20 = reward_xp_f_L17_20;}
 
 
-if(infantry_health_factor > 0 && infantry_health_factor != null){TagMan.infantry_health_factor = infantry_health_factor;}
-if(tank_health_factor > 0 && tank_health_factor != null){TagMan.tank_health_factor = tank_health_factor;}
-if(aircraft_health_factor > 0 && aircraft_health_factor != null){TagMan.aircraft_health_factor = aircraft_health_factor;}
-if(sniper_health_factor > 0 && sniper_health_factor != null){TagMan.sniper_health_factor = sniper_health_factor;}
+
+
+if(infantry_health_factor > 0){TagMan.infantry_health_factor = infantry_health_factor;}
+if(tank_health_factor > 0){TagMan.tank_health_factor = tank_health_factor;}
+if(aircraft_health_factor > 0){TagMan.aircraft_health_factor = aircraft_health_factor;}
+if(sniper_health_factor > 0){TagMan.sniper_health_factor = sniper_health_factor;}
 
 if(check_count == 7){TrackTagMan();} //reports the values after the last read
 
