@@ -325,9 +325,9 @@ public partial class _Mission_Generator : MonoBehaviour
         for (int a = 0; a < total_location_amount; a++)
         {
             // A value outside 0 to 2 leaves all three icons hidden, as Awake set them.
-            int random = Stuff.random_difficulties_SAVED[a];
+            int difficulty = Stuff.random_difficulties_SAVED[a];
             //EASY DIFF
-            if (random == 0)
+            if (difficulty == 0)
             {
                 mapicon_blue[a].SetActive(true);
                 mapicon_orange[a].SetActive(false);
@@ -335,7 +335,7 @@ public partial class _Mission_Generator : MonoBehaviour
             }
 
             //MID DIFF
-            else if (random == 1)
+            else if (difficulty == 1)
             {
                 mapicon_blue[a].SetActive(false);
                 mapicon_orange[a].SetActive(true);
@@ -343,7 +343,7 @@ public partial class _Mission_Generator : MonoBehaviour
             }
 
             //HARD DIFF
-            else if (random == 2)
+            else if (difficulty == 2)
             {
                 mapicon_blue[a].SetActive(false);
                 mapicon_orange[a].SetActive(false);
