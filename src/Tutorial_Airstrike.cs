@@ -135,8 +135,7 @@ public class Tutorial_Airstrike : MonoBehaviour {
 			// This runs on the first call that sees one finished pass, hitting only the enemies
 			// present at that moment. SendMessageUpwards also reaches their parents, and objects
 			// without ApplyDamage are skipped.
-			GameObject[] enemy_objects = null;
-			enemy_objects = GameObject.
+			GameObject[] enemy_objects = GameObject.
 				FindGameObjectsWithTag ("Enemy");
 		
 			for (int i = 0, j = enemy_objects.Length; i < j; i++) {
