@@ -290,7 +290,7 @@ public class achievement_list : UnityEngine.MonoBehaviour
             // Example: 37 of 50 gives 74. Floor keeps 49.9 of 50 showing 99% rather than rounding
             // up to 100%.
             this.percent = this.stat_amount / this.achievement_amount * 100;
-            this.label_percent.text = System.String.Concat(string.Empty, UnityEngine.Mathf.Floor(this.percent), "%");
+            this.label_percent.text = UnityEngine.Mathf.Floor(this.percent) + "%";
         }
     }
 
