@@ -37,8 +37,7 @@ public class aircraft_fire : MonoBehaviour {
 			// Firing pauses during whole seconds that are multiples of cadence. With cadence 4,
 			// seconds 0, 4 and 8 are skipped.
 			var chrono = (int)Time.time;
-			var faire = chrono % cadence;
-				if (faire != 0)
+				if (chrono % cadence != 0)
 					Shoot(chrono);
 		}
 	}	
@@ -62,7 +61,7 @@ public class aircraft_fire : MonoBehaviour {
 			adjusted_vector = (transform.forward  + new Vector3((1 - 2 * Random.value) * actualSpread, (1 - 2 * Random.value) * actualSpread, 0));
 			bullet.rigidbody.AddForce(adjusted_vector * speed);
 			
-			var spawn =  (Transform)Instantiate(muzzleflash, transform.position, transform.rotation);
+			Instantiate(muzzleflash, transform.position, transform.rotation);
 			
 			faireFeu = chrono;
 			// Restarts the 0.8 s default wait between shots.

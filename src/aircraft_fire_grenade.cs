@@ -40,8 +40,7 @@ public class aircraft_fire_grenade : MonoBehaviour {
 		Quaternion rotation = Quaternion.LookRotation(target.transform.position - transform.position, Vector3.up);
 		transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * damping);
 		var chrono = (int)Time.time;
-		var faire = chrono % cadence;
-			if (faire != 0)
+			if (chrono % cadence != 0)
 					Shoot(chrono);
 				
 		}
@@ -68,7 +67,7 @@ public class aircraft_fire_grenade : MonoBehaviour {
 			// Torque is applied about the world x axis.
 			bullet.rigidbody.AddTorque(-500, 0, 0);
 			
-			var spawn =  (Transform)Instantiate(muzzleflash, transform.position, transform.rotation);
+			Instantiate(muzzleflash, transform.position, transform.rotation);
 			
 			faireFeu = chrono;
 			// The next wait is 5 to 6 s, randomized so grenades do not fire in lockstep.
