@@ -10,7 +10,7 @@ public class bar_health_label_update : MonoBehaviour
     public UILabel label;
     public virtual void Start()
     {
-        label = (UILabel)((Component)this).GetComponent(typeof(UILabel));
+        label = (UILabel)GetComponent(typeof(UILabel));
     }
     public virtual void Update()
     {

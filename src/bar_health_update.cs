@@ -21,7 +21,7 @@ public class bar_health_update : MonoBehaviour
     public virtual void Start()
     {
         player_health = (PlayerHealth)GameObject.Find("Player").GetComponent(typeof(PlayerHealth));
-        sprite_script = (UISlicedSprite)((Component)this).GetComponent(typeof(UISlicedSprite));
+        sprite_script = (UISlicedSprite)GetComponent(typeof(UISlicedSprite));
     }
     public virtual void Update()
     {
@@ -42,9 +42,9 @@ public class bar_health_update : MonoBehaviour
         // to 150.
         factor = 200 / player_health.maxHealth;
         float width = player_health.health * factor;
-        Vector3 scale = ((Component)this).transform.localScale;
+        Vector3 scale = transform.localScale;
         scale.x = width;
-        ((Component)this).transform.localScale = scale;
+        transform.localScale = scale;
         // Health is cut to an int for display, so 74.6 of 100 reads "74/100".
         label.text = health_int + "/" + player_health.maxHealth;
     }

@@ -21,7 +21,7 @@ public class bar_helmet_update : MonoBehaviour
     public virtual void Start()
     {
         player_health = (PlayerHealth)GameObject.Find("Player").GetComponent(typeof(PlayerHealth));
-        sprite_script = (UISlicedSprite)((Component)this).GetComponent(typeof(UISlicedSprite));
+        sprite_script = (UISlicedSprite)GetComponent(typeof(UISlicedSprite));
     }
     public virtual void Update()
     {
@@ -47,9 +47,9 @@ public class bar_helmet_update : MonoBehaviour
         if (player_health.helmet_hitpoints > 0)
         {
             float width = player_health.helmet_hitpoints * factor;
-            Vector3 scale = ((Component)this).transform.localScale;
+            Vector3 scale = transform.localScale;
             scale.x = width;
-            ((Component)this).transform.localScale = scale;
+            transform.localScale = scale;
         }
         helmet_label.text = helmet_int + "/" + player_health.helmet_max;
     }

@@ -16,7 +16,7 @@ public class button_addmoney : MonoBehaviour
     public Animation store_boosttech;
     public virtual void Awake()
     {
-        panel_animation = (UIButtonPlayAnimation_DUU)((Component)this).GetComponent(typeof(UIButtonPlayAnimation_DUU));
+        panel_animation = (UIButtonPlayAnimation_DUU)GetComponent(typeof(UIButtonPlayAnimation_DUU));
     }
     public virtual void OnClick()
     {

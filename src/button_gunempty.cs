@@ -15,6 +15,6 @@ public class button_gunempty : MonoBehaviour
     public virtual void OnClick()
     {
         if ((ammo_label.text == "0/0") || (ammo_label.text == "0"))
-            ((Component)this).audio.Play();
+            audio.Play();
     }
 }

@@ -26,7 +26,7 @@ public class button_pause : MonoBehaviour
     {
         pause_controller = (PauseController)GameObject.Find("Pause Controller").GetComponent(typeof(PauseController));
         timer_get = (timer)GameObject.Find("Timer").GetComponent(typeof(timer));
-        thisbutton = ((Component)this).gameObject;
+        thisbutton = gameObject;
         Stuff.paused = false;
         controlfreak = (DemoFppCharaJS)GameObject.Find("Player/controlfreakA").GetComponent(typeof(DemoFppCharaJS));
         player_weapons = (PlayerWeapons)GameObject.Find("Player/controlfreakA/controlfreakB/Weapon Camera").GetComponent(typeof(PlayerWeapons));

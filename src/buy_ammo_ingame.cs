@@ -91,7 +91,7 @@ public class buy_ammo_ingame : MonoBehaviour
                     gun_script1.clips = (int)(gun_script1.clips + (ammo_clip * upgrade_percentage_1));
                 money_icon.SetActiveRecursively(true);
                 ammo_label.text = "-" + ammo_cost;
-                ((Component)this).audio.Play();
+                audio.Play();
                 // An empty gun gets a simulated reload: down and got are set on the reload input
                 // and cleared after 0.5 seconds of game time.
                 if (gun_script1.ammoLeft == 0)
