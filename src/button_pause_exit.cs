@@ -23,7 +23,7 @@ public class button_pause_exit : MonoBehaviour
     public virtual IEnumerator Start()
     {
         should_energy_deplete = false;
-        yield return new WaitForSeconds((float)30);
+        yield return new WaitForSeconds(30f);
         should_energy_deplete = true;
     }
     public virtual IEnumerator OnClick()

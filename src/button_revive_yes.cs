@@ -19,7 +19,7 @@ public class button_revive_yes : MonoBehaviour
         player_death = GameObject.Find("Player/controlfreakA/controlfreakB/Weapon Camera/cam_animnode/mainCam");
         playerhealth = (PlayerHealth)GameObject.Find("Player").GetComponent(typeof(PlayerHealth));
         player_death_script = (DeathEffects)GameObject.Find("Player/controlfreakA/controlfreakB/Weapon Camera/cam_animnode/mainCam").GetComponent(typeof(DeathEffects));
-        InvokeRepeating("FreqInvoke", (float)1, 0.3f);
+        InvokeRepeating("FreqInvoke", 1f, 0.3f);
     }
     public virtual void OnClick()
     {

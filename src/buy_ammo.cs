@@ -23,7 +23,7 @@ public class buy_ammo : MonoBehaviour
         if (itemDB.ammo_cost[weapon_ID] <= ((Stuff.mg_bin_array[4] / 9) - 1283))
             if ((itemDB.ammo_cost[weapon_ID] > 0) || (weapon_ID > 23))
             {
-                memory = (int)Stuff.mg_bin_array[4];
+                memory = Stuff.mg_bin_array[4];
                 // The new balance comes from slot 5 as (value-15987)/7, and the slots are
                 // rewritten crosswise. With a balance of 100 and a price of 10, slot 4 becomes
                 // (90+1283)*9 = 12357 and slot 5 becomes 90*7+15987 = 16617.

@@ -53,7 +53,7 @@ public class buy_ammo_ingame : MonoBehaviour
         if (ammo_cost <= ((Stuff.mg_bin_array[4] / 9) - 1283))
             if ((ammo_cost > -1) || (gun_ID > 23) || (gun_ID == 1))
             {
-                memory = (int)Stuff.mg_bin_array[4];
+                memory = Stuff.mg_bin_array[4];
                 // The slots are rewritten crosswise and the spent amount is added to the tracking
                 // total. With a balance of 100 and a price of 20, slot 4 stores (80+1283)*9 =
                 // 12267 and slot 5 stores 80*7+15987 = 16547.
