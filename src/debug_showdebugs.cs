@@ -10,7 +10,7 @@ public class debug_showdebugs : MonoBehaviour
 
     public virtual void OnClick()
     {
-        if (!(debugs_on))
+        if (!debugs_on)
         {
             debugs_on = true;
             debugs_node.SetActive(true);

@@ -28,12 +28,12 @@ public class debug_showdebugs_button : MonoBehaviour
 
     public virtual void FreqInvoke()
     {
-        if (!(button_panel.transform.localPosition.x == - 650) && icon_on)
+        if (button_panel.transform.localPosition.x != - 650 && icon_on)
         {
             icon_on = false;
             this_button.SetActive(false);
         }
-        if (button_panel.transform.localPosition.x == - 650 && !(icon_on))
+        if (button_panel.transform.localPosition.x == - 650 && !icon_on)
         {
             icon_on = true;
             this_button.SetActive(true);

@@ -48,7 +48,7 @@ public class energybar_meter : MonoBehaviour
         {
             Group_noEnergy.SetActive(true);
             Group_mission.SetActive(false);
-            if (!(noEnergy_tracked))
+            if (!noEnergy_tracked)
             {
                 noEnergy_tracked = true;
                 Track.SingleEvent("Energy:OutOfEnergy");

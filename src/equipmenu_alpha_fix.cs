@@ -22,28 +22,28 @@ public class equipmenu_alpha_fix : MonoBehaviour
         world_position_y = transform.position.y;
         if (is_label)
         {
-            if (!(world_position_y <= 0.4f) && !(world_position_y >= 0.8f))
+            if (world_position_y > 0.4f && world_position_y < 0.8f)
             {
                 float x = -10 * (world_position_y / 4) + 2f;
                 Color temp_color = label.color;
                 temp_color.a = x;
                 label.color = temp_color;
             }
-            if (!(world_position_y <= - 0.85f) && !(world_position_y >= - 0.7f))
+            if (world_position_y > - 0.85f && world_position_y < - 0.7f)
             {
                 float x = 10 * (world_position_y / 1.5f) + 5.66f;
                 Color temp_color = label.color;
                 temp_color.a = x;
                 label.color = temp_color;
             }
-            if (!(world_position_y > 0.4f) && !(world_position_y < - 0.7f))
+            if (world_position_y <= 0.4f && world_position_y >= - 0.7f)
             {
                 int x = 1;
                 Color temp_color = label.color;
                 temp_color.a = x;
                 label.color = temp_color;
             }
-            if (world_position_y >= 0.8f || !(world_position_y > - 0.85f))
+            if (world_position_y >= 0.8f || world_position_y <= - 0.85f)
             {
                 int x = 0;
                 Color temp_color = label.color;
@@ -53,28 +53,28 @@ public class equipmenu_alpha_fix : MonoBehaviour
         }
         else
         {
-            if (!(world_position_y <= 0.4f) && !(world_position_y >= 0.8f))
+            if (world_position_y > 0.4f && world_position_y < 0.8f)
             {
                 float x = -10 * (world_position_y / 4) + 2f;
                 Color temp_color = slicedsprite.color;
                 temp_color.a = x;
                 slicedsprite.color = temp_color;
             }
-            if (!(world_position_y <= - 0.85f) && !(world_position_y >= - 0.7f))
+            if (world_position_y > - 0.85f && world_position_y < - 0.7f)
             {
                 float x = 10 * (world_position_y / 1.5f) + 5.66f;
                 Color temp_color = slicedsprite.color;
                 temp_color.a = x;
                 slicedsprite.color = temp_color;
             }
-            if (!(world_position_y > 0.4f) && !(world_position_y < - 0.7f))
+            if (world_position_y <= 0.4f && world_position_y >= - 0.7f)
             {
                 int x = 1;
                 Color temp_color = slicedsprite.color;
                 temp_color.a = x;
                 slicedsprite.color = temp_color;
             }
-            if (world_position_y >= 0.8f || !(world_position_y > - 0.85f))
+            if (world_position_y >= 0.8f || world_position_y <= - 0.85f)
             {
                 int x = 0;
                 Color temp_color = slicedsprite.color;
