@@ -11,8 +11,7 @@ public class check_version_js : MonoBehaviour
 		
 		InvokeRepeating("CheckTagMan", 0, 0.1f);
 		
-		var cr = CheckforUpdates();
-		StartCoroutine(cr);
+		StartCoroutine(CheckforUpdates());
 	}
 	
 	public void CheckTagMan()

@@ -46,11 +46,10 @@ public class debug_showdebugs_button : MonoBehaviour
         if (Stuff.equip[11] < 0) Stuff.equip[11] = 0;
         Stuff.equip[31] = Stuff.equip[11] * 31;
         Stuff.just_played_mission = true;
-        int x = 0;
-        x = Stuff.equip[1] / 3 - 1287;
-        if (x < 0) x = 0;
+        int xp = Stuff.equip[1] / 3 - 1287;
+        if (xp < 0) xp = 0;
         Stuff.mg_player_array[0] = Stuff.mg_player_array[0] + 2000;
-        x += 2000;
-        Stuff.equip[1] = (x + 1287) * 3;
+        xp += 2000;
+        Stuff.equip[1] = (xp + 1287) * 3;
     }
 }

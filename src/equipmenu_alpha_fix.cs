@@ -24,30 +24,26 @@ public class equipmenu_alpha_fix : MonoBehaviour
         {
             if (world_position_y > 0.4f && world_position_y < 0.8f)
             {
-                float x = -10 * (world_position_y / 4) + 2f;
                 Color temp_color = label.color;
-                temp_color.a = x;
+                temp_color.a = -10 * (world_position_y / 4) + 2f;
                 label.color = temp_color;
             }
             if (world_position_y > - 0.85f && world_position_y < - 0.7f)
             {
-                float x = 10 * (world_position_y / 1.5f) + 5.66f;
                 Color temp_color = label.color;
-                temp_color.a = x;
+                temp_color.a = 10 * (world_position_y / 1.5f) + 5.66f;
                 label.color = temp_color;
             }
             if (world_position_y <= 0.4f && world_position_y >= - 0.7f)
             {
-                int x = 1;
                 Color temp_color = label.color;
-                temp_color.a = x;
+                temp_color.a = 1;
                 label.color = temp_color;
             }
             if (world_position_y >= 0.8f || world_position_y <= - 0.85f)
             {
-                int x = 0;
                 Color temp_color = label.color;
-                temp_color.a = x;
+                temp_color.a = 0;
                 label.color = temp_color;
             }
         }
@@ -55,30 +51,26 @@ public class equipmenu_alpha_fix : MonoBehaviour
         {
             if (world_position_y > 0.4f && world_position_y < 0.8f)
             {
-                float x = -10 * (world_position_y / 4) + 2f;
                 Color temp_color = slicedsprite.color;
-                temp_color.a = x;
+                temp_color.a = -10 * (world_position_y / 4) + 2f;
                 slicedsprite.color = temp_color;
             }
             if (world_position_y > - 0.85f && world_position_y < - 0.7f)
             {
-                float x = 10 * (world_position_y / 1.5f) + 5.66f;
                 Color temp_color = slicedsprite.color;
-                temp_color.a = x;
+                temp_color.a = 10 * (world_position_y / 1.5f) + 5.66f;
                 slicedsprite.color = temp_color;
             }
             if (world_position_y <= 0.4f && world_position_y >= - 0.7f)
             {
-                int x = 1;
                 Color temp_color = slicedsprite.color;
-                temp_color.a = x;
+                temp_color.a = 1;
                 slicedsprite.color = temp_color;
             }
             if (world_position_y >= 0.8f || world_position_y <= - 0.85f)
             {
-                int x = 0;
                 Color temp_color = slicedsprite.color;
-                temp_color.a = x;
+                temp_color.a = 0;
                 slicedsprite.color = temp_color;
             }
         }
