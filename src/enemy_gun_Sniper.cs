@@ -72,10 +72,9 @@ public class enemy_gun_Sniper : MonoBehaviour
         transform.LookAt(target.transform);
 
         var chrono = Time.time;
-		float time_count = chrono % cadence;
 		
 
-         if((time_count) != 0) 
+         if((chrono % cadence) != 0) 
 		StartCoroutine(TurretShoot(chrono));
 
 
@@ -160,7 +159,7 @@ public class enemy_gun_Sniper : MonoBehaviour
              adjusted_vector = transform.forward + new Vector3((1 - (2 * Random.value)) * actualSpread, (1 - (2 * Random.value)) * actualSpread, 0);
             bullet.rigidbody.AddForce(adjusted_vector * speed);
 
-			Transform muzzlefire = (Transform)Instantiate(muzzleflash, transform.position, transform.rotation);
+			Instantiate(muzzleflash, transform.position, transform.rotation);
 			}
 			faireFeu = chrono;
             

@@ -87,10 +87,9 @@ public class enemy_gun_Sniper_PATH_grenade : MonoBehaviour
         transform.LookAt(target.transform);
 
         var chrono = Time.time;
-		float time_count = chrono % cadence;
 		
 
-         if((time_count) != 0) 
+         if((chrono % cadence) != 0) 
 		StartCoroutine(TurretShoot(chrono));
 	
 
@@ -122,7 +121,7 @@ public class enemy_gun_Sniper_PATH_grenade : MonoBehaviour
 			// Negative torque about x gives the grenade a spin as it flies.
 			bullet.rigidbody.AddTorque(-300, 0, 0);
 
-			Transform muzzlefire = (Transform)Instantiate(muzzleflash, transform.position, transform.rotation);
+			Instantiate(muzzleflash, transform.position, transform.rotation);
 			}
 			faireFeu = chrono;
             

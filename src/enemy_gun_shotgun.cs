@@ -85,12 +85,11 @@ public class enemy_gun_shotgun : MonoBehaviour
         transform.LookAt(target.transform);
 
         var chrono = Time.time;
-		float time_count = chrono % cadence;
 		
 
          // Time.time % cadence is almost never exactly zero, so a new TurretShoot starts nearly
          // every frame; time_wait_count is what limits the fire rate.
-         if((time_count) != 0) 
+         if((chrono % cadence) != 0) 
 		StartCoroutine(TurretShoot(chrono));
 
 
@@ -177,7 +176,7 @@ public class enemy_gun_shotgun : MonoBehaviour
 				}
 
 			// One muzzle flash per volley, however many pellets.
-			Transform muzzlefire = (Transform)Instantiate(muzzle_loaded, muzzle_position.position, transform.rotation);
+			Instantiate(muzzle_loaded, muzzle_position.position, transform.rotation);
 			}
 			faireFeu = (float)chrono;
             time_wait_count = actual_time_wait;
