@@ -40,7 +40,7 @@ public class enemy_bullet_damage : MonoBehaviour
 			// play out.
 			collider.enabled = false;
 			renderer.enabled = false;
-			if (((GameObject) child))
+			if (child)
 				Object.Destroy(child);
 			Object.Destroy(gameObject, 2);
 			audio.clip = playerhit_sound;
@@ -52,7 +52,7 @@ public class enemy_bullet_damage : MonoBehaviour
 			collisionInfo.transform.SendMessage("ApplyBarrierDamage", damage);
 			collider.enabled = false;
 			renderer.enabled = false;
-			if (((GameObject) child))
+			if (child)
 				Object.Destroy(child);
 			Object.Destroy(gameObject, 2);
 			Object.Instantiate(explosivePrefab, transform.position, Quaternion.identity);
@@ -65,7 +65,7 @@ public class enemy_bullet_damage : MonoBehaviour
 		{
 			collider.enabled = false;
 			renderer.enabled = false;
-			if (((GameObject) child))
+			if (child)
 				Object.Destroy(child);
 			Object.Destroy(gameObject, 2);
 			// While paused there is no explosion or sound, and Update destroys the bullet anyway.

@@ -45,7 +45,7 @@ public class enemy_bullet_grenade : MonoBehaviour
 				sendArray[1] = false;
 				collisionInfo.transform.SendMessageUpwards("ApplyDamagetoPlayer", sendArray, UnityEngine.SendMessageOptions.DontRequireReceiver);
 				Object.Destroy(gameObject);
-				((Animation) cam_anim.animation).Play("camshake_tankshell");
+				cam_anim.animation.Play("camshake_tankshell");
 				Object.Instantiate(explosivePrefab, transform.position, Quaternion.identity);
 			}
 			if ((collisionInfo.transform.tag == "Barrier"))
@@ -53,7 +53,7 @@ public class enemy_bullet_grenade : MonoBehaviour
 				collisionInfo.transform.SendMessage("ApplyBarrierDamage", damage);
 				Object.Destroy(gameObject);
 				Object.Instantiate(explosivePrefab, transform.position, Quaternion.identity);
-				((Animation) cam_anim.animation).Play("camshake_tankshell");
+				cam_anim.animation.Play("camshake_tankshell");
 			}
 			// Other surfaces push the grenade upward, while the timer in Start still decides when
 			// it explodes.
