@@ -26,9 +26,9 @@ public class equipmenu_buy_equips : MonoBehaviour
 	{
 		Stuff.store_category = "equipment" ;
 		// Names shorter than three characters make Substring throw.
-		string temp_name = main_object.name.Substring ( 0 , 3 ) ;
+		string name_prefix = main_object.name.Substring ( 0 , 3 ) ;
 		
-		if ( temp_name == "equ" )
+		if ( name_prefix == "equ" )
 		{
 			// The digits after the prefix are offset to give the ID, so "equ3" becomes 77. For
 			// "pow", the offset is 84, so "pow2" becomes 86.
@@ -37,7 +37,7 @@ public class equipmenu_buy_equips : MonoBehaviour
 			loadout_script.BuyItem ( item_ID ) ;
 			loadout_script.star_position = GameObject.Find ( ( "UI_Root/Camera/Anchor/Window_Root/Panel_loadout/UIPanel_equ/UIGrid_equ/" + main_object.name ) ).transform ;
 		}
-		else if ( temp_name == "pow" )
+		else if ( name_prefix == "pow" )
 		{
 			item_ID = UnityScript.Lang.UnityBuiltins.parseInt ( main_object.name.Substring ( 3 ) ) + 84 ;
 			Stuff.selected_item = main_object.name ;
