@@ -27,16 +27,14 @@ public class repair_button_video_control : MonoBehaviour {
 	public virtual void Update () {
 		// With a video ready and the store open, the watch and repair buttons sit side by side;
 		// otherwise repair alone sits at 385.
-		if (Stuff.is_videoAd_ready && armor_store_panel.activeSelf == true){
+		if (Stuff.is_videoAd_ready && armor_store_panel.activeSelf){
 			if (database_store.repairbutton.activeSelf){
 				watchvideo_button.SetActive(true);
-				var position1 = 265;
 				var newPosition1 = watchvideo_button.transform.localPosition;
-				newPosition1.x = position1;
+				newPosition1.x = 265;
 				watchvideo_button.transform.localPosition = newPosition1;
-				var position2 = 502;
 				var newPosition2 = repair_button.transform.localPosition;
-				newPosition2.x = position2;
+				newPosition2.x = 502;
 				repair_button.transform.localPosition = newPosition2;
 				if (!Stuff.video_repair_armor){
 					CheckifNeedRepair();
@@ -49,17 +47,15 @@ public class repair_button_video_control : MonoBehaviour {
 			}
 			else {
 				watchvideo_button.SetActive(false);
-				var position3 = 385;
 				var newPosition3 = repair_button.transform.localPosition;
-				newPosition3.x = position3;
+				newPosition3.x = 385;
 				repair_button.transform.localPosition = newPosition3;
 			}
 		}
 		else {
 			watchvideo_button.SetActive(false);
-				var position4 = 385;
 				var newPosition4 = repair_button.transform.localPosition;
-				newPosition4.x = position4;
+				newPosition4.x = 385;
 				repair_button.transform.localPosition = newPosition4;
 		}
 		
@@ -74,8 +70,8 @@ public class repair_button_video_control : MonoBehaviour {
 			
 	
 	public virtual void CheckifNeedRepair (){
-		var arm_objs = database_store.category;
-		if (arm_objs == "arm"){
+		var category = database_store.category;
+		if (category == "arm"){
 			// This index works out to object_ID + 35, while stock and max hit points use object_ID
 			// itself.
 			if (Stuff.items_list[((int) (((database_store.object_ID + 35) - 35) + 35))] == "qv3"){
@@ -89,7 +85,7 @@ public class repair_button_video_control : MonoBehaviour {
 			}
 		}
 		else {
-			if (arm_objs == "hel"){
+			if (category == "hel"){
 				// Helmet indices reduce to object_ID + 48 for the list and object_ID + 13 for
 				// stock and hit points.
 				if (Stuff.items_list[((int) (((((database_store.object_ID + 48) - 35) - 35) + 35) + 35))] == "b8l"){
