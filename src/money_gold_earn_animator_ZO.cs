@@ -11,7 +11,7 @@ public class money_gold_earn_animator_ZO : MonoBehaviour
 	    colorflash.enabled = true;
 		money_background.animation.Play();
 	   
-		if(audio.isPlaying == false){audio.Play();}
+		if(!audio.isPlaying){audio.Play();}
 		
 		yield return new WaitForSeconds(1);
 		colorflash.enabled = false;

@@ -11,7 +11,7 @@ public class settings_looksens_slider : MonoBehaviour {
 	
 	public void Start() {
 		
-		if (PlayerPrefs.HasKey("look_pref")==true) slider.sliderValue = PlayerPrefs.GetFloat("look_pref");
+		if (PlayerPrefs.HasKey("look_pref")) slider.sliderValue = PlayerPrefs.GetFloat("look_pref");
 		else slider.sliderValue = 0.75f;
 	}
 	// ===================

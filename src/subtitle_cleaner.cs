@@ -51,7 +51,7 @@ public class subtitle_cleaner : MonoBehaviour
 		// With the default 2.5, the text clears 2.5 seconds after Stuff.new_subtitle is set, and
 		// is then cleared every frame until the next subtitle arrives.
 		time_wait_count = Mathf.Max(0f, time_wait_count - Time.deltaTime);
-		if (!(time_wait_count > 0f))
+		if (time_wait_count <= 0f)
 		{
 			subtitle.text = string.Empty;
 		}

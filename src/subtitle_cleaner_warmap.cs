@@ -42,7 +42,7 @@ public class subtitle_cleaner_warmap : MonoBehaviour
                 time_wait_count = time_wait;
             }
             time_wait_count = Mathf.Max(0.0f, time_wait_count - Time.deltaTime);
-            if (!(time_wait_count > 0.0))
+            if (time_wait_count <= 0.0)
                 subtitle.text = string.Empty;
         }
     }

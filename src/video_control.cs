@@ -63,7 +63,7 @@ public class Video_control : MonoBehaviour {
 			// Once ad_view_count reaches the limit, the no-video group shows regardless of
 			// readiness.
 			if (Stuff.ad_view_count < (videos_amount)){
-				if (Stuff.is_videoAd_ready == true){
+				if (Stuff.is_videoAd_ready){
 			    	group_ON.SetActive(true);
 			    	group_OFF.SetActive(false);
 			    }

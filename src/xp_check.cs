@@ -202,7 +202,7 @@ public class xp_check : MonoBehaviour {
 		}
 
 
-		if(custom_dimension_set == false)
+		if(!custom_dimension_set)
 		{
 			custom_dimension_set = true;
 
