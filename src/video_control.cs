@@ -21,7 +21,7 @@ public class Video_control : MonoBehaviour {
 	public UILabel no_video_descrip;
 	private int memory;
 	private int memory_money;
-	private string network_on;
+	private string reachability;
 	public int videos_amount;
 	
 	public virtual void Start () {
@@ -51,10 +51,10 @@ public class Video_control : MonoBehaviour {
 		}
 		
 		// The reachability enum is turned to text and compared by name.
-		network_on = string.Empty + Application.internetReachability;
+		reachability = string.Empty + Application.internetReachability;
 
 		
-		if (network_on == "NotReachable"){
+		if (reachability == "NotReachable"){
 			group_ON.SetActive(false);
 			group_OFF.SetActive(true);
 			no_video_descrip.text = Language.Get("ERROR_ERROR") + "\n" + Language.Get("ERROR_INTERNET");
