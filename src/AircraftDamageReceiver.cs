@@ -10,7 +10,6 @@ public class AircraftDamageReceiver : MonoBehaviour {
 	public Transform deathEffect;
 	
 	public float effectDelay;
-	private GameObject[] gos;
 	
 	public Rigidbody  deadReplacement;
 	

@@ -26,8 +26,6 @@ public class MechDamageReceiver : MonoBehaviour
 
 	public float effectDelay;
 
-	private GameObject[] gos;
-
 	public Rigidbody deadReplacement;
 
 	[HideInInspector]
