@@ -42,12 +42,12 @@ public class hide_mapicons : MonoBehaviour
     public virtual void FreqInvoke()
     {
         if (icon.activeSelf) if (icon.transform.localScale.x == 0.01f) icon_on = false;
-        if (!(button_panel.transform.localPosition.x == - 650) && icon_on)
+        if (button_panel.transform.localPosition.x != - 650 && icon_on)
         {
             icon_on = false;
             PlayReverse();
         }
-        if (button_panel.transform.localPosition.x == - 650 && !(icon_on) && !(cloudsync_button.activeSelf))
+        if (button_panel.transform.localPosition.x == - 650 && !icon_on && !cloudsync_button.activeSelf)
         {
             icon_on = true;
             PlayForward();
