@@ -15,12 +15,6 @@ public class house_ad : MonoBehaviour
     private int day_of_year;
     private int year;
 
-    public house_ad()
-    {
-        textures = new Texture2D[3];
-        game = new string[3];
-    }
-
     public virtual void Awake()
     {
         game[0] = "deadinthebox";
