@@ -71,7 +71,7 @@ public class mech_fire_grenade : MonoBehaviour {
 		    clone.rigidbody.AddForce(adjusted_vector * distance/3 + new Vector3(0, 1000, 0));
 		    clone.rigidbody.AddTorque(-500,0, 0);
 			
-			Transform clone2 = Instantiate(muzzleflash, transform.position, transform.rotation) as Transform;
+			Instantiate(muzzleflash, transform.position, transform.rotation);
 			faireFeu = chrono;
 			// The next shot waits time_wait plus 0 to 2 extra seconds.
 			time_wait_count = actual_time_wait + Random.value*2;

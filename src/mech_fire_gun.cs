@@ -65,7 +65,7 @@ public class mech_fire_gun : MonoBehaviour {
 		    // along the spread direction times speed.
 		    clone.rigidbody.AddForce(adjusted_vector * speed);
 			
-			Transform clone2 = Instantiate(muzzleflash, transform.position, transform.rotation) as Transform;
+			Instantiate(muzzleflash, transform.position, transform.rotation);
 			faireFeu = chrono;
 			// Reload adds 0 to 1 extra second to time_wait.
 			time_wait_count = actual_time_wait + Random.value;
