@@ -43,19 +43,13 @@ public class mission_end_nextbutton : MonoBehaviour {
 		
 		if (achievement_count>0) {
 			
-			var x1 = -900;
 			var pos = panel_missionend.transform.localPosition;
-			Vector3 newpos;
-			pos.y = x1;
-			newpos = pos;
-			panel_missionend.transform.localPosition = newpos;
+			pos.y = -900;
+			panel_missionend.transform.localPosition = pos;
 			
-			var x2 = -30;
 			var pos2 = panel_achievement.transform.localPosition;
-			Vector3 newpos2;
-			pos2.y = x2;
-			newpos2 = pos2;
-			panel_achievement.transform.localPosition = newpos2;
+			pos2.y = -30;
+			panel_achievement.transform.localPosition = pos2;
 			
 		}
 		else {

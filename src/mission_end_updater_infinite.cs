@@ -67,9 +67,7 @@ public class mission_end_updater_infinite : MonoBehaviour {
 		Stuff.ad_view_count = 0;
 		
 		
-		var tempmanpower = 0;
-		
-		tempmanpower = Stuff.equip[1]/3-1287;
+		var tempmanpower = Stuff.equip[1]/3-1287;
 		if (tempmanpower < 0) tempmanpower = 0;
 		
 		
