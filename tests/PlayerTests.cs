@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issues 5, 11 and 19, player side: enemy fire on the player and the barrier, the HUD, the touch layout, buying ammo, the guns' fire, switch and store stats, the mission helper, and the mission's end.</summary>
+/// <summary>The player's side of a mission: enemy fire on the player and the barrier, the HUD, the touch layout, buying ammo, the guns' fire, switch and store stats, the mission helper, and the mission's end.</summary>
 public class PlayerTests
 {
     const string P = "Player/controlfreakA/controlfreakB/Weapon Camera";
