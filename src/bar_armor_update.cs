@@ -59,6 +59,6 @@ public class bar_armor_update : UnityEngine.MonoBehaviour
             this.transform.localScale = barScale;
         }
         // armor_label is not looked up in Start, so it must be set in the Inspector.
-        this.armor_label.text = System.String.Concat(this.armor_int, "/", this.player_health.armor_max);
+        this.armor_label.text = this.armor_int + "/" + this.player_health.armor_max;
     }
 }

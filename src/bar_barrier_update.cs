@@ -56,6 +56,6 @@ public class bar_barrier_update : UnityEngine.MonoBehaviour
             this.transform.localScale = barScale;
         }
         // helmet_label must be set in the Inspector; nothing here looks it up.
-        this.helmet_label.text = System.String.Concat(this.helmet_int, "/", this.barrierhealth.health_max);
+        this.helmet_label.text = this.helmet_int + "/" + this.barrierhealth.health_max;
     }
 }

@@ -29,6 +29,6 @@ public class bar_barrierhealth_update : UnityEngine.MonoBehaviour
         UnityEngine.Vector3 barScale = this.transform.localScale;
         barScale.x = barWidth;
         this.transform.localScale = barScale;
-        this.barrier_label.text = System.String.Concat((this.barrierHealth.health), "/", this.barrierHealth.health_max);
+        this.barrier_label.text = this.barrierHealth.health + "/" + this.barrierHealth.health_max;
     }
 }
